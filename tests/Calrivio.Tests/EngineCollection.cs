@@ -1,0 +1,19 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// Tests that touch the engine stand-in's static state (frame loop, settings) or Lua run one at a time.
+[CollectionDefinition("Engine", DisableParallelization = true)]
+public class EngineCollection
+{
+    /// <summary>A fresh frame loop and a fresh persistent data folder for one test.</summary>
+    public static string Fresh()
+    {
+        EngineLoop.Reset();
+        string dir = Path.Combine(Path.GetTempPath(), "calrivio-test-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        StandInSettings.PersistentDataPath = dir;
+        return dir;
+    }
+}
