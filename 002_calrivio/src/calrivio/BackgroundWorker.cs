@@ -1,0 +1,31 @@
+using UnityEngine;
+
+namespace calrivio
+{
+    /// <summary>
+    /// The client's persistent coroutine host, created on first use, and the one owner of the
+    /// per-frame work of the classes that are not MonoBehaviours: each calls its Update from here.
+    /// </summary>
+    public class BackgroundWorker : MonoBehaviour
+    {
+        static BackgroundWorker s_Me;
+
+        public static BackgroundWorker Me
+        {
+            get
+            {
+                if (s_Me == null)
+                {
+                    var go = new GameObject("BackgroundWorker");
+                    DontDestroyOnLoad(go);
+                    s_Me = go.AddComponent<BackgroundWorker>();
+                }
+                return s_Me;
+            }
+        }
+
+        void Update()
+        {
+        }
+    }
+}
