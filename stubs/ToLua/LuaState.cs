@@ -44,9 +44,12 @@ function core.index(o, k)
   local g = find(c, '.get', k)
   if g then return check(g(o)) end
 end
+local function readonly(c, k)
+  error((find(c, '.get', k) and ""property '%s' is read-only"" or ""field or property '%s' does not exist""):format(tostring(k)), 3)
+end
 function core.newindex(o, k, v)
   local s = find(getmetatable(o), '.set', k)
-  if not s then error(""field or property '"" .. tostring(k) .. ""' does not exist"", 2) end
+  if not s then readonly(getmetatable(o), k) end
   local ok, err = s(o, v)
   if not ok then error(err, 2) end
 end
@@ -58,7 +61,10 @@ function core.sindex(t, k)
 end
 function core.snewindex(t, k, v)
   local s = find(t, '.set', k)
-  if not s then return rawset(t, k, v) end
+  if not s then
+    if find(t, '.get', k) then readonly(t, k) end
+    return rawset(t, k, v)
+  end
   local ok, err = s(t, v)
   if not ok then error(err, 2) end
 end
@@ -130,16 +136,13 @@ return core";
 
         string runtimePath;
 
-        // The runtime's own Lua files: copied beside the build, else found in the repo.
+        // The runtime's own Lua files: copied beside the build (stubs/ToLua/Lua), else found in the repo.
         static string FindRuntimeLuaDir()
         {
             for (string d = AppContext.BaseDirectory; d != null; d = Path.GetDirectoryName(d))
             {
-                foreach (string sub in new[] { "ToLua/Lua", "stubs/ToLua/Lua" })
-                {
-                    string p = Path.Combine(d, sub);
-                    if (File.Exists(Path.Combine(p, "tolua.lua"))) return p;
-                }
+                string p = Path.Combine(d, "stubs/ToLua/Lua");
+                if (File.Exists(Path.Combine(p, "tolua.lua"))) return p;
             }
             return null;
         }
