@@ -17,6 +17,7 @@ namespace UnityEngine
         public static float dpi { get { return 96f; } }
         public static bool fullScreen { get; set; } = true;
         public static int sleepTimeout { get; set; }
+        public static float brightness { get; set; } = 1f;
         public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
         public static bool autorotateToPortrait { get; set; }
         public static bool autorotateToPortraitUpsideDown { get; set; }
@@ -25,6 +26,12 @@ namespace UnityEngine
         public static Rect safeArea { get { return new Rect(0, 0, width, height); } }
         public static Resolution currentResolution { get { return new Resolution { width = width, height = height, refreshRate = 60 }; } }
         public static void SetResolution(int w, int h, bool full) { StandInSettings.ScreenWidth = w; StandInSettings.ScreenHeight = h; fullScreen = full; }
+    }
+
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+        public const int SystemSetting = -2;
     }
 
     public static class SystemInfo
