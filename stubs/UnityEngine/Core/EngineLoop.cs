@@ -19,6 +19,7 @@ namespace UnityEngine
         static readonly List<Object> s_PendingDestroy = new List<Object>();
         static readonly List<KeyValuePair<float, Object>> s_DelayedDestroy = new List<KeyValuePair<float, Object>>();
         static readonly Dictionary<string, MethodInfo> s_Methods = new Dictionary<string, MethodInfo>();
+        static readonly List<Func<bool>> s_Pending = new List<Func<bool>>();
 
         /// <summary>Set by Application.Quit; the player stops its loop when it is true.</summary>
         public static bool QuitRequested { get; internal set; }
@@ -215,6 +216,22 @@ namespace UnityEngine
             }
         }
 
+        // ---- work that ends on a later frame (web requests, bundle loads) ----
+        /// <summary>finish is asked at the start of each later frame until it returns true.</summary>
+        internal static void AddPending(Func<bool> finish) { lock (s_Pending) s_Pending.Add(finish); }
+        static void RunPending()
+        {
+            Func<bool>[] all;
+            lock (s_Pending) all = s_Pending.ToArray();
+            foreach (Func<bool> finish in all)
+            {
+                bool done = true;
+                try { done = finish(); }
+                catch (Exception ex) { Debug.LogException(ex); }
+                if (done) lock (s_Pending) s_Pending.Remove(finish);
+            }
+        }
+
         // ---- the frame ----
         /// <summary>Runs one frame. deltaTime is the frame's unscaled length in seconds.</summary>
         public static void Step(float deltaTime)
@@ -223,6 +240,7 @@ namespace UnityEngine
             try
             {
                 Time.Advance(deltaTime);
+                RunPending();
                 MonoBehaviour[] live = s_Behaviours.ToArray();
                 foreach (MonoBehaviour mb in live)
                     if (!mb.m_Started && mb.m_EnabledSent && mb && mb.isActiveAndEnabled) { mb.m_Started = true; Send(mb, "Start"); }
@@ -271,6 +289,7 @@ namespace UnityEngine
         /// <summary>Forgets every object, coroutine and setting of an earlier run (for a new run in the same process).</summary>
         public static void Reset()
         {
+            lock (s_Pending) s_Pending.Clear();
             s_Behaviours.Clear(); s_Coroutines.Clear(); s_Invokes.Clear(); s_PendingDestroy.Clear(); s_DelayedDestroy.Clear();
             GameObject.ClearAll();
             QuitRequested = false;
