@@ -8,6 +8,8 @@ using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
+using calrivio;
+using LuaInterface;
 using UnityEngine;
 using UnityEngine.Profiling;
 
@@ -453,6 +455,14 @@ public static class CoreUtility
         return list.ToArray();
     }
 
+    /// <summary>Hands the children back to the resource pool (inactive ones too if includeInactive).</summary>
+    public static void RecycleChildren(GameObject go, bool includeInactive)
+    {
+        foreach (Transform child in go.transform)
+            if (includeInactive || child.gameObject.activeSelf)
+                GResources.RecycleGameObject(child.gameObject);
+    }
+
     public static void DestroyChildren(GameObject go, bool immediate)
     {
         foreach (Transform child in go.transform)
@@ -593,6 +603,130 @@ public static class CoreUtility
             return false;
         result.localPosition = to.InverseTransformPoint(from.TransformPoint(local));
         return true;
+    }
+
+    public static void setTransformsCastShadow(Transform t, bool cast)
+    {
+        foreach (Renderer r in t.GetComponentsInChildren<Renderer>(true))
+            r.shadowCastingMode = cast ? UnityEngine.Rendering.ShadowCastingMode.On : UnityEngine.Rendering.ShadowCastingMode.Off;
+    }
+
+    public static void setTransformsReceiveShadow(Transform t, bool receive)
+    {
+        foreach (Renderer r in t.GetComponentsInChildren<Renderer>(true))
+            r.receiveShadows = receive;
+    }
+
+    public static void setTransformsShadow(Transform t, bool cast, bool receive)
+    {
+        setTransformsCastShadow(t, cast);
+        setTransformsReceiveShadow(t, receive);
+    }
+
+    public static MaterialPropertyBlock GetPropertyBlock(Renderer renderer)
+    {
+        var block = new MaterialPropertyBlock();
+        renderer.GetPropertyBlock(block);
+        return block;
+    }
+
+    public static void SetPropertyBlock(Renderer renderer, MaterialPropertyBlock block)
+    {
+        renderer.SetPropertyBlock(block);
+    }
+
+    /// <summary>The particle renderer of the descendant of that name; null if none.</summary>
+    public static ParticleSystemRenderer GetParticleObjRenderer(GameObject go, string name)
+    {
+        GameObject child = findGameObject(go, name);
+        return child == null ? null : child.GetComponent<ParticleSystemRenderer>();
+    }
+
+    //---------------------------------------------------------------- cameras
+
+    /// <summary>The camera that draws exactly that layer and no other.</summary>
+    public static Camera FindSpecificLayerCamera(int layer)
+    {
+        foreach (Camera c in Camera.allCameras)
+            if (c.cullingMask == 1 << layer)
+                return c;
+        return null;
+    }
+
+    /// <summary>The first camera that draws that layer.</summary>
+    public static Camera FindCameraForLayer(int layer)
+    {
+        foreach (Camera c in Camera.allCameras)
+            if ((c.cullingMask & (1 << layer)) != 0)
+                return c;
+        return null;
+    }
+
+    public static Camera FindCameraForLayerAndClearFlags(int layer, CameraClearFlags flags)
+    {
+        foreach (Camera c in Camera.allCameras)
+            if ((c.cullingMask & (1 << layer)) != 0 && c.clearFlags == flags)
+                return c;
+        return null;
+    }
+
+    /// <summary>Turns the drawing of that layer on or off in every camera.</summary>
+    public static void ToggleCameraLayerMask(int layer)
+    {
+        foreach (Camera c in Camera.allCameras)
+            c.cullingMask ^= 1 << layer;
+    }
+
+    /// <summary>Shows or hides the UI layer in every camera (the argument is not used).</summary>
+    public static void ToggleUI(float unused)
+    {
+        ToggleCameraLayerMask(UILayer);
+    }
+    const int UILayer = 5;
+
+    /// <summary>Whether entity name titles are shown; ToggleNameTitle flips it.</summary>
+    public static bool NameTitleVisible { get; private set; } = true;
+
+    public static void ToggleNameTitle()
+    {
+        NameTitleVisible = !NameTitleVisible;
+    }
+
+    //---------------------------------------------------------------- Lua
+
+    /// <summary>Calls the Lua function on the next frame, from the per-frame owner.</summary>
+    public static void StartCoroutine(LuaFunction func)
+    {
+        BackgroundWorker.Me.StartCoroutine(CallLater(null, func, null, false));
+    }
+
+    /// <summary>Calls the Lua function with userData at the end of this frame.</summary>
+    public static void WaitForEndedOfFrame(LuaFunction func, string userData)
+    {
+        BackgroundWorker.Me.StartCoroutine(CallLater(new WaitForEndOfFrame(), func, userData, true));
+    }
+
+    public static void WaitForEndedOfFrame(Action<string> action, string userData)
+    {
+        BackgroundWorker.Me.StartCoroutine(CallLater(new WaitForEndOfFrame(), action, userData));
+    }
+
+    static System.Collections.IEnumerator CallLater(object wait, LuaFunction func, string userData, bool withData)
+    {
+        yield return wait;
+        using (func)
+        {
+            if (withData)
+                func.Call(userData);
+            else
+                func.Call();
+        }
+    }
+
+    static System.Collections.IEnumerator CallLater(object wait, Action<string> action, string userData)
+    {
+        yield return wait;
+        action(userData);
     }
 
     //---------------------------------------------------------------- time
@@ -740,6 +874,13 @@ public static class CoreUtility
     public static int NetSignalLevel()
     {
         return Application.internetReachability == NetworkReachability.NotReachable ? 0 : 4;
+    }
+
+    /// <summary>A system property of the device; empty if it has none.</summary>
+    public static string GetAndroidSystemParameter(string key)
+    {
+        using (var props = new AndroidJavaClass("android.os.SystemProperties"))
+            return props.CallStatic<string>("get", key) ?? string.Empty;
     }
 
     public static float GetAndroidDensityDpi()

@@ -6,5 +6,11 @@ namespace calrivio
     /// </summary>
     public static class GResources
     {
+        /// <summary>Gives an instantiated object back; with no pool behind it, it is destroyed.</summary>
+        public static void RecycleGameObject(UnityEngine.GameObject go)
+        {
+            if (go != null)
+                UnityEngine.Object.Destroy(go);
+        }
     }
 }
