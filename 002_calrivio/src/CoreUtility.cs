@@ -173,6 +173,15 @@ public static class CoreUtility
         return "file://" + Application.streamingAssetsPath + "/" + path;
     }
 
+    /// <summary>Starts downloading url into the file savePath; the request tells when it is done.</summary>
+    public static UnityEngine.Networking.UnityWebRequest DownloadFile(string url, string savePath)
+    {
+        var www = new UnityEngine.Networking.UnityWebRequest(url);
+        www.downloadHandler = new UnityEngine.Networking.DownloadHandlerFile(savePath);
+        www.SendWebRequest();
+        return www;
+    }
+
     /// <summary>A text asset of Resources decoded with the named encoding; null if missing.</summary>
     public static string LoadTextResource(string path, string encoding)
     {

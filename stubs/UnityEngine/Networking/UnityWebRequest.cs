@@ -60,7 +60,7 @@ namespace UnityEngine.Networking
                 {
                     responseCode = (long)response.StatusCode;
                     byte[] body = await response.Content.ReadAsByteArrayAsync();
-                    if (downloadHandler != null) downloadHandler.m_Data = body;
+                    if (downloadHandler != null) downloadHandler.Received(body);
                     if (responseCode >= 400) error = "HTTP/1.1 " + responseCode + " " + response.ReasonPhrase;
                 }
             }
