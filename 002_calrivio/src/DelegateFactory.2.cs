@@ -164,14 +164,14 @@ public partial class DelegateFactory
     {
         if (func == null)
         {
-            if (uz == null)
+            if (tweenCallback == null)
             {
-                uz = () =>
+                tweenCallback = () =>
                 {
                 };
             }
 
-            return uz;
+            return tweenCallback;
         }
 
         // Without the flag the callback ignores self and binds Call. With it, the callback binds
@@ -215,14 +215,14 @@ public partial class DelegateFactory
     {
         if (func == null)
         {
-            if (va == null)
+            if (action == null)
             {
-                va = () =>
+                action = () =>
                 {
                 };
             }
 
-            return va;
+            return action;
         }
 
         if (!flag)
@@ -258,14 +258,14 @@ public partial class DelegateFactory
     {
         if (func == null)
         {
-            if (vb == null)
+            if (unityAction == null)
             {
-                vb = () =>
+                unityAction = () =>
                 {
                 };
             }
 
-            return vb;
+            return unityAction;
         }
 
         if (!flag)
@@ -302,15 +302,15 @@ public partial class DelegateFactory
     {
         if (func == null)
         {
-            if (vc == null)
+            if (predicateInt == null)
             {
-                vc = (param0) =>
+                predicateInt = (param0) =>
                 {
                     return default(bool);
                 };
             }
 
-            return vc;
+            return predicateInt;
         }
 
         if (!flag)
@@ -346,14 +346,14 @@ public partial class DelegateFactory
     {
         if (func == null)
         {
-            if (vd == null)
+            if (actionInt == null)
             {
-                vd = (param0) =>
+                actionInt = (param0) =>
                 {
                 };
             }
 
-            return vd;
+            return actionInt;
         }
 
         if (!flag)
@@ -390,15 +390,15 @@ public partial class DelegateFactory
     {
         if (func == null)
         {
-            if (ve == null)
+            if (comparisonInt == null)
             {
-                ve = (param0, param1) =>
+                comparisonInt = (param0, param1) =>
                 {
                     return default(int);
                 };
             }
 
-            return ve;
+            return comparisonInt;
         }
 
         if (!flag)
@@ -434,15 +434,15 @@ public partial class DelegateFactory
     {
         if (func == null)
         {
-            if (vf == null)
+            if (funcIntInt == null)
             {
-                vf = (param0) =>
+                funcIntInt = (param0) =>
                 {
                     return default(int);
                 };
             }
 
-            return vf;
+            return funcIntInt;
         }
 
         if (!flag)
@@ -479,15 +479,15 @@ public partial class DelegateFactory
     {
         if (func == null)
         {
-            if (vg == null)
+            if (funcSkillEffectContextBool == null)
             {
-                vg = (param0) =>
+                funcSkillEffectContextBool = (param0) =>
                 {
                     return default(bool);
                 };
             }
 
-            return vg;
+            return funcSkillEffectContextBool;
         }
 
         if (!flag)
@@ -524,14 +524,14 @@ public partial class DelegateFactory
     {
         if (func == null)
         {
-            if (vi == null)
+            if (unityActionBool == null)
             {
-                vi = (param0) =>
+                unityActionBool = (param0) =>
                 {
                 };
             }
 
-            return vi;
+            return unityActionBool;
         }
 
         if (!flag)
@@ -567,14 +567,14 @@ public partial class DelegateFactory
     {
         if (func == null)
         {
-            if (vj == null)
+            if (unityActionInt == null)
             {
-                vj = (param0) =>
+                unityActionInt = (param0) =>
                 {
                 };
             }
 
-            return vj;
+            return unityActionInt;
         }
 
         if (!flag)
@@ -611,14 +611,14 @@ public partial class DelegateFactory
     {
         if (func == null)
         {
-            if (vk == null)
+            if (unityActionFloat == null)
             {
-                vk = (param0) =>
+                unityActionFloat = (param0) =>
                 {
                 };
             }
 
-            return vk;
+            return unityActionFloat;
         }
 
         if (!flag)
@@ -655,14 +655,14 @@ public partial class DelegateFactory
     {
         if (func == null)
         {
-            if (vl == null)
+            if (unityActionString == null)
             {
-                vl = (param0) =>
+                unityActionString = (param0) =>
                 {
                 };
             }
 
-            return vl;
+            return unityActionString;
         }
 
         if (!flag)
@@ -699,14 +699,14 @@ public partial class DelegateFactory
     {
         if (func == null)
         {
-            if (vm == null)
+            if (unityActionVector2 == null)
             {
-                vm = (param0) =>
+                unityActionVector2 = (param0) =>
                 {
                 };
             }
 
-            return vm;
+            return unityActionVector2;
         }
 
         if (!flag)
@@ -742,14 +742,14 @@ public partial class DelegateFactory
     {
         if (func == null)
         {
-            if (vn == null)
+            if (unityActionGameObject == null)
             {
-                vn = (param0) =>
+                unityActionGameObject = (param0) =>
                 {
                 };
             }
 
-            return vn;
+            return unityActionGameObject;
         }
 
         if (!flag)
@@ -785,14 +785,14 @@ public partial class DelegateFactory
     {
         if (func == null)
         {
-            if (vo == null)
+            if (unityActionLuaTable == null)
             {
-                vo = (param0) =>
+                unityActionLuaTable = (param0) =>
                 {
                 };
             }
 
-            return vo;
+            return unityActionLuaTable;
         }
 
         if (!flag)
@@ -828,14 +828,14 @@ public partial class DelegateFactory
     {
         if (func == null)
         {
-            if (vp == null)
+            if (unityActionLuaTableBool == null)
             {
-                vp = (param0, param1) =>
+                unityActionLuaTableBool = (param0, param1) =>
                 {
                 };
             }
 
-            return vp;
+            return unityActionLuaTableBool;
         }
 
         if (!flag)
@@ -872,14 +872,14 @@ public partial class DelegateFactory
     {
         if (func == null)
         {
-            if (vq == null)
+            if (utilEventHandler == null)
             {
-                vq = (param0) =>
+                utilEventHandler = (param0) =>
                 {
                 };
             }
 
-            return vq;
+            return utilEventHandler;
         }
 
         if (!flag)

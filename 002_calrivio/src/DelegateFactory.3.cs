@@ -21,15 +21,15 @@ public partial class DelegateFactory
 			// The cached handler is created on first use and reused after that. No lock is taken,
 			// so two threads arriving together could each build one; both behave the same, so only
 			// the identity of the shared instance could differ.
-			if(vr == null)
+			if(utilVoteHandler == null)
 			{
-				vr = (calrivio.IEventArgs param0) =>
+				utilVoteHandler = (calrivio.IEventArgs param0) =>
 				{
 					// With no script function, a vote always answers false.
 					return false;
 				};
 			}
-			return vr;
+			return utilVoteHandler;
 		}
 		else if (flag)
 		{
@@ -79,14 +79,14 @@ public partial class DelegateFactory
 		{
 			// The no-op handler is cached in a field that belongs to this handler type, so the
 			// cached instance is reused only for this signature.
-			if(vs == null)
+			if(videoEventHandler == null)
 			{
-				vs = (UnityEngine.Video.VideoPlayer param0) =>
+				videoEventHandler = (UnityEngine.Video.VideoPlayer param0) =>
 				{
 					return;
 				};
 			}
-			return vs;
+			return videoEventHandler;
 		}
 		else if (flag)
 		{
@@ -124,14 +124,14 @@ public partial class DelegateFactory
     {
 		if(func == null)
 		{
-			if(vt == null)
+			if(videoErrorEventHandler == null)
 			{
-				vt = (UnityEngine.Video.VideoPlayer param0, System.String param1) =>
+				videoErrorEventHandler = (UnityEngine.Video.VideoPlayer param0, System.String param1) =>
 				{
 					return;
 				};
 			}
-			return vt;
+			return videoErrorEventHandler;
 		}
 		else if (flag)
 		{
@@ -168,14 +168,14 @@ public partial class DelegateFactory
     {
 		if(func == null)
 		{
-			if(vu == null)
+			if(videoFrameReadyEventHandler == null)
 			{
-				vu = (UnityEngine.Video.VideoPlayer param0, System.Int64 param1) =>
+				videoFrameReadyEventHandler = (UnityEngine.Video.VideoPlayer param0, System.Int64 param1) =>
 				{
 					return;
 				};
 			}
-			return vu;
+			return videoFrameReadyEventHandler;
 		}
 		else if (flag)
 		{
@@ -210,14 +210,14 @@ public partial class DelegateFactory
     {
 		if(func == null)
 		{
-			if(vv == null)
+			if(videoTimeEventHandler == null)
 			{
-				vv = (UnityEngine.Video.VideoPlayer param0, System.Double param1) =>
+				videoTimeEventHandler = (UnityEngine.Video.VideoPlayer param0, System.Double param1) =>
 				{
 					return;
 				};
 			}
-			return vv;
+			return videoTimeEventHandler;
 		}
 		else if (flag)
 		{
@@ -253,14 +253,14 @@ public partial class DelegateFactory
     {
 		if(func == null)
 		{
-			if(vw == null)
+			if(actionString == null)
 			{
-				vw = (System.String param0) =>
+				actionString = (System.String param0) =>
 				{
 					return;
 				};
 			}
-			return vw;
+			return actionString;
 		}
 		else if (flag)
 		{
@@ -297,16 +297,16 @@ public partial class DelegateFactory
     {
 		if(func == null)
 		{
-			if(vx == null)
+			if(floatGetter == null)
 			{
 				// Getters need a return value even when no script function is given, so the
 				// fallback returns the type's zero instead of doing nothing.
-				vx = () =>
+				floatGetter = () =>
 				{
 					return (System.Single)0;
 				};
 			}
-			return vx;
+			return floatGetter;
 		}
 		else if (flag)
 		{
@@ -344,14 +344,14 @@ public partial class DelegateFactory
     {
 		if(func == null)
 		{
-			if(vy == null)
+			if(floatSetter == null)
 			{
-				vy = (System.Single param0) =>
+				floatSetter = (System.Single param0) =>
 				{
 					return;
 				};
 			}
-			return vy;
+			return floatSetter;
 		}
 		else if (flag)
 		{
@@ -386,14 +386,14 @@ public partial class DelegateFactory
     {
 		if(func == null)
 		{
-			if(vz == null)
+			if(doubleGetter == null)
 			{
-				vz = () =>
+				doubleGetter = () =>
 				{
 					return (System.Double)0;
 				};
 			}
-			return vz;
+			return doubleGetter;
 		}
 		else if (flag)
 		{
@@ -428,14 +428,14 @@ public partial class DelegateFactory
     {
 		if(func == null)
 		{
-			if(wa == null)
+			if(doubleSetter == null)
 			{
-				wa = (System.Double param0) =>
+				doubleSetter = (System.Double param0) =>
 				{
 					return;
 				};
 			}
-			return wa;
+			return doubleSetter;
 		}
 		else if (flag)
 		{
@@ -470,14 +470,14 @@ public partial class DelegateFactory
     {
 		if(func == null)
 		{
-			if(wb == null)
+			if(intGetter == null)
 			{
-				wb = () =>
+				intGetter = () =>
 				{
 					return (System.Int32)0;
 				};
 			}
-			return wb;
+			return intGetter;
 		}
 		else if (flag)
 		{
@@ -512,14 +512,14 @@ public partial class DelegateFactory
     {
 		if(func == null)
 		{
-			if(wc == null)
+			if(intSetter == null)
 			{
-				wc = (System.Int32 param0) =>
+				intSetter = (System.Int32 param0) =>
 				{
 					return;
 				};
 			}
-			return wc;
+			return intSetter;
 		}
 		else if (flag)
 		{
@@ -554,14 +554,14 @@ public partial class DelegateFactory
     {
 		if(func == null)
 		{
-			if(wd == null)
+			if(uintGetter == null)
 			{
-				wd = () =>
+				uintGetter = () =>
 				{
 					return (System.UInt32)0;
 				};
 			}
-			return wd;
+			return uintGetter;
 		}
 		else if (flag)
 		{
@@ -596,14 +596,14 @@ public partial class DelegateFactory
     {
 		if(func == null)
 		{
-			if(we == null)
+			if(uintSetter == null)
 			{
-				we = (System.UInt32 param0) =>
+				uintSetter = (System.UInt32 param0) =>
 				{
 					return;
 				};
 			}
-			return we;
+			return uintSetter;
 		}
 		else if (flag)
 		{
@@ -639,14 +639,14 @@ public partial class DelegateFactory
     {
 		if(func == null)
 		{
-			if(wf == null)
+			if(longGetter == null)
 			{
-				wf = () =>
+				longGetter = () =>
 				{
 					return (System.Int64)0;
 				};
 			}
-			return wf;
+			return longGetter;
 		}
 		else if (flag)
 		{
@@ -681,14 +681,14 @@ public partial class DelegateFactory
     {
 		if(func == null)
 		{
-			if(wg == null)
+			if(longSetter == null)
 			{
-				wg = (System.Int64 param0) =>
+				longSetter = (System.Int64 param0) =>
 				{
 					return;
 				};
 			}
-			return wg;
+			return longSetter;
 		}
 		else if (flag)
 		{
@@ -723,14 +723,14 @@ public partial class DelegateFactory
     {
 		if(func == null)
 		{
-			if(wh == null)
+			if(ulongGetter == null)
 			{
-				wh = () =>
+				ulongGetter = () =>
 				{
 					return (System.UInt64)0;
 				};
 			}
-			return wh;
+			return ulongGetter;
 		}
 		else if (flag)
 		{
@@ -766,16 +766,16 @@ public partial class DelegateFactory
     {
 		if(func == null)
 		{
-			// The field wi holds this type's shared no-op setter and is filled the first time it
+			// The field ulongSetter holds this type's shared no-op setter and is filled the first time it
 			// is needed.
-			if(wi == null)
+			if(ulongSetter == null)
 			{
-				wi = (System.UInt64 param0) =>
+				ulongSetter = (System.UInt64 param0) =>
 				{
 					return;
 				};
 			}
-			return wi;
+			return ulongSetter;
 		}
 		else if (flag)
 		{

@@ -18,9 +18,9 @@ public partial class DelegateFactory
 			// The no-op fallback is built on first use and kept in a field. Every later call with
 			// a null func returns that same delegate instance instead of allocating a new one.
 			// Each getter and setter type below has its own field for this.
-			if (wj == null)
+			if (stringGetter == null)
 			{
-				wj = () =>
+				stringGetter = () =>
 				{
 					// String is a reference type, so the fallback getter yields null rather than
 					// any text value.
@@ -30,7 +30,7 @@ public partial class DelegateFactory
 
 			// Callers that pass no script function still get a non-null delegate, so the tween can
 			// invoke it like any other.
-			return wj;
+			return stringGetter;
 		}
 		else if (flag == false)
 		{
@@ -81,17 +81,17 @@ public partial class DelegateFactory
 
 		if (func == null)
 		{
-			if (wk == null)
+			if (stringSetter == null)
 			{
 				// The fallback setter discards every value it receives, so a tween driven by it
 				// still runs but changes nothing.
-				wk = (System.String param0) =>
+				stringSetter = (System.String param0) =>
 				{
 					return;
 				};
 			}
 
-			return wk;
+			return stringSetter;
 		}
 		else if (flag == false)
 		{
@@ -124,9 +124,9 @@ public partial class DelegateFactory
 
 		if (func == null)
 		{
-			if (wl == null)
+			if (vector2Getter == null)
 			{
-				wl = () =>
+				vector2Getter = () =>
 				{
 					// new Vector2() is (0, 0), so a tween reading this fallback starts from the
 					// origin.
@@ -134,7 +134,7 @@ public partial class DelegateFactory
 				};
 			}
 
-			return wl;
+			return vector2Getter;
 		}
 		else if (flag == false)
 		{
@@ -167,15 +167,15 @@ public partial class DelegateFactory
 
 		if (func == null)
 		{
-			if (wm == null)
+			if (vector2Setter == null)
 			{
-				wm = (UnityEngine.Vector2 param0) =>
+				vector2Setter = (UnityEngine.Vector2 param0) =>
 				{
 					return;
 				};
 			}
 
-			return wm;
+			return vector2Setter;
 		}
 		else if (flag == false)
 		{
@@ -208,16 +208,16 @@ public partial class DelegateFactory
 
 		if (func == null)
 		{
-			if (wn == null)
+			if (vector3Getter == null)
 			{
-				wn = () =>
+				vector3Getter = () =>
 				{
 					// The Vector3 fallback start is likewise (0, 0, 0).
 					return new Vector3();
 				};
 			}
 
-			return wn;
+			return vector3Getter;
 		}
 		else if (flag == false)
 		{
@@ -250,15 +250,15 @@ public partial class DelegateFactory
 
 		if (func == null)
 		{
-			if (wo == null)
+			if (vector3Setter == null)
 			{
-				wo = (UnityEngine.Vector3 param0) =>
+				vector3Setter = (UnityEngine.Vector3 param0) =>
 				{
 					return;
 				};
 			}
 
-			return wo;
+			return vector3Setter;
 		}
 		else if (flag == false)
 		{
@@ -291,16 +291,16 @@ public partial class DelegateFactory
 
 		if (func == null)
 		{
-			if (wp == null)
+			if (vector4Getter == null)
 			{
-				wp = () =>
+				vector4Getter = () =>
 				{
 					// The Vector4 fallback has all four components zero.
 					return new Vector4();
 				};
 			}
 
-			return wp;
+			return vector4Getter;
 		}
 		else if (flag == false)
 		{
@@ -333,15 +333,15 @@ public partial class DelegateFactory
 
 		if (func == null)
 		{
-			if (wq == null)
+			if (vector4Setter == null)
 			{
-				wq = (UnityEngine.Vector4 param0) =>
+				vector4Setter = (UnityEngine.Vector4 param0) =>
 				{
 					return;
 				};
 			}
 
-			return wq;
+			return vector4Setter;
 		}
 		else if (flag == false)
 		{
@@ -374,9 +374,9 @@ public partial class DelegateFactory
 
 		if (func == null)
 		{
-			if (wr == null)
+			if (quaternionGetter == null)
 			{
-				wr = () =>
+				quaternionGetter = () =>
 				{
 					// A default Quaternion has all four components zero, not the identity rotation
 					// (0, 0, 0, 1), so a tween that reads this fallback starts from a non-unit
@@ -385,7 +385,7 @@ public partial class DelegateFactory
 				};
 			}
 
-			return wr;
+			return quaternionGetter;
 		}
 		else if (flag == false)
 		{
@@ -418,15 +418,15 @@ public partial class DelegateFactory
 
 		if (func == null)
 		{
-			if (ws == null)
+			if (quaternionSetter == null)
 			{
-				ws = (UnityEngine.Quaternion param0) =>
+				quaternionSetter = (UnityEngine.Quaternion param0) =>
 				{
 					return;
 				};
 			}
 
-			return ws;
+			return quaternionSetter;
 		}
 		else if (flag == false)
 		{
@@ -459,9 +459,9 @@ public partial class DelegateFactory
 
 		if (func == null)
 		{
-			if (wt == null)
+			if (colorGetter == null)
 			{
-				wt = () =>
+				colorGetter = () =>
 				{
 					// A default Color is (0, 0, 0, 0), which is transparent black, not opaque
 					// black or white.
@@ -469,7 +469,7 @@ public partial class DelegateFactory
 				};
 			}
 
-			return wt;
+			return colorGetter;
 		}
 		else if (flag == false)
 		{
@@ -502,15 +502,15 @@ public partial class DelegateFactory
 
 		if (func == null)
 		{
-			if (wu == null)
+			if (colorSetter == null)
 			{
-				wu = (UnityEngine.Color param0) =>
+				colorSetter = (UnityEngine.Color param0) =>
 				{
 					return;
 				};
 			}
 
-			return wu;
+			return colorSetter;
 		}
 		else if (flag == false)
 		{
@@ -543,16 +543,16 @@ public partial class DelegateFactory
 
 		if (func == null)
 		{
-			if (wv == null)
+			if (rectGetter == null)
 			{
-				wv = () =>
+				rectGetter = () =>
 				{
 					// A default Rect sits at (0, 0) with zero width and height.
 					return new Rect();
 				};
 			}
 
-			return wv;
+			return rectGetter;
 		}
 		else if (flag == false)
 		{
@@ -585,15 +585,15 @@ public partial class DelegateFactory
 
 		if (func == null)
 		{
-			if (ww == null)
+			if (rectSetter == null)
 			{
-				ww = (UnityEngine.Rect param0) =>
+				rectSetter = (UnityEngine.Rect param0) =>
 				{
 					return;
 				};
 			}
 
-			return ww;
+			return rectSetter;
 		}
 		else if (flag == false)
 		{
@@ -629,9 +629,9 @@ public partial class DelegateFactory
 
 		if (func == null)
 		{
-			if (wx == null)
+			if (rectOffsetGetter == null)
 			{
-				wx = () =>
+				rectOffsetGetter = () =>
 				{
 					// RectOffset is a class, so the fallback getter hands back null rather than a
 					// zero padding, unlike the struct types above that get zero-valued instances.
@@ -639,7 +639,7 @@ public partial class DelegateFactory
 				};
 			}
 
-			return wx;
+			return rectOffsetGetter;
 		}
 		else if (flag == false)
 		{

@@ -20,13 +20,13 @@ public partial class DelegateFactory
         ScrollerScrolledDelegate scrolledDelegate;
         if (func == null)
         {
-            // The empty delegate is created once and stored in xn, so every null-func request
+            // The empty delegate is created once and stored in scrollerScrolled, so every null-func request
             // shares that one instance instead of allocating a new one.
-            if (xn == null)
+            if (scrollerScrolled == null)
             {
-                xn = (ScrollerScrolledDelegate) ((param0, param1, param2) => { });
+                scrollerScrolled = (ScrollerScrolledDelegate) ((param0, param1, param2) => { });
             }
-            scrolledDelegate = xn;
+            scrolledDelegate = scrollerScrolled;
         }
         else
         {
@@ -74,18 +74,18 @@ public partial class DelegateFactory
 
     /// <summary>
     /// Same pattern for ScrollerSnappedDelegate. A null func returns the shared empty delegate
-    /// cached in xo. A non-null func gets a new wrapper, and flag chooses Call or CallWithSelf.
+    /// cached in scrollerSnapped. A non-null func gets a new wrapper, and flag chooses Call or CallWithSelf.
     /// </summary>
     public ScrollerSnappedDelegate EnhancedUI_EnhancedScroller_ScrollerSnappedDelegate(LuaFunction func, LuaTable self, bool flag)
     {
         ScrollerSnappedDelegate snappedDelegate;
         if (func == null)
         {
-            if (xo == null)
+            if (scrollerSnapped == null)
             {
-                xo = (ScrollerSnappedDelegate) ((param0, param1, param2) => { });
+                scrollerSnapped = (ScrollerSnappedDelegate) ((param0, param1, param2) => { });
             }
-            snappedDelegate = xo;
+            snappedDelegate = scrollerSnapped;
         }
         else
         {
@@ -118,18 +118,18 @@ public partial class DelegateFactory
 
     /// <summary>
     /// Same pattern for the two-argument ScrollerScrollingChangedDelegate. Its null-func fallback
-    /// is cached in xp.
+    /// is cached in scrollerScrollingChanged.
     /// </summary>
     public ScrollerScrollingChangedDelegate EnhancedUI_EnhancedScroller_ScrollerScrollingChangedDelegate(LuaFunction func, LuaTable self, bool flag)
     {
         ScrollerScrollingChangedDelegate scrollingChangedDelegate;
         if (func == null)
         {
-            if (xp == null)
+            if (scrollerScrollingChanged == null)
             {
-                xp = (ScrollerScrollingChangedDelegate) ((param0, param1) => { });
+                scrollerScrollingChanged = (ScrollerScrollingChangedDelegate) ((param0, param1) => { });
             }
-            scrollingChangedDelegate = xp;
+            scrollingChangedDelegate = scrollerScrollingChanged;
         }
         else
         {
@@ -159,18 +159,18 @@ public partial class DelegateFactory
     }
 
     /// <summary>
-    /// Same pattern for ScrollerTweeningChangedDelegate. Its null-func fallback is cached in xq.
+    /// Same pattern for ScrollerTweeningChangedDelegate. Its null-func fallback is cached in scrollerTweeningChanged.
     /// </summary>
     public ScrollerTweeningChangedDelegate EnhancedUI_EnhancedScroller_ScrollerTweeningChangedDelegate(LuaFunction func, LuaTable self, bool flag)
     {
         ScrollerTweeningChangedDelegate tweeningChangedDelegate;
         if (func == null)
         {
-            if (xq == null)
+            if (scrollerTweeningChanged == null)
             {
-                xq = (ScrollerTweeningChangedDelegate) ((param0, param1) => { });
+                scrollerTweeningChanged = (ScrollerTweeningChangedDelegate) ((param0, param1) => { });
             }
-            tweeningChangedDelegate = xq;
+            tweeningChangedDelegate = scrollerTweeningChanged;
         }
         else
         {
@@ -200,7 +200,7 @@ public partial class DelegateFactory
     }
 
     /// <summary>
-    /// Same pattern for UnityAction&lt;string, int, int&gt;. The shared empty action is kept in xr,
+    /// Same pattern for UnityAction&lt;string, int, int&gt;. The shared empty action is kept in unityActionStringIntInt,
     /// so a null Lua function still yields a callable action.
     /// </summary>
     public UnityAction<string, int, int> UnityEngine_Events_UnityAction_string_int_int(LuaFunction func, LuaTable self, bool flag)
@@ -208,11 +208,11 @@ public partial class DelegateFactory
         UnityAction<string, int, int> unityAction;
         if (func == null)
         {
-            if (xr == null)
+            if (unityActionStringIntInt == null)
             {
-                xr = (UnityAction<string, int, int>) ((param0, param1, param2) => { });
+                unityActionStringIntInt = (UnityAction<string, int, int>) ((param0, param1, param2) => { });
             }
-            unityAction = xr;
+            unityAction = unityActionStringIntInt;
         }
         else
         {
@@ -243,18 +243,18 @@ public partial class DelegateFactory
 
     /// <summary>
     /// Same pattern for UnityAction&lt;Vector3&gt;. The single-argument empty action is cached in
-    /// xs.
+    /// unityActionVector3.
     /// </summary>
     public UnityAction<Vector3> UnityEngine_Events_UnityAction_UnityEngine_Vector3(LuaFunction func, LuaTable self, bool flag)
     {
         UnityAction<Vector3> unityAction;
         if (func == null)
         {
-            if (xs == null)
+            if (unityActionVector3 == null)
             {
-                xs = (UnityAction<Vector3>) (param0 => { });
+                unityActionVector3 = (UnityAction<Vector3>) (param0 => { });
             }
-            unityAction = xs;
+            unityAction = unityActionVector3;
         }
         else
         {
@@ -285,18 +285,18 @@ public partial class DelegateFactory
 
     /// <summary>
     /// Same pattern for GameObjectFetchCallback. A null func returns the cached empty callback in
-    /// xt, so a load that finishes still has something to invoke.
+    /// gameObjectFetchCallback, so a load that finishes still has something to invoke.
     /// </summary>
     public GameObjectFetchCallback calrivio_GameObjectFetchCallback(LuaFunction func, LuaTable self, bool flag)
     {
         GameObjectFetchCallback objectFetchCallback;
         if (func == null)
         {
-            if (xt == null)
+            if (gameObjectFetchCallback == null)
             {
-                xt = (GameObjectFetchCallback) ((param0, param1, param2) => { });
+                gameObjectFetchCallback = (GameObjectFetchCallback) ((param0, param1, param2) => { });
             }
-            objectFetchCallback = xt;
+            objectFetchCallback = gameObjectFetchCallback;
         }
         else
         {
@@ -326,18 +326,18 @@ public partial class DelegateFactory
     }
 
     /// <summary>
-    /// Same pattern for Action&lt;bool&gt;. The empty action is cached in xu.
+    /// Same pattern for Action&lt;bool&gt;. The empty action is cached in actionBool.
     /// </summary>
     public System.Action<bool> System_Action_bool(LuaFunction func, LuaTable self, bool flag)
     {
         System.Action<bool> action;
         if (func == null)
         {
-            if (xu == null)
+            if (actionBool == null)
             {
-                xu = (System.Action<bool>) (param0 => { });
+                actionBool = (System.Action<bool>) (param0 => { });
             }
-            action = xu;
+            action = actionBool;
         }
         else
         {
@@ -367,18 +367,18 @@ public partial class DelegateFactory
     }
 
     /// <summary>
-    /// Same pattern for Action&lt;string, string&gt;. The empty action is cached in xv.
+    /// Same pattern for Action&lt;string, string&gt;. The empty action is cached in actionStringString.
     /// </summary>
     public System.Action<string, string> System_Action_string_string(LuaFunction func, LuaTable self, bool flag)
     {
         System.Action<string, string> action;
         if (func == null)
         {
-            if (xv == null)
+            if (actionStringString == null)
             {
-                xv = (System.Action<string, string>) ((param0, param1) => { });
+                actionStringString = (System.Action<string, string>) ((param0, param1) => { });
             }
-            action = xv;
+            action = actionStringString;
         }
         else
         {
@@ -409,18 +409,18 @@ public partial class DelegateFactory
 
     /// <summary>
     /// Same pattern for AssetLoadCallbck, whose name is used as written. The empty callback is
-    /// cached in xw.
+    /// cached in assetLoadCallback.
     /// </summary>
     public AssetLoadCallbck calrivio_AssetLoadCallbck(LuaFunction func, LuaTable self, bool flag)
     {
         AssetLoadCallbck assetLoadCallbck;
         if (func == null)
         {
-            if (xw == null)
+            if (assetLoadCallback == null)
             {
-                xw = (AssetLoadCallbck) ((param0, param1, param2) => { });
+                assetLoadCallback = (AssetLoadCallbck) ((param0, param1, param2) => { });
             }
-            assetLoadCallbck = xw;
+            assetLoadCallbck = assetLoadCallback;
         }
         else
         {
@@ -451,7 +451,7 @@ public partial class DelegateFactory
 
     /// <summary>
     /// Same pattern for the skill animation event action, which takes a long, an
-    /// AnimationEventStruct and an EntitySkillEffectContext. The empty action is cached in xx. With
+    /// AnimationEventStruct and an EntitySkillEffectContext. The empty action is cached in animationEventAction. With
     /// flag true, self comes first and these three arguments follow.
     /// </summary>
     public Action<long, AnimationEventStruct, EntitySkillEffectContext> System_Action_long_AnimationEventStruct_calrivio_EntitySkillEffectContext(LuaFunction func, LuaTable self, bool flag)
@@ -459,11 +459,11 @@ public partial class DelegateFactory
         Action<long, AnimationEventStruct, EntitySkillEffectContext> action;
         if (func == null)
         {
-            if (xx == null)
+            if (animationEventAction == null)
             {
-                xx = (Action<long, AnimationEventStruct, EntitySkillEffectContext>) ((param0, param1, param2) => { });
+                animationEventAction = (Action<long, AnimationEventStruct, EntitySkillEffectContext>) ((param0, param1, param2) => { });
             }
-            action = xx;
+            action = animationEventAction;
         }
         else
         {
@@ -493,18 +493,18 @@ public partial class DelegateFactory
     }
 
     /// <summary>
-    /// Same pattern for LongRunCallback. Its single-argument empty callback is cached in xy.
+    /// Same pattern for LongRunCallback. Its single-argument empty callback is cached in longRunCallback.
     /// </summary>
     public LongRunCallback calrivio_LongRunCallback(LuaFunction func, LuaTable self, bool flag)
     {
         LongRunCallback longRunCallback;
         if (func == null)
         {
-            if (xy == null)
+            if (DelegateFactory.longRunCallback == null)
             {
-                xy = (LongRunCallback) (param0 => { });
+                DelegateFactory.longRunCallback = (LongRunCallback) (param0 => { });
             }
-            longRunCallback = xy;
+            longRunCallback = DelegateFactory.longRunCallback;
         }
         else
         {
@@ -535,18 +535,18 @@ public partial class DelegateFactory
 
     /// <summary>
     /// Same pattern for gcloud_voice_sdk.OnError. A null func yields the shared empty handler in
-    /// xz, so raised errors are dropped rather than failing on a null delegate.
+    /// voiceErrorCallback, so raised errors are dropped rather than failing on a null delegate.
     /// </summary>
     public gcloud_voice_sdk.OnError calrivio_gcloud_voice_sdk_OnError(LuaFunction func, LuaTable self, bool flag)
     {
         gcloud_voice_sdk.OnError onError;
         if (func == null)
         {
-            if (xz == null)
+            if (voiceErrorCallback == null)
             {
-                xz = (gcloud_voice_sdk.OnError) ((param0, param1) => { });
+                voiceErrorCallback = (gcloud_voice_sdk.OnError) ((param0, param1) => { });
             }
-            onError = xz;
+            onError = voiceErrorCallback;
         }
         else
         {
@@ -576,18 +576,18 @@ public partial class DelegateFactory
     }
 
     /// <summary>
-    /// Same pattern for OffLineVoice.OnApplyMessageKeyComplete. The empty handler is cached in ya.
+    /// Same pattern for OffLineVoice.OnApplyMessageKeyComplete. The empty handler is cached in applyMessageKeyComplete.
     /// </summary>
     public gcloud_voice_sdk.OffLineVoice.OnApplyMessageKeyComplete calrivio_gcloud_voice_sdk_OffLineVoice_OnApplyMessageKeyComplete(LuaFunction func, LuaTable self, bool flag)
     {
         gcloud_voice_sdk.OffLineVoice.OnApplyMessageKeyComplete keyComplete;
         if (func == null)
         {
-            if (ya == null)
+            if (applyMessageKeyComplete == null)
             {
-                ya = (gcloud_voice_sdk.OffLineVoice.OnApplyMessageKeyComplete) ((param0, param1) => { });
+                applyMessageKeyComplete = (gcloud_voice_sdk.OffLineVoice.OnApplyMessageKeyComplete) ((param0, param1) => { });
             }
-            keyComplete = ya;
+            keyComplete = applyMessageKeyComplete;
         }
         else
         {
@@ -618,18 +618,18 @@ public partial class DelegateFactory
 
     /// <summary>
     /// Same pattern for OffLineVoice.OnUploadReccordFileComplete, whose name is used as written.
-    /// The empty handler is cached in yb.
+    /// The empty handler is cached in uploadRecordFileComplete.
     /// </summary>
     public gcloud_voice_sdk.OffLineVoice.OnUploadReccordFileComplete calrivio_gcloud_voice_sdk_OffLineVoice_OnUploadReccordFileComplete(LuaFunction func, LuaTable self, bool flag)
     {
         gcloud_voice_sdk.OffLineVoice.OnUploadReccordFileComplete reccordFileComplete;
         if (func == null)
         {
-            if (yb == null)
+            if (uploadRecordFileComplete == null)
             {
-                yb = (gcloud_voice_sdk.OffLineVoice.OnUploadReccordFileComplete) ((param0, param1, param2) => { });
+                uploadRecordFileComplete = (gcloud_voice_sdk.OffLineVoice.OnUploadReccordFileComplete) ((param0, param1, param2) => { });
             }
-            reccordFileComplete = yb;
+            reccordFileComplete = uploadRecordFileComplete;
         }
         else
         {
@@ -660,18 +660,18 @@ public partial class DelegateFactory
 
     /// <summary>
     /// Same pattern for OffLineVoice.OnDownloadRecordFileComplete. The empty handler is cached in
-    /// yc.
+    /// downloadRecordFileComplete.
     /// </summary>
     public gcloud_voice_sdk.OffLineVoice.OnDownloadRecordFileComplete calrivio_gcloud_voice_sdk_OffLineVoice_OnDownloadRecordFileComplete(LuaFunction func, LuaTable self, bool flag)
     {
         gcloud_voice_sdk.OffLineVoice.OnDownloadRecordFileComplete recordFileComplete;
         if (func == null)
         {
-            if (yc == null)
+            if (downloadRecordFileComplete == null)
             {
-                yc = (gcloud_voice_sdk.OffLineVoice.OnDownloadRecordFileComplete) ((param0, param1, param2) => { });
+                downloadRecordFileComplete = (gcloud_voice_sdk.OffLineVoice.OnDownloadRecordFileComplete) ((param0, param1, param2) => { });
             }
-            recordFileComplete = yc;
+            recordFileComplete = downloadRecordFileComplete;
         }
         else
         {

@@ -27,13 +27,13 @@ public partial class DelegateFactory
 		{
 			// The empty delegate is built lazily, on the first request without a function. After
 			// that, the same instance is returned, so repeated requests allocate nothing.
-			if(yd == null )
+			if(playRecordFileComplete == null )
 			{
-				yd = delegate(System.Boolean param0, System.String param1)
+				playRecordFileComplete = delegate(System.Boolean param0, System.String param1)
 				{
 				};
 			}
-			return yd;
+			return playRecordFileComplete;
 		}
 
 		if (!flag)
@@ -83,13 +83,13 @@ public partial class DelegateFactory
 	{
 		if (func == null)
 		{
-			if(ye == null )
+			if(speechToText == null )
 			{
-				ye = delegate(System.Boolean param0, System.String param1, System.String param2)
+				speechToText = delegate(System.Boolean param0, System.String param1, System.String param2)
 				{
 				};
 			}
-			return ye;
+			return speechToText;
 		}
 
 		if (!flag)
@@ -127,13 +127,13 @@ public partial class DelegateFactory
 	{
 		if (func == null)
 		{
-			if(yf == null )
+			if(joinRoomComplete == null )
 			{
-				yf = delegate(System.Boolean param0, System.String param1, System.Int32 param2)
+				joinRoomComplete = delegate(System.Boolean param0, System.String param1, System.Int32 param2)
 				{
 				};
 			}
-			return yf;
+			return joinRoomComplete;
 		}
 
 		if (!flag)
@@ -170,13 +170,13 @@ public partial class DelegateFactory
 	{
 		if (func == null)
 		{
-			if(yg == null )
+			if(quitRoomComplete == null )
 			{
-				yg = delegate(System.Boolean param0, System.String param1, System.Int32 param2)
+				quitRoomComplete = delegate(System.Boolean param0, System.String param1, System.Int32 param2)
 				{
 				};
 			}
-			return yg;
+			return quitRoomComplete;
 		}
 
 		if (!flag)
@@ -214,13 +214,13 @@ public partial class DelegateFactory
 	{
 		if (func == null)
 		{
-			if(yh == null )
+			if(memberVoice == null )
 			{
-				yh = delegate(System.Int32[] param0, System.Int32 param1)
+				memberVoice = delegate(System.Int32[] param0, System.Int32 param1)
 				{
 				};
 			}
-			return yh;
+			return memberVoice;
 		}
 
 		if (!flag)
@@ -258,13 +258,13 @@ public partial class DelegateFactory
 	{
 		if (func == null)
 		{
-			if(yi == null )
+			if(pageStarted == null )
 			{
-				yi = delegate(UniWebView param0, System.String param1)
+				pageStarted = delegate(UniWebView param0, System.String param1)
 				{
 				};
 			}
-			return yi;
+			return pageStarted;
 		}
 
 		if (!flag)
@@ -298,13 +298,13 @@ public partial class DelegateFactory
 	{
 		if (func == null)
 		{
-			if(yj == null )
+			if(pageFinished == null )
 			{
-				yj = delegate(UniWebView param0, System.Int32 param1, System.String param2)
+				pageFinished = delegate(UniWebView param0, System.Int32 param1, System.String param2)
 				{
 				};
 			}
-			return yj;
+			return pageFinished;
 		}
 
 		if (!flag)
@@ -338,13 +338,13 @@ public partial class DelegateFactory
 	{
 		if (func == null)
 		{
-			if(yk == null )
+			if(pageErrorReceived == null )
 			{
-				yk = delegate(UniWebView param0, System.Int32 param1, System.String param2)
+				pageErrorReceived = delegate(UniWebView param0, System.Int32 param1, System.String param2)
 				{
 				};
 			}
-			return yk;
+			return pageErrorReceived;
 		}
 
 		if (!flag)
@@ -378,13 +378,13 @@ public partial class DelegateFactory
 	{
 		if (func == null)
 		{
-			if(yl == null )
+			if(messageReceived == null )
 			{
-				yl = delegate(UniWebView param0, UniWebViewMessage param1)
+				messageReceived = delegate(UniWebView param0, UniWebViewMessage param1)
 				{
 				};
 			}
-			return yl;
+			return messageReceived;
 		}
 
 		if (!flag)
@@ -422,15 +422,15 @@ public partial class DelegateFactory
 	{
 		if (func == null)
 		{
-			if(ym == null )
+			if(shouldClose == null )
 			{
-				ym = delegate(UniWebView param0)
+				shouldClose = delegate(UniWebView param0)
 				{
 					// False is the fixed answer when no script handler was supplied.
 					return false;
 				};
 			}
-			return ym;
+			return shouldClose;
 		}
 
 		if (!flag)
@@ -466,13 +466,13 @@ public partial class DelegateFactory
 	{
 		if (func == null)
 		{
-			if(yn == null )
+			if(keyCodeReceived == null )
 			{
-				yn = delegate(UniWebView param0, System.Int32 param1)
+				keyCodeReceived = delegate(UniWebView param0, System.Int32 param1)
 				{
 				};
 			}
-			return yn;
+			return keyCodeReceived;
 		}
 
 		if (!flag)
@@ -506,13 +506,13 @@ public partial class DelegateFactory
 	{
 		if (func == null)
 		{
-			if(yo == null )
+			if(orientationChanged == null )
 			{
-				yo = delegate(UniWebView param0, UnityEngine.ScreenOrientation param1)
+				orientationChanged = delegate(UniWebView param0, UnityEngine.ScreenOrientation param1)
 				{
 				};
 			}
-			return yo;
+			return orientationChanged;
 		}
 
 		if (!flag)
@@ -550,13 +550,13 @@ public partial class DelegateFactory
 	{
 		if (func == null)
 		{
-			if(yp == null )
+			if(webContentProcessTerminated == null )
 			{
-				yp = delegate(UniWebView param0)
+				webContentProcessTerminated = delegate(UniWebView param0)
 				{
 				};
 			}
-			return yp;
+			return webContentProcessTerminated;
 		}
 
 		if (!flag)
@@ -594,13 +594,13 @@ public partial class DelegateFactory
 	{
 		if (func == null)
 		{
-			if(yq == null )
+			if(nativeResultPayloadAction == null )
 			{
-				yq = delegate(UniWebViewNativeResultPayload param0)
+				nativeResultPayloadAction = delegate(UniWebViewNativeResultPayload param0)
 				{
 				};
 			}
-			return yq;
+			return nativeResultPayloadAction;
 		}
 
 		if (!flag)

@@ -19,14 +19,14 @@ public partial class DelegateFactory
         {
             // The fallback is created on first use and kept in the field for the life of this
             // factory. Later calls reuse it rather than replacing it.
-            if (wy == null)
+            if (rectOffsetSetter == null)
             {
-                wy = delegate(UnityEngine.RectOffset param0)
+                rectOffsetSetter = delegate(UnityEngine.RectOffset param0)
                 {
                 };
             }
 
-            return wy;
+            return rectOffsetSetter;
         }
 
         // Only the flag picks the entry point: Call ignores self, and CallWithSelf hands self to
@@ -82,14 +82,14 @@ public partial class DelegateFactory
         {
             // The cached no-op takes no arguments. Registering it with the low-memory event has no
             // effect when memory runs low.
-            if (wz == null)
+            if (lowMemoryCallback == null)
             {
-                wz = delegate()
+                lowMemoryCallback = delegate()
                 {
                 };
             }
 
-            return wz;
+            return lowMemoryCallback;
         }
 
         if (flag == false)
@@ -128,14 +128,14 @@ public partial class DelegateFactory
     {
         if (func == null)
         {
-            if (xa == null)
+            if (logCallback == null)
             {
-                xa = delegate(System.String param0, System.String param1, UnityEngine.LogType param2)
+                logCallback = delegate(System.String param0, System.String param1, UnityEngine.LogType param2)
                 {
                 };
             }
 
-            return xa;
+            return logCallback;
         }
 
         // The script function receives the three log values, plus self first when flag is true.
@@ -173,14 +173,14 @@ public partial class DelegateFactory
     {
         if (func == null)
         {
-            if (xb == null)
+            if (asyncOperationAction == null)
             {
-                xb = delegate(UnityEngine.AsyncOperation param0)
+                asyncOperationAction = delegate(UnityEngine.AsyncOperation param0)
                 {
                 };
             }
 
-            return xb;
+            return asyncOperationAction;
         }
 
         if (flag == false)
@@ -217,14 +217,14 @@ public partial class DelegateFactory
     {
         if (func == null)
         {
-            if (xc == null)
+            if (sceneLoadedAction == null)
             {
-                xc = delegate(UnityEngine.SceneManagement.Scene param0, UnityEngine.SceneManagement.LoadSceneMode param1)
+                sceneLoadedAction = delegate(UnityEngine.SceneManagement.Scene param0, UnityEngine.SceneManagement.LoadSceneMode param1)
                 {
                 };
             }
 
-            return xc;
+            return sceneLoadedAction;
         }
 
         if (flag == false)
@@ -261,14 +261,14 @@ public partial class DelegateFactory
     {
         if (func == null)
         {
-            if (xd == null)
+            if (sceneAction == null)
             {
-                xd = delegate(UnityEngine.SceneManagement.Scene param0)
+                sceneAction = delegate(UnityEngine.SceneManagement.Scene param0)
                 {
                 };
             }
 
-            return xd;
+            return sceneAction;
         }
 
         if (flag == false)
@@ -305,14 +305,14 @@ public partial class DelegateFactory
     {
         if (func == null)
         {
-            if (xe == null)
+            if (sceneChangedAction == null)
             {
-                xe = delegate(UnityEngine.SceneManagement.Scene param0, UnityEngine.SceneManagement.Scene param1)
+                sceneChangedAction = delegate(UnityEngine.SceneManagement.Scene param0, UnityEngine.SceneManagement.Scene param1)
                 {
                 };
             }
 
-            return xe;
+            return sceneChangedAction;
         }
 
         if (flag == false)
@@ -349,14 +349,14 @@ public partial class DelegateFactory
     {
         if (func == null)
         {
-            if (xf == null)
+            if (navMeshPreUpdate == null)
             {
-                xf = delegate()
+                navMeshPreUpdate = delegate()
                 {
                 };
             }
 
-            return xf;
+            return navMeshPreUpdate;
         }
 
         if (flag == false)
@@ -395,9 +395,9 @@ public partial class DelegateFactory
     {
         if (func == null)
         {
-            if (xg == null)
+            if (validateInput == null)
             {
-                xg = delegate(System.String param0, Int32 param1, Char param2)
+                validateInput = delegate(System.String param0, Int32 param1, Char param2)
                 {
                     // '\0' tells the InputField to discard the character. This fallback does not
                     // pass the character through.
@@ -405,7 +405,7 @@ public partial class DelegateFactory
                 };
             }
 
-            return xg;
+            return validateInput;
         }
 
         if (flag == false)
@@ -442,16 +442,16 @@ public partial class DelegateFactory
     {
         if (func == null)
         {
-            if (xh == null)
+            if (layoutElementFunc == null)
             {
-                xh = delegate(UnityEngine.UI.ILayoutElement param0)
+                layoutElementFunc = delegate(UnityEngine.UI.ILayoutElement param0)
                 {
                     // Zero is the only value the fallback ever reports, whatever element is asked.
                     return 0f;
                 };
             }
 
-            return xh;
+            return layoutElementFunc;
         }
 
         if (flag == false)
@@ -488,14 +488,14 @@ public partial class DelegateFactory
     {
         if (func == null)
         {
-            if (xi == null)
+            if (baseEventDataAction == null)
             {
-                xi = delegate(UnityEngine.EventSystems.BaseEventData param0)
+                baseEventDataAction = delegate(UnityEngine.EventSystems.BaseEventData param0)
                 {
                 };
             }
 
-            return xi;
+            return baseEventDataAction;
         }
 
         if (flag == false)
@@ -532,14 +532,14 @@ public partial class DelegateFactory
     {
         if (func == null)
         {
-            if (xj == null)
+            if (gestureAction == null)
             {
-                xj = delegate(HedgehogTeam.EasyTouch.Gesture param0)
+                gestureAction = delegate(HedgehogTeam.EasyTouch.Gesture param0)
                 {
                 };
             }
 
-            return xj;
+            return gestureAction;
         }
 
         if (flag == false)
@@ -576,14 +576,14 @@ public partial class DelegateFactory
     {
         if (func == null)
         {
-            if (xk == null)
+            if (unityActionStringInt == null)
             {
-                xk = delegate(System.String param0, Int32 param1)
+                unityActionStringInt = delegate(System.String param0, Int32 param1)
                 {
                 };
             }
 
-            return xk;
+            return unityActionStringInt;
         }
 
         if (flag == false)
@@ -622,14 +622,14 @@ public partial class DelegateFactory
         {
             // This field caches only the scroller fallback. Each delegate type keeps its own
             // field, because a no-op of one delegate type cannot be returned as another.
-            if (xm == null)
+            if (cellViewVisibilityChanged == null)
             {
-                xm = delegate(EnhancedUI.EnhancedScroller.EnhancedScrollerCellView param0)
+                cellViewVisibilityChanged = delegate(EnhancedUI.EnhancedScroller.EnhancedScrollerCellView param0)
                 {
                 };
             }
 
-            return xm;
+            return cellViewVisibilityChanged;
         }
 
         if (flag == false)

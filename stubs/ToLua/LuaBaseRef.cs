@@ -81,6 +81,7 @@ namespace LuaInterface
 
         public double CheckNumber() { return LuaDLL.luaL_checknumber(L, retPos++); }
         public bool CheckBoolean() { return LuaDLL.luaL_checkboolean(L, retPos++); }
+        public T CheckValue<T>() { return (T)ToLua.CheckObject(L, retPos++, typeof(T)); }
 
         public void Call()
         {

@@ -1,0 +1,9 @@
+namespace calrivio
+{
+    /// <summary>
+    /// Argument of an entity view's events and votes.
+    /// </summary>
+    public interface IEventArgs
+    {
+    }
+}

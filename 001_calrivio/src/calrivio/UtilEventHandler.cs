@@ -1,0 +1,4 @@
+namespace calrivio
+{
+    public delegate void UtilEventHandler(IEventArgs args);
+}

@@ -1,0 +1,19 @@
+using System;
+using LuaInterface;
+
+/// <summary>
+/// Registers every wrap with Lua, each inside the module its Lua name names (UnityEngine,
+/// calrivio, ...). LauncherStart and mjbLuaClient call Bind on a new state before any script runs.
+/// </summary>
+public static class LuaBinder
+{
+	public static void Bind(LuaState L)
+	{
+		L.BeginModule(null);
+		MirrorReflectionWrap.Register(L);
+		L.BeginModule("UnityEngine");
+		UnityEngine_RenderTextureReadWriteWrap.Register(L);
+		L.EndModule();
+		L.EndModule();
+	}
+}

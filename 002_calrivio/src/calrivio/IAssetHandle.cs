@@ -1,0 +1,9 @@
+namespace calrivio
+{
+    /// <summary>
+    /// The handle of an asset loaded through GResources.
+    /// </summary>
+    public interface IAssetHandle
+    {
+    }
+}
