@@ -27,6 +27,13 @@ namespace UnityEngine.Networking
 
         public void SetRequestHeader(string name, string value) { m_Headers[name] = value; }
 
+        public static UnityWebRequest Post(string uri, WWWForm formData)
+        {
+            var www = new UnityWebRequest(uri, "POST") { uploadHandler = new UploadHandlerRaw(formData.data), downloadHandler = new DownloadHandlerBuffer() };
+            www.SetRequestHeader("Content-Type", "application/x-www-form-urlencoded");
+            return www;
+        }
+
         public UnityWebRequestAsyncOperation SendWebRequest()
         {
             var op = new UnityWebRequestAsyncOperation { webRequest = this };
