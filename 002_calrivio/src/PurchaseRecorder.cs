@@ -83,7 +83,7 @@ public class PurchaseRecorder
         {
             return;
         }
-        // Each listed key must hold a string. Only these seven fields are restored.
+        // Each listed key must hold a string.
         foreach (LitJson.JsonData data in arrData)
         {
             PurchaseRecordData item = new PurchaseRecordData();
@@ -94,6 +94,7 @@ public class PurchaseRecorder
             item.orderid = (string)data["orderid"];
             item.receipt = (string)data["receipt"];
             item.time = (string)data["time"];
+            item.sign = data.Keys.Contains("sign") ? (string)data["sign"] : string.Empty;
             Datas.Add(item);
         }
     }
@@ -122,6 +123,7 @@ public class PurchaseRecorder
                 item["orderid"] = it.orderid;
                 item["receipt"] = it.receipt;
                 item["time"] = it.time;
+                item["sign"] = it.sign;
                 fulldata.Add(item);
             }
             string content = fulldata.ToJson();

@@ -42,7 +42,7 @@ namespace calrivio
 		public static bool ENABLE_DEBUG = false;
 		private static SanXiangSDK_Component m_comt = null;
 		private static string openUID;
-		public static List<Action<string,string>> m_callbacks;
+		public static List<Action<string,string>> m_callbacks = new List<Action<string,string>>();
 		
 		public static bool Create()
 		{
