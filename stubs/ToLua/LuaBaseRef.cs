@@ -28,6 +28,12 @@ namespace LuaInterface
             if (!IsAlive || --count > 0) return;
             luaState.Unref(reference);
             reference = -1;
+            GC.SuppressFinalize(this);
+        }
+
+        ~LuaBaseRef()
+        {
+            if (reference >= 0) luaState.QueueCollect(reference);
         }
 
         internal void PushSelf(IntPtr L)

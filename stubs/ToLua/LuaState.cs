@@ -95,7 +95,8 @@ return core";
         readonly List<object> objects = new List<object>();
         readonly Stack<int> freeIds = new Stack<int>();
         readonly Dictionary<object, int> objectIds = new Dictionary<object, int>(new ObjectComparer());
-        internal readonly Dictionary<int, LuaBaseRef> refs = new Dictionary<int, LuaBaseRef>();
+        readonly Dictionary<int, WeakReference> refs = new Dictionary<int, WeakReference>();
+        readonly List<int> collected = new List<int>();
         readonly Dictionary<long, LuaDelegate> delegateMap = new Dictionary<long, LuaDelegate>();
         readonly List<LuaBaseRef> delayDispose = new List<LuaBaseRef>();
 
@@ -567,12 +568,22 @@ return core";
             LuaDLL.lua_rawget(L, -2);
             int r = LuaDLL.lua_type(L, -1) == LuaTypes.LUA_TNUMBER ? (int)LuaDLL.lua_tonumber(L, -1) : -1;
             LuaDLL.lua_pop(L, 1);
-            LuaBaseRef b;
-            if (r >= 0 && refs.TryGetValue(r, out b) && b is T)
+            WeakReference w;
+            if (r >= 0 && refs.TryGetValue(r, out w))
             {
-                LuaDLL.lua_pop(L, 1);
-                b.AddRef();
-                return (T)b;
+                LuaBaseRef b = w.Target as LuaBaseRef;
+                if (b is T || b == null) LuaDLL.lua_pop(L, 1);
+                if (b is T)
+                {
+                    b.AddRef();
+                    return (T)b;
+                }
+                if (b == null)
+                {
+                    T again = create(r);
+                    refs[r] = new WeakReference(again);
+                    return again;
+                }
             }
             LuaDLL.lua_pushvalue(L, idx);
             r = LuaDLL.luaL_ref(L, LuaIndexes.LUA_REGISTRYINDEX);
@@ -581,8 +592,14 @@ return core";
             LuaDLL.lua_rawset(L, -3);
             LuaDLL.lua_pop(L, 1);
             T created = create(r);
-            refs[r] = created;
+            refs[r] = new WeakReference(created);
             return created;
+        }
+
+        // A handle that nobody disposed was garbage collected: its reference is freed next frame.
+        internal void QueueCollect(int r)
+        {
+            lock (collected) collected.Add(r);
         }
 
         internal void Unref(int r)
@@ -670,12 +687,21 @@ return core";
             if (br != null) delayDispose.Add(br);
         }
 
-        // Releases what was handed to DelayDispose and forgets delegates whose function is gone.
+        // Releases what was handed to DelayDispose or collected, and forgets delegates whose function is gone.
         public void RefreshDelegateMap()
         {
             List<LuaBaseRef> list = new List<LuaBaseRef>(delayDispose);
             delayDispose.Clear();
             foreach (LuaBaseRef br in list) br.Dispose();
+            int[] gone;
+            lock (collected)
+            {
+                gone = collected.ToArray();
+                collected.Clear();
+            }
+            WeakReference w;
+            foreach (int r in gone)
+                if (refs.TryGetValue(r, out w) && w.Target == null) Unref(r);
             List<long> dead = new List<long>();
             foreach (KeyValuePair<long, LuaDelegate> kv in delegateMap)
                 if (!kv.Value.func.IsAlive || (kv.Value.self != null && !kv.Value.self.IsAlive)) dead.Add(kv.Key);

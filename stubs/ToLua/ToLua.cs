@@ -76,8 +76,8 @@ namespace LuaInterface
 
         static Delegate CreateDelegate(Type t, IntPtr L, int idx)
         {
-            if (DelegateHelper.callCreator == null) throw new LuaException("no delegate factory: DelegateHelper.callCreator is not set");
-            return DelegateHelper.callCreator(t, CheckLuaFunction(L, idx));
+            Func<Type, LuaFunction, Delegate> create = DelegateHelper.callCreator ?? DelegateFactory.CreateDelegate;
+            return create(t, CheckLuaFunction(L, idx));
         }
 
         static Array ToArray(IntPtr L, int idx, Type elementType)
@@ -319,12 +319,12 @@ namespace LuaInterface
     {
         public static Delegate Create(LuaFunction func)
         {
-            return DelegateHelper.callCreator(typeof(T), func);
+            return (DelegateHelper.callCreator ?? DelegateFactory.CreateDelegate)(typeof(T), func);
         }
 
         public static Delegate Create(LuaFunction func, LuaTable self)
         {
-            return DelegateHelper.callCreatorLua(typeof(T), func, self);
+            return (DelegateHelper.callCreatorLua ?? DelegateFactory.CreateDelegate)(typeof(T), func, self);
         }
     }
 }
