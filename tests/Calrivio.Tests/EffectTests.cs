@@ -1,9 +1,20 @@
+using System.Collections.Generic;
+using System.Threading;
+using BRIDETOR;
+using calrivio;
 using UnityEngine;
 using Xunit;
 
 [Collection("Engine")]
 public class EffectTests
 {
+    /// <summary>A fresh engine, and no entity targets left listed by earlier tests.</summary>
+    static void Fresh()
+    {
+        EngineCollection.Fresh();
+        SDEntityTargetEffect_.LIST.Clear();
+    }
+
     [Fact]
     public void RandomRotationSpinsItsTransformEachFrame()
     {
@@ -31,5 +42,308 @@ public class EffectTests
         EngineLoop.Step(0.5f);
         Assert.Equal(30f, go.transform.eulerAngles.y, 2);
         Assert.False(spin.enabled);
+    }
+
+    static NcxMaterialCurveAnimation MaterialCurve(GameObject go, NcxMaterialCurveAnimation.NcxMaterialCurve.APPLY_TYPE type, string property, Vector4 to)
+    {
+        var ani = go.AddComponent<NcxMaterialCurveAnimation>();
+        ani.m_fDurationTime = 1f;
+        ani.m_bAutoDestruct = true;
+        ani.AddCurveInfo();
+        var curve = ani.GetCurveInfo(0);
+        curve.m_ApplyType = type;
+        curve.m_PropertyName = property;
+        curve.m_ToValue = to;
+        return ani;
+    }
+
+    static Renderer RendererWith(GameObject go, Material shared)
+    {
+        var renderer = go.AddComponent<MeshRenderer>();
+        renderer.sharedMaterial = shared;
+        return renderer;
+    }
+
+    [Fact]
+    public void MaterialCurveAnimationSetsTheCurveValueOnItsOwnMaterialThenDestroysTheEffect()
+    {
+        EngineCollection.Fresh();
+        var go = new GameObject("fx");
+        var shared = new Material(Shader.Find("FX/Additive"));
+        var renderer = RendererWith(go, shared);
+        MaterialCurve(go, NcxMaterialCurveAnimation.NcxMaterialCurve.APPLY_TYPE.FLOAT, "_Cutoff", new Vector4(2f, 0, 0, 0));
+
+        EngineLoop.Step(0.1f);          // Start: timer begins, value at t=0
+        EngineLoop.Step(0.25f);         // 0.25 s of 1 s on a linear 0..1 curve towards 2
+        Assert.Equal(0.5f, renderer.sharedMaterial.GetFloat("_Cutoff"), 3);
+        Assert.Equal(0f, shared.GetFloat("_Cutoff"));   // the shared material is left alone
+
+        EngineLoop.Step(1f);            // past the duration: the held value at 1, then the object goes
+        Assert.Equal(2f, renderer.sharedMaterial.GetFloat("_Cutoff"), 3);
+        Assert.True(go == null);
+    }
+
+    [Fact]
+    public void MaterialCurveAnimationHidesItsRendererDuringTheDelay()
+    {
+        EngineCollection.Fresh();
+        var go = new GameObject("fx");
+        var renderer = RendererWith(go, new Material(Shader.Find("FX/Additive")));
+        var ani = MaterialCurve(go, NcxMaterialCurveAnimation.NcxMaterialCurve.APPLY_TYPE.TEXTURECOORD, "_MainTex", new Vector4(2, 2, 1, 1));
+        ani.m_fDelayTime = 0.5f;
+        ani.GetCurveInfo(0).m_FromValue = new Vector4(1, 1, 0, 0);
+
+        EngineLoop.Step(0.1f);
+        Assert.False(renderer.enabled);
+        EngineLoop.Step(0.3f);
+        Assert.False(renderer.enabled);
+        EngineLoop.Step(0.2f);          // the delay is over: shown, and the curve starts at 0
+        Assert.True(renderer.enabled);
+        Assert.Equal(new Vector2(1, 1), renderer.sharedMaterial.mainTextureScale);
+        Assert.Equal(1, ani.GetAnimationState());
+    }
+
+    [Fact]
+    public void MaterialCurveAnimationTurnsItselfOffWithoutMaterials()
+    {
+        EngineCollection.Fresh();
+        var go = new GameObject("fx");
+        go.AddComponent<MeshRenderer>();
+        var ani = MaterialCurve(go, NcxMaterialCurveAnimation.NcxMaterialCurve.APPLY_TYPE.FLOAT, "_Cutoff", Vector4.one);
+
+        EngineLoop.Step(0.1f);
+        Assert.False(ani.enabled);
+    }
+
+    [Fact]
+    public void BezierTrackerFliesAlongTheCurveOfItsControlPointsAndEndsAtTheTarget()
+    {
+        EngineCollection.Fresh();
+        var targetGo = new GameObject("target");
+        targetGo.transform.position = new Vector3(0, 0, 10);
+        var target = targetGo.AddComponent<SDEffectTarget>();
+        target.Height = 0f;
+        var go = new GameObject("arrow");
+        var tracker = go.AddComponent<SDEffectBezierTracker>();
+        tracker.Target = target;
+        tracker.SpeedCurve = AnimationCurve.Linear(0, 10, 1, 10);
+        tracker.StartTangentLength = tracker.EndTangentLength = 4f;
+
+        // The curve the tracker's control points give: tangents 70 degrees up at the start, flat at the end.
+        Vector3 p = Vector3.zero, q = new Vector3(0, 0, 10);
+        Vector3 a = p + SDEffectBezierTracker.TangentDir(q - p, 70f) * 4f;
+        Vector3 b = q + SDEffectBezierTracker.TangentDir(p - q, 0f) * 4f;
+        var curve = new List<Vector3>();
+        for (int i = 0; i <= 200; i++) curve.Add(SDEffectBezierTracker.CalculateBezier(i / 200f, p, a, b, q));
+
+        float flown = 0f;
+        while (flown < 0.75f) { EngineLoop.Step(0.02f); flown += 0.02f; }
+        Vector3 pos = go.transform.position;
+        Assert.True(pos.y > 0.3f, "the tracker rose off the straight line: " + pos);
+        float nearest = float.MaxValue;
+        foreach (Vector3 c in curve) nearest = Mathf.Min(nearest, Vector3.Distance(c, pos));
+        Assert.True(nearest < 0.5f, "distance to the curve " + nearest + " at " + pos);
+
+        for (int i = 0; i < 200 && go != null && go.GetComponent<NcAutoDestruct>() == null; i++) EngineLoop.Step(0.02f);
+        Assert.True(Vector3.Distance(go.transform.position, q) < 0.5f, "arrived at " + go.transform.position);
+    }
+
+    [Fact]
+    public void StoryTrackGivesTheCubicCurvePointByTimeAndIsOverAtItsEnd()
+    {
+        PlayStoryCurveManager.inst.DefNewCurveType = PlayStoryCurveTrackType.emBezierCubicRight;
+        var track = new PlayStoryCurveTrack(7001);
+        CurveNode first = track.AddNode(new Vector3(0, 0, 0));
+        track.AddNode(new Vector3(10, 0, 0));
+        first.Ctrl[0].Pos = new Vector3(2, 0, 4);
+        first.Ctrl[1].Pos = new Vector3(8, 0, 4);
+        first.SetTrackTimeConsume(2000);
+        track.UpdateTimeConsume();
+        track.ptTrackEnd = new Vector3(10, 0, 0);
+
+        PSCurveInfo mid = track.getCurveInfoFromTime(1000f);
+        Assert.False(mid.isOver);
+        // (P0 + 3C0 + 3C1 + P3) / 8 at t = 0.5
+        Assert.Equal(5f, mid.pos.x, 3);
+        Assert.Equal(3f, mid.pos.z, 3);
+        Assert.Equal(0f, mid.dir.z, 3);
+        Assert.True(mid.dir.x > 0);
+
+        PSCurveInfo end = track.getCurveInfoFromTime(2000f);
+        Assert.True(end.isOver);
+        Assert.Equal(new Vector3(10, 0, 0), end.pos);
+        Assert.Equal(3000, track.TimeConsume);
+    }
+
+    [Fact]
+    public void StoryTrackHoldsAtANodeDuringItsStayTime()
+    {
+        PlayStoryCurveManager.inst.DefNewCurveType = PlayStoryCurveTrackType.emLine;
+        var track = new PlayStoryCurveTrack(7002);
+        CurveNode first = track.AddNode(new Vector3(0, 0, 0));
+        track.AddNode(new Vector3(0, 0, 10));
+        first.SetNodeStayTime(500);
+        track.UpdateTimeConsume();
+
+        Assert.Equal(Vector3.zero, track.getCurveInfoFromTime(400f).pos);
+        Assert.Equal(new Vector3(0, 0, 5), track.getCurveInfoFromTime(1000f).pos);
+        Assert.Equal(10f, first.CurveInfo.ApproxLength, 3);
+    }
+
+    [Fact]
+    public void TimeScaleEffectsMultiplyTheEngineTimeScaleAndRestoreItWhenDone()
+    {
+        EngineCollection.Fresh();
+        var worker = BackgroundWorker.Me;
+        var a = new GameObject("slow").AddComponent<NcxTimeScale>();
+        a.m_ValueCurve = AnimationCurve.Constant(0, 1, 0.5f);
+        a.m_fDurationTime = 0.2f;
+        var b = new GameObject("slower").AddComponent<NcxTimeScale>();
+        b.m_ValueCurve = AnimationCurve.Constant(0, 1, 0.4f);
+        b.m_fDurationTime = 0.2f;
+
+        EngineLoop.Step(0.02f);        // Start
+        EngineLoop.Step(0.02f);        // curves running
+        EngineLoop.Step(0.02f);        // the worker applies the product
+        Assert.Equal(0.2f, NcxTimeScale.timeScale, 3);
+        Assert.Equal(0.2f, Time.timeScale, 3);
+
+        Thread.Sleep(250);             // the effects run on real time
+        EngineLoop.Step(0.02f);        // both end and destroy themselves
+        EngineLoop.Step(0.02f);
+        Assert.True(a == null && b == null);
+        Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact]
+    public void ControlEntityMaterialSendsStartRunningAndEndToItsEntity()
+    {
+        Fresh();
+        var entity = new GameObject("entity").AddComponent<SDEntityTargetEffect_>();
+        entity.EntityId = 42;
+        var states = new List<SDEntityMaterialChangeInfo.State>();
+        float lastAlpha = -1f;
+        entity.EntityEvent += (id, evt) =>
+        {
+            Assert.Equal(-103, id);
+            var info = ((EntityEffectChangeEntityMaterialEvent)evt).info;
+            states.Add(info.state);
+            lastAlpha = info.Alpha;
+        };
+        var fx = new GameObject("fx");
+        fx.transform.SetParent(entity.transform, false);
+        var control = fx.AddComponent<SDControlEntityMaterial>();
+        control.AlphaChanged = true;
+        control.Alpha = AnimationCurve.Linear(0, 1, 1, 0);
+        control.m_fDurationTime = 1f;
+
+        EngineLoop.Step(0.1f);
+        EngineLoop.Step(0.5f);
+        Assert.Equal(0.5f, lastAlpha, 3);
+        EngineLoop.Step(0.6f);
+        Assert.Equal(new[] { SDEntityMaterialChangeInfo.State.Start, SDEntityMaterialChangeInfo.State.Running, SDEntityMaterialChangeInfo.State.Running, SDEntityMaterialChangeInfo.State.End }, states.ToArray());
+        Assert.True(fx == null);
+    }
+
+    [Fact]
+    public void ControlEntityMaterialWithoutEntityChangesItsOwnMaterialsAndRestoresTheirQueues()
+    {
+        EngineCollection.Fresh();
+        var fx = new GameObject("fx");
+        var renderer = RendererWith(fx, new Material(Shader.Find("FX/Mesh")));
+        var control = fx.AddComponent<SDControlEntityMaterial>();
+        control.AlphaChanged = true;
+        control.Alpha = AnimationCurve.Linear(0, 1, 1, 0);
+        control.AlphaRenderQuque = 3100;
+
+        EngineLoop.Step(0.1f);
+        Assert.Equal(3100, renderer.sharedMaterial.renderQueue);
+        EngineLoop.Step(0.3f);
+        Assert.Equal(0.5f, renderer.sharedMaterial.GetFloat("_Alpha"), 3);
+        EngineLoop.Step(0.5f);          // past 0.6 s: End puts alpha and the queue back
+        Assert.Equal(2000, renderer.sharedMaterial.renderQueue);
+        Assert.Equal(1f, renderer.sharedMaterial.GetFloat("_Alpha"));
+    }
+
+    [Fact]
+    public void ControlEntityTransformSendsCurveOffsetsAndAZeroEndEvent()
+    {
+        Fresh();
+        var entity = new GameObject("entity").AddComponent<SDEntityTargetEffect_>();
+        entity.EntityId = 7;
+        var events = new List<EntityEffectChangeTransformEvent>();
+        entity.EntityEvent += (id, evt) => { Assert.Equal(-105, id); events.Add((EntityEffectChangeTransformEvent)evt); };
+        var fx = new GameObject("fx");
+        var tracker = fx.AddComponent<SDEntityEffectTracker>();
+        tracker.EntityID = 7;
+        var control = fx.AddComponent<SDControlEntityTransform>();
+        control.m_fDurationTime = 1f;
+        control.RotOffsetY = AnimationCurve.Linear(0, 0, 1, 1);
+        control.PosOffsetY = AnimationCurve.Linear(0, 0, 1, 2);
+
+        EngineLoop.Step(0.1f);
+        EngineLoop.Step(0.25f);
+        EntityEffectChangeTransformEvent running = events[events.Count - 1];
+        Assert.Equal(90f, running.RotationOffset.y, 2);
+        Assert.Equal(0.5f, running.PositionOffset.y, 3);
+        EngineLoop.Step(1f);
+        Assert.Equal(Vector3.zero, events[events.Count - 1].RotationOffset);
+        Assert.False(control);
+    }
+
+    [Fact]
+    public void ArrowTrackerReportsEachEntityItPassesThroughOnce()
+    {
+        Fresh();
+        var caster = new GameObject("caster").AddComponent<SDEntityTargetEffect_>();
+        caster.EntityId = 1;
+        var struck = new List<long>();
+        caster.EntityEvent += (id, evt) => { Assert.Equal(-104, id); struck.Add(((EntityEffectStrikeEntityEvent)evt).StrikeTargetId); };
+        var passer = new GameObject("passer").AddComponent<SDEntityTargetEffect_>();
+        passer.EntityId = 2;
+        passer.transform.position = new Vector3(0, -1, 5);
+        var target = new GameObject("target").AddComponent<SDEffectTarget>();
+        target.transform.position = new Vector3(0, 0, 10);
+        target.Height = 0f;
+
+        var arrow = new GameObject("arrow").AddComponent<SDEffectArrowTracker>();
+        arrow.Target = target;
+        arrow.StrikeEntity = true;
+        arrow.CasterId = 1;
+        arrow.TrackID = 99;
+        arrow.SpeedCurve = AnimationCurve.Constant(0, 1, 20f);
+        for (int i = 0; i < 40 && arrow.GetComponent<NcAutoDestruct>() == null; i++) EngineLoop.Step(0.02f);
+
+        Assert.Equal(new long[] { 2 }, struck.ToArray());
+        Assert.True(Vector3.Distance(arrow.transform.position, target.transform.position) < 0.5f);
+    }
+
+    [Fact]
+    public void ChainEffectBuildsADoubleSidedCrossOfQuadsBetweenItsEnds()
+    {
+        EngineCollection.Fresh();
+        var target = new GameObject("target").AddComponent<SDEffectTarget>();
+        target.transform.position = new Vector3(0, 0, 10);
+        target.Height = 0f;
+        var go = new GameObject("chain");
+        go.AddComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("FX/Chain"));
+        var chain = go.AddComponent<SDChainEffect>();
+        chain.Target = target;
+        chain.TargetNode = EntityTargetVirtualNodeEnum.Root;
+
+        EngineLoop.Step(0.1f);
+        GameObject shown = GameObject.Find("ChainEffect");
+        Mesh mesh = shown.GetComponent<MeshFilter>().sharedMesh;
+        Assert.Equal(8, mesh.vertexCount);
+        Assert.Equal(24, mesh.triangles.Length);
+        Assert.False(go.GetComponent<Renderer>().enabled);
+        Vector3[] v = mesh.vertices;
+        Assert.Equal(new Vector3(0.5f, 0, 0), v[0]);      // chain 0 lies flat, chain 1 upright
+        Assert.Equal(new Vector3(-0.5f, 0, 10), v[2]);
+        Assert.Equal(0.5f, Mathf.Abs(v[4].y), 3);
+        Assert.Equal(new Vector2(1f, 2f), shown.GetComponent<Renderer>().sharedMaterial.mainTextureScale);
+
+        EngineLoop.Step(2.5f);          // life time over: handed to the auto-destruct fade
+        Assert.NotNull(shown.GetComponent<NcAutoDestruct>());
     }
 }

@@ -24,8 +24,19 @@ namespace calrivio
             }
         }
 
+        // The effects' time scale (NcxTimeScale) last given to the engine; the engine's scale is
+        // only written when the effects' product changes, so a scale set elsewhere stays while no
+        // effect changes it.
+        static float s_EffectTimeScale = 1f;
+
         void Update()
         {
+            float effectTimeScale = NcxTimeScale.timeScale;
+            if (effectTimeScale != s_EffectTimeScale)
+            {
+                s_EffectTimeScale = effectTimeScale;
+                Time.timeScale = effectTimeScale;
+            }
         }
     }
 }

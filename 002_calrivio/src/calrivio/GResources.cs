@@ -12,5 +12,14 @@ namespace calrivio
             if (go != null)
                 UnityEngine.Object.Destroy(go);
         }
+
+        /// <summary>Ends an object the game instantiated: it is destroyed at the end of the frame.</summary>
+        public static void DestroyGameObject(UnityEngine.GameObject go)
+        {
+            if (go != null)
+            {
+                UnityEngine.Object.Destroy(go);
+            }
+        }
     }
 }

@@ -38,6 +38,8 @@ namespace UnityEngine
             if (t > 0f) EngineLoop.DestroyLater(obj, t);
             else EngineLoop.Destroy(obj);
         }
+        [Obsolete("use Object.Destroy instead.")] public static void DestroyObject(Object obj) { Destroy(obj, 0f); }
+        [Obsolete("use Object.Destroy instead.")] public static void DestroyObject(Object obj, float t) { Destroy(obj, t); }
         public static void DestroyImmediate(Object obj) { DestroyImmediate(obj, false); }
         public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { if (IsAlive(obj)) EngineLoop.Destroy(obj); }
         public static void DontDestroyOnLoad(Object target) { }

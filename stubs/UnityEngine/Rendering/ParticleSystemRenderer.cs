@@ -1,4 +1,4 @@
-// Stand-in for Unity's UnityEngine.ParticleSystemRenderer: a Renderer that draws nothing.
+// Stand-in for Unity's UnityEngine.ParticleSystemRenderer: the Renderer of a particle system (materials only).
 namespace UnityEngine
 {
     public class ParticleSystemRenderer : Renderer

@@ -1,0 +1,13 @@
+// Stand-in for Unity's UnityEngine.Texture2D: a sized texture with no pixel data.
+namespace UnityEngine
+{
+    public sealed class Texture2D : Texture
+    {
+        static Texture2D s_White, s_Black;
+
+        public Texture2D(int width, int height) { this.width = width; this.height = height; }
+
+        public static Texture2D whiteTexture { get { return s_White ?? (s_White = new Texture2D(4, 4) { name = "UnityWhite" }); } }
+        public static Texture2D blackTexture { get { return s_Black ?? (s_Black = new Texture2D(4, 4) { name = "UnityBlack" }); } }
+    }
+}
