@@ -26,7 +26,8 @@ namespace LuaInterface
         LuaTable GetBeat(string name)
         {
             LuaTable t = null;
-            LuaDLL.lua_getfield(luaState.L, LuaIndexes.LUA_GLOBALSINDEX, name);
+            LuaDLL.lua_pushstring(luaState.L, name);
+            LuaDLL.lua_rawget(luaState.L, LuaIndexes.LUA_GLOBALSINDEX);
             if (LuaDLL.lua_type(luaState.L, -1) == LuaTypes.LUA_TTABLE) t = (LuaTable)ToLua.ToObject(luaState.L, -1);
             LuaDLL.lua_pop(luaState.L, 1);
             return t;
