@@ -1,6 +1,12 @@
 using System;
 using LuaInterface;
 
+/// <summary>
+/// Creates the delegate of one type over a Lua function, bound to self when flag is true. The
+/// factory methods of DelegateFactory have this shape and fill its dict.
+/// </summary>
+public delegate Delegate DelegateCreate(LuaFunction func, LuaTable self, bool flag);
+
 public partial class DelegateFactory
 {
 	/// <summary>

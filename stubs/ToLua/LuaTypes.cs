@@ -59,7 +59,3 @@ namespace LuaInterface
         }
     }
 }
-
-// Creates the delegate of one type over a Lua function (self is bound when flag is true);
-// DelegateFactory fills its dict with these.
-public delegate System.Delegate DelegateCreate(LuaInterface.LuaFunction func, LuaInterface.LuaTable self, bool flag);
