@@ -1,8 +1,15 @@
 // Stand-in for Unity's UnityEngine.LayerMask: a bit mask of layers, converted to and from int.
+// Layer names come from the Unity project's settings, which the first commit does not hold: the
+// built-in layers keep Unity's numbers and any other name gets the next free user layer (8..31)
+// the first time it is asked for.
 namespace UnityEngine
 {
     public struct LayerMask
     {
+        static readonly string[] s_Names = { "Default", "TransparentFX", "Ignore Raycast", null, "Water", "UI", null, null,
+            null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null,
+            null, null, null, null, null, null, null, null };
+
         int m_Mask;
 
         public int value { get { return m_Mask; } set { m_Mask = value; } }
@@ -10,16 +17,35 @@ namespace UnityEngine
         public static implicit operator int(LayerMask mask) { return mask.m_Mask; }
         public static implicit operator LayerMask(int intVal) { LayerMask m; m.m_Mask = intVal; return m; }
 
-        // Unity's built-in layers; a project's own layer names live in its editor settings, which
-        // this stand-in has none of, so they are unknown (-1) and add no bit to a mask.
-        static readonly string[] s_Names = { "Default", "TransparentFX", "Ignore Raycast", null, "Water", "UI" };
+        public static int NameToLayer(string layerName)
+        {
+            if (string.IsNullOrEmpty(layerName)) return -1;
+            lock (s_Names)
+            {
+                int free = -1;
+                for (int i = 0; i < s_Names.Length; i++)
+                {
+                    if (s_Names[i] == layerName) return i;
+                    if (free < 0 && i >= 8 && s_Names[i] == null) free = i;
+                }
+                if (free >= 0) s_Names[free] = layerName;
+                return free;
+            }
+        }
 
-        public static int NameToLayer(string layerName) { return System.Array.IndexOf(s_Names, layerName); }
-        public static string LayerToName(int layer) { return layer >= 0 && layer < s_Names.Length ? s_Names[layer] ?? "" : ""; }
+        public static string LayerToName(int layer)
+        {
+            return layer >= 0 && layer < s_Names.Length ? s_Names[layer] ?? "" : "";
+        }
+
         public static int GetMask(params string[] layerNames)
         {
             int mask = 0;
-            foreach (string n in layerNames) { int l = NameToLayer(n); if (l >= 0) mask |= 1 << l; }
+            foreach (string name in layerNames)
+            {
+                int layer = NameToLayer(name);
+                if (layer >= 0) mask |= 1 << layer;
+            }
             return mask;
         }
     }
