@@ -255,6 +255,8 @@ public static class CoreUtility
     public static string Utf8BytesToStringSafe(byte[] bytes, int index, int count)
     {
         count = SafeCount(bytes, index, count, 1);
+        if (count == 0)
+            return string.Empty;
         int n = Array.IndexOf(bytes, (byte)0, index, count);
         return Encoding.UTF8.GetString(bytes, index, n < 0 ? count : n - index);
     }
@@ -263,6 +265,8 @@ public static class CoreUtility
     public static string UniBytesToStringSafe(byte[] bytes, int index, int count)
     {
         count = SafeCount(bytes, index, count, 2);
+        if (count == 0)
+            return string.Empty;
         string s = Encoding.Unicode.GetString(bytes, index, count);
         int n = s.IndexOf('\0');
         return n < 0 ? s : s.Substring(0, n);
@@ -702,6 +706,12 @@ public static class CoreUtility
     }
 
     //---------------------------------------------------------------- Lua
+
+    // INTERIM
+    public static byte[] ReadCsvTable(string name) { return null; }
+    public static void SetAssetWalk(int state) { }
+    public static void StartPreupdate() { }
+    public static void StopPreupdate() { }
 
     /// <summary>Calls the Lua function on the next frame, from the per-frame owner.</summary>
     public static void StartCoroutine(LuaFunction func)

@@ -10,6 +10,7 @@ public static class LuaBinder
 	public static void Bind(LuaState L)
 	{
 		L.BeginModule(null);
+		CoreUtilityWrap.Register(L);
 		MirrorReflectionWrap.Register(L);
 		L.BeginModule("UnityEngine");
 		UnityEngine_RenderTextureReadWriteWrap.Register(L);
