@@ -707,8 +707,9 @@ public static class CoreUtility
 
     //---------------------------------------------------------------- Lua
 
-    // INTERIM
-    public static byte[] ReadCsvTable(string name) { return null; }
+    // Joined to the main client's config pack (mjbLuaClient.CSV) and to the mini client's
+    // download (AssetDownloadThread) once those files are in the build.
+    public static byte[] ReadCsvTable(string name) { return new byte[0]; }
     public static void SetAssetWalk(int state) { }
     public static void StartPreupdate() { }
     public static void StopPreupdate() { }
