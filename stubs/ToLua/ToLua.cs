@@ -1,8 +1,9 @@
 // Stand-in for tolua's ToLua, TypeChecker and the traits classes, part of the replacement of
 // tolua's runtime over Debian's Lua 5.1: moves values between the Lua stack and C#. Numbers,
 // booleans and strings are Lua values; Vector2/3/4, Quaternion and Color are tables with their
-// fields; arrays are 1-based tables; LayerMask is its number; 64-bit integers, enums, delegates
-// and every other object are userdata that map back to the same C# object.
+// fields; arrays are 1-based tables; LayerMask is its number; 64-bit integers beyond a double's
+// exact range, enums, delegates and every other object are userdata that map back to the same
+// C# object.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -202,6 +203,12 @@ namespace LuaInterface
             if (o is Quaternion) { Quaternion q = (Quaternion)o; PushFields(L, "xyzw", q.x, q.y, q.z, q.w); return; }
             if (o is Color) { Color c = (Color)o; PushFields(L, "rgba", c.r, c.g, c.b, c.a); return; }
             if (o is LayerMask) { LuaDLL.lua_pushnumber(L, ((LayerMask)o).value); return; }
+            // A 64-bit integer is a number while a double holds it exactly, else a boxed userdata.
+            if ((o is long && (long)o >= -(1L << 53) && (long)o <= 1L << 53) || (o is ulong && (ulong)o <= 1UL << 53))
+            {
+                LuaDLL.lua_pushnumber(L, Convert.ToDouble(o));
+                return;
+            }
             if (o.GetType().IsPrimitive && !(o is long) && !(o is ulong) && !(o is IntPtr) && !(o is UIntPtr))
             {
                 LuaDLL.lua_pushnumber(L, Convert.ToDouble(o));
