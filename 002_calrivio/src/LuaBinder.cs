@@ -12,6 +12,7 @@ public static class LuaBinder
 		L.BeginModule(null);
 		CoreUtilityWrap.Register(L);
 		MirrorReflectionWrap.Register(L);
+		UniWebViewWrap.Register(L);
 		L.BeginModule("UnityEngine");
 		UnityEngine_RenderTextureReadWriteWrap.Register(L);
 		L.EndModule();

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Threading;
 using BRIDETOR;
 using calrivio;
+using LuaInterface;
 using UnityEngine;
 using Xunit;
 
@@ -345,5 +346,35 @@ public class EffectTests
 
         EngineLoop.Step(2.5f);          // life time over: handed to the auto-destruct fade
         Assert.NotNull(shown.GetComponent<NcAutoDestruct>());
+    }
+
+    [Fact]
+    public void LuaLoadsAPageInAWebViewAndHearsItFinish()
+    {
+        EngineCollection.Fresh();
+        DelegateFactory.Init();
+        var view = new GameObject("web").AddComponent<UniWebView>();
+        using (var L = new LuaState())
+        {
+            LuaBinder.Bind(L);
+            L.DoString(@"
+                finished = nil
+                function open(view)
+                    view.OnPageFinished = view.OnPageFinished + function(v, code, url) finished = code .. ' ' .. url end
+                    view:Load('https://news.example/today')
+                    view:Show()
+                end
+                function result(view) return finished == '200 https://news.example/today' and view.Url == 'https://news.example/today' end");
+            LuaFunction open = L.GetFunction("open");
+            open.Call(view);
+            Assert.True(view.Visible);
+            EngineLoop.Step(0.1f);
+            LuaFunction result = L.GetFunction("result");
+            result.BeginPCall();
+            result.Push(view);
+            result.PCall();
+            Assert.True(result.CheckBoolean());
+            result.EndPCall();
+        }
     }
 }
