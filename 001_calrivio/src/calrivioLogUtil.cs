@@ -97,6 +97,9 @@ public static class calrivioLogUtil
     /// </summary>
     static calrivioLogUtil()
     {
+        // The class is first used on the main thread; without this, nothing logged before
+        // CheckLogThread (this constructor's own line included) reaches the console.
+        MainThreadId = Thread.CurrentThread.ManagedThreadId;
         TSingleton<calrivio.GameIni>.Me.Open();
         CurLevel = (LogLevel)TSingleton<calrivio.GameIni>.Me.GetInt("LogLevel", (int)LogLevel.Log);
         isDebugBuild = CoreUtility.isDebugBuild;
@@ -120,7 +123,7 @@ public static class calrivioLogUtil
         isDebugBuild = CoreUtility.isDebugBuild;
 
         m_LogThread = new Thread(LogThreadRun);
-        m_LogThread.Priority = ThreadPriority.BelowNormal;
+        m_LogThread.Priority = System.Threading.ThreadPriority.BelowNormal;
 
         m_LogThread.Start();
         m_LogThread.IsBackground = true; //设置为后台运行
@@ -1004,7 +1007,7 @@ public static class calrivioLogUtil
     public static bool SendMail_Native(string to, string subject, string msgBody, string[] attachments)
     {
         Thread sendMailThread = new Thread(RunSendMail);
-        sendMailThread.Priority = ThreadPriority.Normal;
+        sendMailThread.Priority = System.Threading.ThreadPriority.Normal;
         sendMailThread.IsBackground = true;
         sendMailThread.Start(new SendMailContext(to, subject, msgBody, attachments));
         return true;

@@ -1,3 +1,6 @@
+using System.IO;
+using UnityEngine;
+
 namespace calrivio
 {
     /// <summary>
@@ -20,6 +23,22 @@ namespace calrivio
             {
                 UnityEngine.Object.Destroy(go);
             }
+        }
+
+        /// <summary>
+        /// A file of BinaryAssets: the persistent data folder's copy (a patch) before the one
+        /// shipped in the streaming assets; null when neither exists.
+        /// </summary>
+        public static byte[] LoadBinary(string name)
+        {
+            string path = Application.persistentDataPath + "/BinaryAssets/" + name;
+            if (!File.Exists(path))
+            {
+                path = Application.streamingAssetsPath + "/BinaryAssets/" + name;
+                if (!File.Exists(path))
+                    return null;
+            }
+            return File.ReadAllBytes(path);
         }
     }
 }
