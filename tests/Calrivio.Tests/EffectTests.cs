@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Threading;
 using BRIDETOR;
 using calrivio;
+using UnityStandardAssets.ImageEffects;
 using LuaInterface;
 using UnityEngine;
 using Xunit;
@@ -376,5 +377,86 @@ public class EffectTests
             Assert.True(result.CheckBoolean());
             result.EndPCall();
         }
+    }
+
+    [Fact]
+    public void PostEffectControlDrivesTheCameraGrayscaleByItsCurveAndTurnsItOffAtTheEnd()
+    {
+        EngineCollection.Fresh();
+        var camGo = new GameObject("camera");
+        camGo.AddComponent<Camera>().cullingMask = 1 << 9;
+        var gray = camGo.AddComponent<Grayscale>();
+        gray.enabled = false;
+        var fx = new GameObject("fx");
+        fx.layer = 9;
+        var control = fx.AddComponent<NcxPostEffectControl>();
+        control.m_fDurationTime = 1f;
+        control.m_fWeights = AnimationCurve.Linear(0, 0, 1, 1);
+
+        EngineLoop.Step(0.1f);
+        EngineLoop.Step(0.5f);
+        Assert.True(gray.enabled);
+        Assert.Equal(0.5f, gray.m_Weights, 3);
+        EngineLoop.Step(0.6f);
+        Assert.False(gray.enabled);
+        Assert.False(control.enabled);
+    }
+
+    [Fact]
+    public void ScreenDistortBlitsThroughItsMaterialWhileAnAffectorDrawsAndOffWhenNoneIsLeft()
+    {
+        EngineCollection.Fresh();
+        SpaceDistortAffector.LIST.Clear();
+        GlobalQualitySettings.qualityLevel = (int)QualityLevel.High;
+        var camGo = new GameObject("camera");
+        var distort = camGo.AddComponent<ImageEffectScreenDistort>();
+        distort.fastDistortShader = Shader.Find("Hidden/FastDistort");
+        var affectorGo = new GameObject("haze");
+        affectorGo.AddComponent<MeshFilter>().sharedMesh = new Mesh();
+        var affector = affectorGo.AddComponent<SpaceDistortAffector>();
+        affector.distortMaterial = new Material(Shader.Find("FX/Distort"));
+
+        EngineLoop.Step(0.1f);
+        Material used = Graphics.lastBlitMaterial;
+        Assert.NotNull(used);
+        Assert.Equal(0, Graphics.lastBlitPass);
+        var buffer = (RenderTexture)used.GetTexture("_DistortTexture");
+        Assert.Equal(Screen.width / 2, buffer.width);
+
+        affectorGo.SetActive(false);
+        EngineLoop.Step(0.1f);
+        Assert.False(distort.enabled);
+    }
+
+    [Fact]
+    public void ScreenDistortIsOffBelowMiddleQuality()
+    {
+        EngineCollection.Fresh();
+        GlobalQualitySettings.qualityLevel = (int)QualityLevel.Low;
+        var distort = new GameObject("camera").AddComponent<ImageEffectScreenDistort>();
+        distort.fastDistortShader = Shader.Find("Hidden/FastDistort");
+        EngineLoop.Step(0.1f);
+        GlobalQualitySettings.qualityLevel = (int)QualityLevel.High;
+        Assert.False(distort.enabled);
+    }
+
+    [Fact]
+    public void SunShaftsRadiateFromTheSunMarkerStraightAheadOfTheCamera()
+    {
+        EngineCollection.Fresh();
+        var camGo = new GameObject("camera");
+        camGo.AddComponent<Camera>();
+        camGo.tag = "MainCamera";
+        var shafts = camGo.AddComponent<SunShafts>();
+        var ahead = new GameObject("sun ahead");
+        ahead.transform.position = new Vector3(0, 0, 50);
+        ahead.AddComponent<SunShaftSwitch>();
+        var aside = new GameObject("sun aside");
+        aside.transform.position = new Vector3(50, 0, 50);
+        aside.AddComponent<SunShaftSwitch>();
+
+        EngineLoop.Step(0.2f);
+        Assert.Equal(SunShaftSwitch.INTERPOLATION_NAME, shafts.sunTransform.name);
+        Assert.Equal(new Vector3(0, 0, 50), shafts.sunTransform.position);
     }
 }

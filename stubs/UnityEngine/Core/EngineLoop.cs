@@ -249,6 +249,7 @@ namespace UnityEngine
                 RunCoroutines(false);
                 RunInvokes();
                 foreach (MonoBehaviour mb in live) if (mb.m_Started && mb.isActiveAndEnabled) Send(mb, "LateUpdate");
+                foreach (Camera cam in Camera.allCameras) cam.Render();
                 RunCoroutines(true);
                 foreach (var d in s_DelayedDestroy.ToArray())
                     if (Time.time >= d.Key) { s_DelayedDestroy.Remove(d); if (!s_PendingDestroy.Contains(d.Value)) s_PendingDestroy.Add(d.Value); }

@@ -2,6 +2,7 @@
 // viewport and screen space (perspective or orthographic, from its transform, field of view and
 // the screen or target size). It renders nothing.
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -46,6 +47,28 @@ namespace UnityEngine
             }
         }
         public static int allCamerasCount { get { return allCameras.Length; } }
+
+        /// <summary>
+        /// Renders one frame as the host does for each enabled camera: no pixels, but the image
+        /// effects on the camera get OnRenderImage(source, destination) in order, each fed the one
+        /// before's output; the last output is what the screen (or target texture) would show.
+        /// </summary>
+        public void Render()
+        {
+            RenderTexture src = RenderTexture.GetTemporary(pixelWidth, pixelHeight, 24);
+            foreach (MonoBehaviour mb in GetComponents<MonoBehaviour>())
+            {
+                if (!mb.isActiveAndEnabled) continue;
+                MethodInfo m = mb.GetType().GetMethod("OnRenderImage", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { typeof(RenderTexture), typeof(RenderTexture) }, null);
+                if (m == null) continue;
+                RenderTexture dst = RenderTexture.GetTemporary(pixelWidth, pixelHeight, 0);
+                try { m.Invoke(mb, new object[] { src, dst }); }
+                catch (TargetInvocationException e) { Debug.LogException(e.InnerException ?? e, mb); }
+                RenderTexture.ReleaseTemporary(src);
+                src = dst;
+            }
+            RenderTexture.ReleaseTemporary(src);
+        }
 
         // Half extents of the view at distance 1 (perspective) or in world units (orthographic).
         Vector2 HalfView()
