@@ -37,6 +37,9 @@ namespace calrivio
                 s_EffectTimeScale = effectTimeScale;
                 Time.timeScale = effectTimeScale;
             }
+            AssetDownloadThread.Me.Update();
+            HttpDownloadThread.Me.Update();
+            AssetWorkerQuene.Me.Update();
         }
     }
 }

@@ -291,6 +291,9 @@ namespace UnityEngine
         public static void Reset()
         {
             lock (s_Pending) s_Pending.Clear();
+            // The earlier run's objects are gone: they compare equal to null, so singletons make new ones.
+            foreach (MonoBehaviour mb in s_Behaviours) mb.m_Destroyed = true;
+            foreach (GameObject go in GameObject.AllObjects()) go.m_Destroyed = true;
             s_Behaviours.Clear(); s_Coroutines.Clear(); s_Invokes.Clear(); s_PendingDestroy.Clear(); s_DelayedDestroy.Clear();
             GameObject.ClearAll();
             QuitRequested = false;

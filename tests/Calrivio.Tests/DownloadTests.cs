@@ -1,0 +1,192 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Compression;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using calrivio;
+using UnityEngine;
+using Xunit;
+
+// The mini client's AssetDownloadThread and the Lua-side HttpDownloadThread against a local
+// asset host that each test starts; their Updates run from BackgroundWorker's frame.
+[Collection("Engine")]
+public class DownloadTests
+{
+    /// <summary>Serves files (path → bytes) on 127.0.0.1 at a free port, with Content-Length.</summary>
+    sealed class LocalHost : IDisposable
+    {
+        readonly HttpListener m_Listener = new HttpListener();
+        public readonly string Url;
+
+        public LocalHost(Dictionary<string, byte[]> files)
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            Url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            m_Listener.Prefixes.Add(Url);
+            m_Listener.Start();
+            new Thread(() =>
+            {
+                while (true)
+                {
+                    HttpListenerContext ctx;
+                    try { ctx = m_Listener.GetContext(); } catch (Exception) { return; }
+                    byte[] body;
+                    if (files.TryGetValue(ctx.Request.Url.AbsolutePath.TrimStart('/'), out body))
+                    {
+                        ctx.Response.ContentLength64 = body.Length;
+                        ctx.Response.OutputStream.Write(body, 0, body.Length);
+                    }
+                    else ctx.Response.StatusCode = 404;
+                    ctx.Response.Close();
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        public void Dispose() { m_Listener.Close(); }
+    }
+
+    static byte[] Zip(string entry, byte[] content)
+    {
+        using (var ms = new MemoryStream())
+        {
+            using (var zip = new ZipArchive(ms, ZipArchiveMode.Create))
+            using (Stream s = zip.CreateEntry(entry).Open())
+                s.Write(content, 0, content.Length);
+            return ms.ToArray();
+        }
+    }
+
+    static string Md5(byte[] b)
+    {
+        using (MD5 md5 = MD5.Create())
+            return BitConverter.ToString(md5.ComputeHash(b)).Replace("-", "").ToLowerInvariant();
+    }
+
+    static string ListEntry(string file, byte[] content, string hash, byte[] zip)
+    {
+        string e = "{\"file\":\"" + file + "\",\"tar\":[\"android\"],\"size\":" + content.Length + ",\"hash\":\"" + hash + "\"";
+        if (zip != null) e += ",\"zip\":\"" + file + ".zip\",\"zsize\":\"" + zip.Length + "\",\"zhash\":\"" + Md5(zip) + "\"";
+        return e + "}";
+    }
+
+    /// <summary>Runs frames (BackgroundWorker's Update among them) until done, for at most 20 s.</summary>
+    static void StepUntil(Func<bool> done)
+    {
+        Assert.NotNull(BackgroundWorker.Me);
+        var clock = Stopwatch.StartNew();
+        while (!done() && clock.Elapsed.TotalSeconds < 20)
+        {
+            EngineLoop.Step(0.02f);
+            Thread.Sleep(10);
+        }
+    }
+
+    [Fact]
+    public void MiniClientDownloadsItsListVerifiesEachFileAndUnzipsTheZippedOne()
+    {
+        string data = EngineCollection.Fresh();
+        byte[] plain = Encoding.UTF8.GetBytes("plain asset\n");
+        byte[] packed = Encoding.UTF8.GetBytes("zipped asset\n");
+        byte[] zip = Zip("packed.txt", packed);
+        string list = "{\"version\":1,\"files\":[" + ListEntry("res/plain.txt", plain, Md5(plain), null) + ","
+            + ListEntry("res/packed.txt", packed, Md5(packed), zip) + ","
+            + ListEntry("res/bad.txt", plain, Md5(packed), null) + "]}";
+        var files = new Dictionary<string, byte[]>
+        {
+            { "assets/assets.json", Encoding.UTF8.GetBytes(list) },
+            { "assets/res/plain.txt", plain },
+            { "assets/res/packed.txt", zip },
+            { "assets/res/bad.txt", plain },
+        };
+        using (var host = new LocalHost(files))
+        {
+            var results = new Dictionary<string, bool>();
+            AssetDownloadThread miniClient = AssetDownloadThread.Me;
+            miniClient.PersistentDataPath = data;
+            miniClient.UrlFiles = host.Url + "assets/assets.json";
+            miniClient.Start();
+            miniClient.Pause = true;
+            foreach (string f in new[] { "res/plain.txt", "res/packed.txt", "res/bad.txt" })
+                Assert.True(miniClient.Download(f, 100, (path, ok) => results[path] = ok));
+            miniClient.Pause = false;
+
+            StepUntil(() => results.Count == 3);
+            miniClient.Stop();
+
+            Assert.Equal(3, results.Count);
+            Assert.True(results["res/plain.txt"]);
+            Assert.True(results["res/packed.txt"]);
+            Assert.False(results["res/bad.txt"]);
+            Assert.Equal(Md5(plain), CoreUtility.FileMD5(Path.Combine(data, "res/plain.txt")));
+            Assert.Equal(Md5(packed), CoreUtility.FileMD5(Path.Combine(data, "res/packed.txt")));
+            Assert.False(File.Exists(Path.Combine(data, "res/packed.txt.zip")));
+            Assert.False(File.Exists(Path.Combine(data, "res/bad.txt")));
+            Assert.False(File.Exists(Path.Combine(data, "res/bad.txt.down")));
+        }
+    }
+
+    [Fact]
+    public void HttpDownloadThreadDownloadsThenUnzipsWithCallbacksOnUpdate()
+    {
+        string data = EngineCollection.Fresh();
+        byte[] inner = Encoding.UTF8.GetBytes("entry text\n");
+        var files = new Dictionary<string, byte[]> { { "pack.zip", Zip("inner/entry.txt", inner) } };
+        using (var host = new LocalHost(files))
+        {
+            string zipPath = Path.Combine(data, "dl/pack.zip");
+            string dest = Path.Combine(data, "out/entry.txt");
+            var calls = new List<string>();
+            var threads = new List<int>();
+            Action<string, string> record = (name, err) => { calls.Add(name + ":" + err); threads.Add(Thread.CurrentThread.ManagedThreadId); };
+
+            HttpDownloadThread.Me.AddDownload(host.Url + "pack.zip", zipPath, record);
+            HttpDownloadThread.Me.AddUnzip(zipPath, "inner/entry.txt", dest, record);
+            HttpDownloadThread.Me.AddUnzip(zipPath, "inner/none.txt", dest + "2", record);
+            HttpDownloadThread.EndUnzipFile(zipPath);
+            HttpDownloadThread.Me.AddDownload(host.Url + "missing.zip", zipPath + "2", record);
+            HttpDownloadThread.Start();
+            HttpDownloadThread.Finish(true, null);
+
+            StepUntil(() => calls.Count == 4);
+
+            Assert.Equal(4, calls.Count);
+            Assert.Equal(host.Url + "pack.zip:", calls[0]);
+            Assert.Equal("inner/entry.txt:", calls[1]);
+            Assert.Equal("inner/none.txt:failed", calls[2]);
+            Assert.StartsWith(host.Url + "missing.zip:", calls[3]);
+            Assert.NotEqual(host.Url + "missing.zip:", calls[3]);
+            Assert.All(threads, id => Assert.Equal(Thread.CurrentThread.ManagedThreadId, id));
+            Assert.Equal(inner, File.ReadAllBytes(dest));
+        }
+    }
+
+    [Fact]
+    public void AssetBundleObjectLoadsADownloadedBundleThroughTheWorkerQueue()
+    {
+        string data = EngineCollection.Fresh();
+        Directory.CreateDirectory(Path.Combine(data, "bundles"));
+        File.WriteAllBytes(Path.Combine(data, "bundles/ui.ab"), Zip("ui/title.txt", Encoding.UTF8.GetBytes("Title")));
+        var bundle = new AssetBundleObject("bundles/ui.ab", false);
+        int called = 0;
+
+        bundle.LoadAsync(() => called++, null);
+        Assert.True(bundle.loading);
+        StepUntil(() => called > 0);
+
+        Assert.Equal(1, called);
+        Assert.True(bundle.loaded);
+        Assert.NotNull(bundle.assetBundle);
+        bundle.LoadAsync(() => called++, null);
+        Assert.Equal(2, called);
+        Assert.True(bundle.CheckAndDeleteImmediate());
+        Assert.Null(bundle.assetBundle);
+        Assert.False(bundle.loaded);
+    }
+}
