@@ -770,7 +770,7 @@ public static class CoreUtility
 
     public static string NowTime()
     {
-        return DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+        return calrivio.StatusMonitor.Me.NowTime();
     }
 
     public static float timeScale
@@ -844,6 +844,7 @@ public static class CoreUtility
     {
         GatewayHost = host;
         GatewayPort = port;
+        calrivio.StatusMonitor.Me.ServerIP = host;
     }
 
     public static void SetForbitLightmapScenes(string[] scenes)
@@ -887,13 +888,12 @@ public static class CoreUtility
 
     public static float BatteryLevel()
     {
-        return SystemInfo.batteryLevel;
+        return calrivio.StatusMonitor.Me.BatteryLevel();
     }
 
-    /// <summary>0 without network, else full strength (4): the device gives no finer level here.</summary>
     public static int NetSignalLevel()
     {
-        return Application.internetReachability == NetworkReachability.NotReachable ? 0 : 4;
+        return calrivio.StatusMonitor.Me.NetSignalLevel();
     }
 
     /// <summary>A system property of the device; empty if it has none.</summary>

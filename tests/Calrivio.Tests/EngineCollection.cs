@@ -14,6 +14,8 @@ public class EngineCollection
         string dir = Path.Combine(Path.GetTempPath(), "calrivio-test-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
         StandInSettings.PersistentDataPath = dir;
+        // As in a new process: the app is not quitting.
+        typeof(CoreUtility).GetField("s_AppQuiting", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
         return dir;
     }
 }

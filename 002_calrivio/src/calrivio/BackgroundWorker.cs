@@ -40,6 +40,12 @@ namespace calrivio
             AssetDownloadThread.Me.Update();
             HttpDownloadThread.Me.Update();
             AssetWorkerQuene.Me.Update();
+            StatusMonitor.Me.Update();
+        }
+
+        void OnDestroy()
+        {
+            StatusMonitor.Me.OnDestroy();
         }
     }
 }

@@ -295,6 +295,12 @@ namespace UnityEngine
             foreach (MonoBehaviour mb in s_Behaviours) mb.m_Destroyed = true;
             foreach (GameObject go in GameObject.AllObjects()) go.m_Destroyed = true;
             s_Behaviours.Clear(); s_Coroutines.Clear(); s_Invokes.Clear(); s_PendingDestroy.Clear(); s_DelayedDestroy.Clear();
+            // Objects of the earlier run are gone: they compare equal to null from now on.
+            foreach (GameObject go in GameObject.AllObjects())
+            {
+                foreach (Component c in go.m_Components) c.m_Destroyed = true;
+                go.m_Destroyed = true;
+            }
             GameObject.ClearAll();
             QuitRequested = false;
             Time.Reset();
