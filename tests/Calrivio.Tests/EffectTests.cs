@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Threading;
 using BRIDETOR;
 using calrivio;
+using calrivio.RealtimeBatching;
 using UnityStandardAssets.ImageEffects;
 using LuaInterface;
 using UnityEngine;
@@ -458,5 +459,63 @@ public class EffectTests
         EngineLoop.Step(0.2f);
         Assert.Equal(SunShaftSwitch.INTERPOLATION_NAME, shafts.sunTransform.name);
         Assert.Equal(new Vector3(0, 0, 50), shafts.sunTransform.position);
+    }
+
+    static GameObject StaticMesh(string name, Vector3 position, Vector3 scale, Material material, params int[][] submeshes)
+    {
+        var go = new GameObject(name);
+        go.transform.position = position;
+        go.transform.localScale = scale;
+        var mesh = new Mesh();
+        mesh.vertices = new[] { new Vector3(0, 0, 0), new Vector3(1, 0, 0), new Vector3(0, 0, 1), new Vector3(1, 0, 1), new Vector3(2, 0, 1) };
+        mesh.subMeshCount = submeshes.Length;
+        var materials = new Material[submeshes.Length];
+        for (int i = 0; i < submeshes.Length; i++) { mesh.SetTriangles(submeshes[i], i); materials[i] = material; }
+        go.AddComponent<MeshFilter>().sharedMesh = mesh;
+        go.AddComponent<MeshRenderer>().sharedMaterials = materials;
+        return go;
+    }
+
+    [Fact]
+    public void RealtimeBatchFlipsTheWindingOfAMirroredSubmeshAndHidesTheSourceRenderer()
+    {
+        EngineCollection.Fresh();
+        var manager = new GameObject("batching").AddComponent<RealtimeBatchManager>();
+        var material = new Material(Shader.Find("Scene/Diffuse")) { name = "Diffuse" };
+        GameObject mirrored = StaticMesh("mirrored", new Vector3(10, 0, 0), new Vector3(-1, 1, 1), material, new[] { 0, 1, 2 });
+
+        Assert.True(manager.AddGameObject(mirrored));
+        Assert.False(mirrored.GetComponent<Renderer>().enabled);
+        GameObject batch = GameObject.Find("RealtimeBatch_" + material.name);
+        Mesh combined = batch.GetComponent<MeshFilter>().sharedMesh;
+        Assert.Equal(new[] { 1, 0, 2 }, combined.triangles);
+        Assert.Equal(new Vector3(9, 0, 0), combined.vertices[1]);
+        Assert.Same(material, batch.GetComponent<Renderer>().sharedMaterial);
+    }
+
+    [Fact]
+    public void RealtimeBatchRemapsASubmeshToItsOwnVerticesAndCullsFarObjects()
+    {
+        EngineCollection.Fresh();
+        var manager = new GameObject("batching").AddComponent<RealtimeBatchManager>();
+        manager.LayerCullDistances[0] = 100f;          // 10 units
+        var material = new Material(Shader.Find("Scene/Diffuse")) { name = "Diffuse" };
+        GameObject near = StaticMesh("near", Vector3.zero, Vector3.one, material, new[] { 0, 1, 2 }, new[] { 2, 3, 4 });
+        GameObject far = StaticMesh("far", new Vector3(50, 0, 0), Vector3.one, material, new[] { 0, 1, 2 });
+        manager.AddGameObject(near);
+        manager.AddGameObject(far);
+
+        SubmeshInfo second = GameObjectInfo.s_BatchedGameObjects[near.GetInstanceID()].SubmeshList[1];
+        Assert.Equal(new[] { 2, 3, 4 }, second.ReferencedVertices.ToArray());
+        Assert.Equal(new[] { 0, 1, 2 }, second.SortedVertexIndices.ToArray());
+
+        EngineLoop.Step(0.1f);                          // focus at the origin: the far object is culled
+        Mesh combined = GameObject.Find("RealtimeBatch_" + material.name).GetComponent<MeshFilter>().sharedMesh;
+        Assert.Equal(new[] { 0, 1, 2, 3, 4, 5 }, combined.triangles);
+        Assert.Equal(-1, GameObjectInfo.s_BatchedGameObjects[far.GetInstanceID()].SubmeshList[0].VertexIndexStart_Combined);
+
+        manager.RemoveGameObject(near);
+        Assert.True(near.GetComponent<Renderer>().enabled);
+        Assert.Empty(combined.triangles);
     }
 }

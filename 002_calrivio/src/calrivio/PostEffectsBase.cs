@@ -8,7 +8,7 @@ namespace calrivio
     /// level when it starts.
     /// </summary>
     [RequireComponent(typeof(Camera))]
-    public class PostEffectsBase : MonoBehaviour
+    public class PostEffectsBase : QualityInfluenceable
     {
         protected bool isSupported = true;
         readonly System.Collections.Generic.List<Material> m_CreatedMaterials = new System.Collections.Generic.List<Material>();
@@ -16,7 +16,7 @@ namespace calrivio
         protected virtual void Start()
         {
             CheckResources();
-            ApplyQualitySetting((QualityLevel)GlobalQualitySettings.qualityLevel);
+            ApplyQualitySetting(GetCurrentQualityLevel());
         }
 
         public virtual bool CheckResources()
