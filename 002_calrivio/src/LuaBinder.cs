@@ -19,6 +19,9 @@ public static class LuaBinder
 		L.BeginModule("UnityEngine");
 		UnityEngine_RenderTextureReadWriteWrap.Register(L);
 		L.EndModule();
+		L.BeginModule("calrivio");
+		calrivio_EntityVisibilityManagerWrap.Register(L);
+		L.EndModule();
 		L.EndModule();
 	}
 }

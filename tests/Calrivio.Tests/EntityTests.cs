@@ -1,10 +1,83 @@
+using System.Threading;
 using calrivio;
+using LuaInterface;
 using UnityEngine;
 using Xunit;
 
 [Collection("Engine")]
 public class EntityTests
 {
+    static LuaState NewState()
+    {
+        var L = new LuaState();
+        XEntityViewWrap.Register(L, null);
+        return L;
+    }
+
+    static void Frames(int n, float dt = 0.1f)
+    {
+        for (int i = 0; i < n; ++i)
+        {
+            EngineLoop.Step(dt);
+        }
+    }
+
+    [Fact]
+    public void LuaCreatesMovesSetsAndClosesAnEntityView()
+    {
+        EngineCollection.Fresh();
+        var worker = BackgroundWorker.Me;
+        using (LuaState L = NewState())
+        {
+            L.DoString(@"
+                X = calrivio.XEntityView
+                P = EntityPropertyID
+                h = X.CreateEntityView(9001, {'1001'}, 1, 0, 0, '')
+                X.SetFloat(h, P.MoveSpeed, 2)
+                X.SetString(h, 500, 'knight')
+                X.Move(h, 2, {1, 0, 4}, true)
+                function pos() local x, y, z = X.position(h) return x * 100 + z end
+                function name() return X.GetString(h, 500) end
+                function open() return X.destroyed(h) and (pcall(X.position, h)) end");
+            Frames(10);
+            Assert.Equal(100f + 2f, L.GetFunction("pos").Invoke<double>(), 3);
+            Frames(15);
+            Assert.Equal(100f + 4f, L.GetFunction("pos").Invoke<double>(), 3);
+            Assert.Equal("knight", L.GetFunction("name").Invoke<string>());
+
+            L.DoString("X.DestroyEntityView(9001)");
+            // The handle stays open for 0.1 s after the view is destroyed.
+            Assert.True(L.GetFunction("open").Invoke<bool>());
+            Thread.Sleep(150);
+            Frames(1);
+            Assert.False(L.GetFunction("open").Invoke<bool>());
+            Assert.Null(EntityView.GetEntityView(9001));
+        }
+    }
+
+    [Fact]
+    public void EntityManagerReusesAParkedMonsterViewForTheSameResource()
+    {
+        EngineCollection.Fresh();
+        EntityManager.Me.EnableEntityViewCache(true);
+        EntityView monster = EntityView.CreateEntityView(9101, new[] { "2002" }, Vector3.zero, "");
+        monster.Property.EntityType = (int)EntityType.tEntity_Class_Monster;
+        Frames(1);
+        IEntityViewComponent parked = monster.Owner;
+        EntityView.DestroyEntityView(9101);
+        Assert.Null(EntityView.GetEntityView(9101));
+        Assert.False(parked.gameObject.activeSelf);
+
+        Assert.Null(EntityManager.Me.RecreateEntityView((int)EntityType.tEntity_Class_Monster, 2003, 9102, Vector3.one, null, "Default", true));
+        IEntityViewComponent reused = EntityManager.Me.RecreateEntityView((int)EntityType.tEntity_Class_Monster, 2002, 9103, Vector3.one, null, "Default", true);
+        Assert.Same(parked, reused);
+        Assert.True(reused.gameObject.activeSelf);
+        Assert.Same(monster, EntityView.GetEntityView(9103));
+        Assert.Equal(Vector3.one, monster.position);
+        EntityView.DestroyEntityView(9103);
+        EntityManager.Me.EnableEntityViewCache(false);
+    }
+
     [Fact]
     public void TileManagerMovesAnEntityFromItsOldTileToItsNewOne()
     {

@@ -41,6 +41,10 @@ namespace calrivio
             HttpDownloadThread.Me.Update();
             AssetWorkerQuene.Me.Update();
             StatusMonitor.Me.Update();
+            XEntityView.update();
+            EntityManager.Me.TickAllTinyEntity();
+            EntityManager.Me.UpdateEntityViewCache();
+            EntityVisibilityManager.UpdateVisibility();
         }
 
         void OnDestroy()
