@@ -1,4 +1,6 @@
+using System.IO;
 using System.Threading;
+using calrivio.UnityObjectSystem;
 using calrivio;
 using LuaInterface;
 using UnityEngine;
@@ -96,5 +98,33 @@ public class EntityTests
         // Off the grid the entity is in no tile.
         tiles.MoveEntity(7, ref tilePos, new Vector3(-1f, 0f, 0f));
         Assert.DoesNotContain(7L, tiles.getTile(5, 0).entities);
+    }
+
+    [Fact]
+    public void SavedTransformReadsBackFieldForField()
+    {
+        var saved = new UnityTransform();
+        saved.m_LocalIdentfierInFile = (UnityFileID)11;
+        saved.m_GameObject = (UnityFileID)12;
+        saved.m_LocalRotation = new Quaternion(0f, 0.6f, 0f, 0.8f);
+        saved.m_LocalPosition = new Vector3(1f, 2f, 3f);
+        saved.m_LocalScale = Vector3.one;
+        saved.m_Father = (UnityFileID)10;
+        saved.m_Children.Add((UnityFileID)13);
+        saved.m_Order = 4;
+        var stream = new MemoryStream();
+        saved.Transfer(new BinaryWriter(stream));
+        Assert.Equal(8 + 8 + 16 + 12 + 12 + 8 + 4 + 8 + 4, stream.Length);
+
+        stream.Position = 0;
+        var loaded = new UnityTransform();
+        loaded.m_Children.Add((UnityFileID)99);
+        loaded.Transfer(new BinaryReader(stream));
+        Assert.Equal((UnityFileID)12, loaded.m_GameObject);
+        Assert.Equal(0.6f, loaded.m_LocalRotation.y);
+        Assert.Equal(saved.m_LocalPosition, loaded.m_LocalPosition);
+        Assert.Equal((UnityFileID)10, loaded.m_Father);
+        Assert.Equal(new[] { (UnityFileID)13 }, loaded.m_Children);
+        Assert.Equal(4, loaded.m_Order);
     }
 }
