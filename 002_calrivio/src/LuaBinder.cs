@@ -13,6 +13,9 @@ public static class LuaBinder
 		CoreUtilityWrap.Register(L);
 		MirrorReflectionWrap.Register(L);
 		UniWebViewWrap.Register(L);
+		L.BeginModule("CinemaDirector");
+		CinemaDirector_CutsceneTriggerWrap.Register(L);
+		L.EndModule();
 		L.BeginModule("calrivio");
 		calrivio_UIFullScreenWidgetFitterWrap.Register(L);
 		L.EndModule();

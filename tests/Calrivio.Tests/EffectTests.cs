@@ -518,4 +518,46 @@ public class EffectTests
         Assert.True(near.GetComponent<Renderer>().enabled);
         Assert.Empty(combined.triangles);
     }
+
+    [Fact]
+    public void LuaPlaysACutsceneThroughItsTriggerAndHearsItFinish()
+    {
+        EngineCollection.Fresh();
+        DelegateFactory.Init();
+        var go = new GameObject("story");
+        var cutscene = go.AddComponent<CinemaDirector.Cutscene>();
+        cutscene.Duration = 1f;
+        var trigger = go.AddComponent<CinemaDirector.CutsceneTrigger>();
+        trigger.Cutscene = cutscene;
+        trigger.Delay = 0.5f;
+        GameObject finishedBy = null;
+        trigger.onCutscenFinished.AddListener(g => finishedBy = g);
+        using (var L = new LuaState())
+        {
+            LuaBinder.Bind(L);
+            L.DoString(@"
+                function prepare(trigger)
+                    trigger:SetEntityAgentTargetID('hero', 1001)
+                    trigger:Preload()
+                    trigger.IsTriggerStory = true
+                    return trigger.Delay
+                end");
+            LuaFunction prepare = L.GetFunction("prepare");
+            prepare.BeginPCall();
+            prepare.Push(trigger);
+            prepare.PCall();
+            Assert.Equal(0.5, prepare.CheckNumber(), 3);
+            prepare.EndPCall();
+        }
+        Assert.True(trigger.IsTriggerStory && cutscene.IsOptimized);
+        Assert.Equal(1001L, cutscene.AgentTargets["hero"]);
+
+        EngineLoop.Step(0.1f);                     // Start: plays 0.5 s from now
+        EngineLoop.Step(0.3f);
+        Assert.Equal(CinemaDirector.Cutscene.CutsceneState.Inactive, cutscene.State);
+        EngineLoop.Step(0.3f);                     // the delay is over: it plays
+        Assert.True(trigger.isSkippable());
+        trigger.SkipCutscene();
+        Assert.Same(go, finishedBy);
+    }
 }
