@@ -11,6 +11,7 @@ public static class LuaBinder
 	{
 		L.BeginModule(null);
 		CoreUtilityWrap.Register(L);
+		calrivio_NiPlatformSDKWrap.Register(L);
 		MirrorReflectionWrap.Register(L);
 		UniWebViewWrap.Register(L);
 		L.BeginModule("CinemaDirector");

@@ -25,7 +25,16 @@ namespace UnityEngine
         }
 
         internal static IEnumerable<GameObject> AllObjects() { return s_All.ToArray(); }
-        internal static void ClearAll() { s_All.Clear(); }
+        internal static void ClearAll()
+        {
+            // A reset loop starts afresh: the objects of before are gone, as after a restart.
+            foreach (GameObject go in s_All)
+            {
+                go.m_Destroyed = true;
+                foreach (Component c in go.m_Components) c.m_Destroyed = true;
+            }
+            s_All.Clear();
+        }
 
         public Transform transform { get { return m_Transform; } }
         public GameObject gameObject { get { return this; } }
