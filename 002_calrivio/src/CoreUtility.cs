@@ -707,12 +707,24 @@ public static class CoreUtility
 
     //---------------------------------------------------------------- Lua
 
-    // Joined to the main client's config pack (mjbLuaClient.CSV) and to the mini client's
-    // download (AssetDownloadThread) once those files are in the build.
+    // Joined to the main client's config pack (mjbLuaClient.CSV) once that file is in the build.
     public static byte[] ReadCsvTable(string name) { return new byte[0]; }
-    public static void SetAssetWalk(int state) { }
-    public static void StartPreupdate() { }
-    public static void StopPreupdate() { }
+
+    public static void SetAssetWalk(int state)
+    {
+        AssetDownloadThread.Me.SetAssetWalk(state);
+    }
+
+    /// <summary>Lets the mini client's background download run (it is started paused).</summary>
+    public static void StartPreupdate()
+    {
+        AssetDownloadThread.Me.Pause = false;
+    }
+
+    public static void StopPreupdate()
+    {
+        AssetDownloadThread.Me.Pause = true;
+    }
 
     /// <summary>Calls the Lua function on the next frame, from the per-frame owner.</summary>
     public static void StartCoroutine(LuaFunction func)
