@@ -12,7 +12,7 @@ public class EntityTests
     static LuaState NewState()
     {
         var L = new LuaState();
-        XEntityViewWrap.Register(L, null);
+        XEntityViewWrap.Register(L, XEntityViewPropertyWrap.Register);
         return L;
     }
 
@@ -39,13 +39,14 @@ public class EntityTests
                 X.SetString(h, 500, 'knight')
                 X.Move(h, 2, {1, 0, 4}, true)
                 function pos() local x, y, z = X.position(h) return x * 100 + z end
-                function name() return X.GetString(h, 500) end
+                X.TeamID(h, 7)
+                function name() return X.GetString(h, 500) .. X.GetInteger(h, P.TeamID) .. X.TeamID(h) end
                 function open() return X.destroyed(h) and (pcall(X.position, h)) end");
             Frames(10);
             Assert.Equal(100f + 2f, L.GetFunction("pos").Invoke<double>(), 3);
             Frames(15);
             Assert.Equal(100f + 4f, L.GetFunction("pos").Invoke<double>(), 3);
-            Assert.Equal("knight", L.GetFunction("name").Invoke<string>());
+            Assert.Equal("knight77", L.GetFunction("name").Invoke<string>());
 
             L.DoString("X.DestroyEntityView(9001)");
             // The handle stays open for 0.1 s after the view is destroyed.
