@@ -18,6 +18,7 @@ public static class LuaBinder
 		CinemaDirector_CutsceneTriggerWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("calrivio");
+		calrivio_HttpDownloadThreadWrap.Register(L);
 		calrivio_UIFullScreenWidgetFitterWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("UnityEngine");

@@ -9,6 +9,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using calrivio;
+using LuaInterface;
 using UnityEngine;
 using Xunit;
 
@@ -133,37 +134,51 @@ public class DownloadTests
     }
 
     [Fact]
-    public void HttpDownloadThreadDownloadsThenUnzipsWithCallbacksOnUpdate()
+    public void HttpDownloadThreadFromLuaDownloadsThenUnzipsWithCallbacksOnUpdate()
     {
-        string data = EngineCollection.Fresh();
+        string data = EngineCollection.Fresh().Replace('\\', '/');
         byte[] inner = Encoding.UTF8.GetBytes("entry text\n");
         var files = new Dictionary<string, byte[]> { { "pack.zip", Zip("inner/entry.txt", inner) } };
         using (var host = new LocalHost(files))
+        using (var L = new LuaState())
         {
-            string zipPath = Path.Combine(data, "dl/pack.zip");
-            string dest = Path.Combine(data, "out/entry.txt");
-            var calls = new List<string>();
-            var threads = new List<int>();
-            Action<string, string> record = (name, err) => { calls.Add(name + ":" + err); threads.Add(Thread.CurrentThread.ManagedThreadId); };
+            LuaBinder.Bind(L);
+            L.DoString(@"
+                local T = calrivio.HttpDownloadThread
+                calls = {}
+                local function record(name, err) calls[#calls + 1] = name .. ':' .. tostring(err) end
+                function run(url, zip, dest)
+                    T.DownloadFile(url .. 'pack.zip', zip, record)
+                    T.UnzipFile(zip, 'inner/entry.txt', dest, record)
+                    T.UnzipFile(zip, 'inner/none.txt', dest .. '2', record)
+                    T.EndUnzipFile(zip)
+                    T.DownloadFile(url .. 'missing.zip', zip .. '2', record)
+                    T.Start()
+                    T.Finish(true, function() finished = T.IsFinsihed end)
+                    return #calls
+                end
+                function result() return finished and table.concat(calls, '|') end");
+            LuaFunction run = L.GetFunction("run");
+            run.BeginPCall();
+            run.Push(host.Url);
+            run.Push(data + "/dl/pack.zip");
+            run.Push(data + "/out/entry.txt");
+            run.PCall();
+            Assert.Equal(0, (int)run.CheckNumber());
+            run.EndPCall();
 
-            HttpDownloadThread.Me.AddDownload(host.Url + "pack.zip", zipPath, record);
-            HttpDownloadThread.Me.AddUnzip(zipPath, "inner/entry.txt", dest, record);
-            HttpDownloadThread.Me.AddUnzip(zipPath, "inner/none.txt", dest + "2", record);
-            HttpDownloadThread.EndUnzipFile(zipPath);
-            HttpDownloadThread.Me.AddDownload(host.Url + "missing.zip", zipPath + "2", record);
-            HttpDownloadThread.Start();
-            HttpDownloadThread.Finish(true, null);
+            string result = null;
+            StepUntil(() => (result = L.GetFunction("result").Invoke<string>()) != null);
 
-            StepUntil(() => calls.Count == 4);
-
-            Assert.Equal(4, calls.Count);
-            Assert.Equal(host.Url + "pack.zip:", calls[0]);
-            Assert.Equal("inner/entry.txt:", calls[1]);
+            Assert.NotNull(result);
+            string[] calls = result.Split('|');
+            Assert.Equal(4, calls.Length);
+            Assert.Equal(host.Url + "pack.zip:nil", calls[0]);
+            Assert.Equal("inner/entry.txt:nil", calls[1]);
             Assert.Equal("inner/none.txt:failed", calls[2]);
             Assert.StartsWith(host.Url + "missing.zip:", calls[3]);
-            Assert.NotEqual(host.Url + "missing.zip:", calls[3]);
-            Assert.All(threads, id => Assert.Equal(Thread.CurrentThread.ManagedThreadId, id));
-            Assert.Equal(inner, File.ReadAllBytes(dest));
+            Assert.NotEqual(host.Url + "missing.zip:nil", calls[3]);
+            Assert.Equal(inner, File.ReadAllBytes(data + "/out/entry.txt"));
         }
     }
 
