@@ -211,4 +211,15 @@ public class PlatformTests
             Assert.Equal(Md5("actorid=a1&gameid=7&orderid=order9&receipt=R9&time=" + receiver.Posts[0]["time"] + "&userid=u1&key"), receiver.Posts[0]["sign"]);
         }
     }
+
+    [Fact]
+    public void SanXiangCallbacksCanBeAddedOnceAndRemoved()
+    {
+        Action<string, string> cb = (id, msg) => { };
+        SanXiangSDK_Engine.AddCallback(cb);
+        SanXiangSDK_Engine.AddCallback(cb);
+        Assert.Single(SanXiangSDK_Engine.m_callbacks, cb);
+        SanXiangSDK_Engine.RemoveCallback(cb);
+        Assert.DoesNotContain(cb, SanXiangSDK_Engine.m_callbacks);
+    }
 }
