@@ -25,7 +25,9 @@ public static class LuaBinder
 		UnityEngine_RenderTextureReadWriteWrap.Register(L);
 		L.EndModule();
 		L.BeginModule("calrivio");
+		calrivio_CLuaConnectionWrap.Register(L);
 		calrivio_EntityVisibilityManagerWrap.Register(L);
+		calrivio_NetMessageProcessorWrap.Register(L);
 		L.EndModule();
 		L.EndModule();
 	}

@@ -45,6 +45,7 @@ namespace calrivio
             EntityManager.Me.TickAllTinyEntity();
             EntityManager.Me.UpdateEntityViewCache();
             EntityVisibilityManager.UpdateVisibility();
+            TSingletonX<CConnectionManager>.Me.DispatchNetwork();
         }
 
         void OnDestroy()

@@ -21,6 +21,8 @@ namespace UnityEngine.Networking
         public bool isDone { get; private set; }
         public bool isNetworkError { get; private set; }
         public bool isHttpError { get { return responseCode >= 400; } }
+        /// <summary>Seconds before the request is given up; 0 waits as long as it takes.</summary>
+        public int timeout { get; set; }
 
         public UnityWebRequest(string url) : this(url, "GET") { }
         public UnityWebRequest(string url, string method) { this.url = url; this.method = method; }
@@ -63,7 +65,9 @@ namespace UnityEngine.Networking
                     }
                     else request.Headers.TryAddWithoutValidation(h.Key, h.Value);
                 }
-                using (HttpResponseMessage response = await s_Client.SendAsync(request))
+                var cancel = new System.Threading.CancellationTokenSource();
+                if (timeout > 0) cancel.CancelAfter(timeout * 1000);
+                using (HttpResponseMessage response = await s_Client.SendAsync(request, cancel.Token))
                 {
                     responseCode = (long)response.StatusCode;
                     byte[] body = await response.Content.ReadAsByteArrayAsync();
