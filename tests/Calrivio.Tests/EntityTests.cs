@@ -128,4 +128,35 @@ public class EntityTests
         Assert.Equal(new[] { (UnityFileID)13 }, loaded.m_Children);
         Assert.Equal(4, loaded.m_Order);
     }
+
+    [Fact]
+    public void VisibilityManagerHidesViewsBeyondItsDistanceAndCount()
+    {
+        EngineCollection.Fresh();
+        var worker = BackgroundWorker.Me;
+        var manager = new GameObject("visibility").AddComponent<EntityVisibilityManager>();
+        manager.maxShowActorDist = 10f;
+        manager.MaxShowActorNum = 1;
+        EntityView hero = EntityView.CreateEntityView(9201, new[] { "1" }, Vector3.zero, "");
+        EntityView near = EntityView.CreateEntityView(9202, new[] { "2" }, new Vector3(3f, 0f, 0f), "");
+        EntityView nearer = EntityView.CreateEntityView(9203, new[] { "3" }, new Vector3(2f, 0f, 0f), "");
+        EntityView far = EntityView.CreateEntityView(9204, new[] { "4" }, new Vector3(20f, 0f, 0f), "");
+        EntityView.SetMainPlayer(9201);
+        Frames(2);
+
+        Assert.Same(manager, EntityVisibilityManager.Me);
+        Assert.True(hero.GetBodyPart(0).activeSelf);
+        Assert.True(nearer.GetBodyPart(0).activeSelf);
+        Assert.False(near.GetBodyPart(0).activeSelf);
+        Assert.False(far.GetBodyPart(0).activeSelf);
+        Assert.False(manager.InitEntityCreateVisiable(9205, Vector3.one, 2, 0));
+
+        manager.MaxShowActorNum = 5;
+        Frames(6);
+        Assert.True(near.GetBodyPart(0).activeSelf);
+        Assert.False(far.GetBodyPart(0).activeSelf);
+        Assert.True(manager.InitEntityCreateVisiable(9205, Vector3.one, 2, 0));
+        EntityManager.Me.DestroyAllEntity(true);
+        Object.DestroyImmediate(manager.gameObject);
+    }
 }

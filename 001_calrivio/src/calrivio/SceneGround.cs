@@ -4,7 +4,8 @@ namespace calrivio
 {
     /// <summary>
     /// The walkable ground of the current scene: a grid of cells from origin, grouped into tiles.
-    /// Scenes are not shipped, so the ground is flat at origin.y.
+    /// Scenes are not shipped, so the ground is flat at origin.y. Resetting it lays TileManager's
+    /// tiles over the ground.
     /// </summary>
     public class SceneGround : TSingleton<SceneGround>
     {
@@ -20,6 +21,8 @@ namespace calrivio
             CellSize = cellSize;
             TileSize = tileSize;
             CellTileCount = cellTileCount;
+            float size = cellSize * cellTileCount;
+            TileManager.Me.Create(Mathf.CeilToInt(origin.x + size), Mathf.CeilToInt(origin.z + size));
         }
 
         /// <summary>
