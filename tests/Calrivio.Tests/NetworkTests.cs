@@ -55,12 +55,13 @@ public class NetworkTests
 
     const string Handler = @"
         got = {}
-        handler = {}
-        function handler:OnConnected() got.connected = true end
-        function handler:OnRecv(msg) got.recv = msg end
-        function handler:OnError(code) got.error = code end
+        Handler = {}
+        Handler.__index = Handler
+        function Handler:OnConnected() got.connected = true end
+        function Handler:OnRecv(msg) got.recv = msg; got['a' .. msg._action] = true end
+        function Handler:OnError(code) got.error = code end
         function done(key) return got[key] ~= nil end
-        conn = calrivio.CLuaConnection.New(handler)";
+        conn = calrivio.CLuaConnection.New(setmetatable({}, Handler))";
 
     // Runs frames, as the player does, until Lua's got[key] is set.
     static bool StepUntil(LuaState L, string key)
@@ -141,6 +142,58 @@ public class NetworkTests
             finally
             {
                 L.DoString("calrivio.NetMessageProcessor.Me:Unsubscribe(7, 1, 21, 0, sub) conn:Dispose()");
+                listener.Stop();
+            }
+        }
+        try { Assert.True(server.Wait(5000)); } catch (AggregateException e) { throw e.InnerException; }
+    }
+
+    static byte[] Frame(byte[] msg)
+    {
+        byte[] frame = new byte[msg.Length + 2];
+        frame[1] = (byte)msg.Length;
+        msg.CopyTo(frame, 2);
+        return frame;
+    }
+
+    [Fact]
+    public void PingArrivesWhileReceivingIsPausedAndOtherMessagesWait()
+    {
+        EngineCollection.Fresh();
+        BackgroundWorker worker = BackgroundWorker.Me;
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        var paused = new ManualResetEventSlim();
+        Task server = Task.Run(() =>
+        {
+            using (Socket s = listener.AcceptSocket())
+            {
+                paused.Wait(5000);
+                // A data message, then a ping of 11 bytes (module 5, action 13).
+                s.Send(Frame(Message(1, 2, 9, 1)));
+                s.Send(Frame(Message(1, 2, 5, 13, 0, 0, 0, 0, 0)));
+                Assert.Equal(0, s.Receive(new byte[1]));
+            }
+        });
+
+        using (var L = new LuaState())
+        {
+            LuaBinder.Bind(L);
+            L.DoString(Handler + " assert(conn:Connect('127.0.0.1', " + port + "))");
+            try
+            {
+                Assert.True(StepUntil(L, "connected"));
+                L.DoString("calrivio.CLuaConnection.SetReceive(false)");
+                paused.Set();
+                Assert.True(StepUntil(L, "a13"));
+                L.DoString("assert(got.a1 == nil)");
+                L.DoString("calrivio.CLuaConnection.SetReceive(true)");
+                Assert.True(StepUntil(L, "a1"));
+            }
+            finally
+            {
+                L.DoString("calrivio.CLuaConnection.SetReceive(true) conn:Dispose()");
                 listener.Stop();
             }
         }

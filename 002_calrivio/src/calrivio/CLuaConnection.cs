@@ -173,7 +173,13 @@ namespace calrivio
         {
             if (!valid)
                 return;
-            LuaFunction func = mHandler[name] as LuaFunction;
+            // Read as Lua reads handler.name, so that a handler's class (its metatable) may hold it.
+            LuaState state = mHandler.GetLuaState();
+            int top = LuaDLL.lua_gettop(state.L);
+            ToLua.Push(state.L, mHandler);
+            state.LuaGetField(-1, name);
+            LuaFunction func = ToLua.ToObject(state.L, -1) as LuaFunction;
+            LuaDLL.lua_settop(state.L, top);
             if (func == null)
                 return;
             try
