@@ -159,4 +159,50 @@ public class EntityTests
         EntityManager.Me.DestroyAllEntity(true);
         Object.DestroyImmediate(manager.gameObject);
     }
+
+    static byte[] MoveMessage(long uid, params float[] path)
+    {
+        var head = new SGameMsgHead { SrcEndPoint = 1, DestEndPoint = 2, KeyModule = 3, KeyAction = 225 };
+        var stream = new MemoryStream();
+        var writer = new BinaryWriter(stream);
+        writer.Write(new byte[SGameMsgHead.SIZE]);
+        writer.Write(uid);
+        writer.Write(path.Length);
+        foreach (float f in path)
+        {
+            writer.Write(f);
+        }
+        byte[] data = stream.ToArray();
+        head.WriteToBytes(data, 0);
+        return data;
+    }
+
+    static void Receive(byte[] data)
+    {
+        var head = new SGameMsgHead();
+        head.ReadFromBytes(data, 0);
+        NetMessageDispatcher.Me.OnRecv(head, data, SGameMsgHead.SIZE);
+    }
+
+    [Fact]
+    public void ServerMoveMessageMovesTheViewOrTheTinyEntity()
+    {
+        EngineCollection.Fresh();
+        var worker = BackgroundWorker.Me;
+        ProtocolCenter.LoadProtocolFromBytes(System.Text.Encoding.UTF8.GetBytes(
+            "SMsgAction3DMoveInfo_SC 3 225 uidEntity:i64 nPathLen:i32 pPath:f32[nPathLen]\n"));
+        NetMessageProcessor.Me.Init();
+        EntityView view = EntityView.CreateEntityView(9301, new[] { "5" }, Vector3.zero, "");
+        view.Property.MoveSpeed = 10f;
+        EntityView.CreateTinyEntity(9302, Vector3.zero, "6", 0, 0);
+
+        Receive(MoveMessage(9301, 0f, 0f, 1f, 0f, 0f, 3f, 7f));
+        Receive(MoveMessage(9302, 2f, 0f, 0f));
+        Frames(5);
+        Assert.Equal(new Vector3(0f, 0f, 3f), view.position);
+        Assert.Equal("stand", view.GetAnimState(0));
+        Assert.Equal(new Vector3(2f, 0f, 0f), EntityManager.Me.GetTinyEntity(9302).CurrentPosition);
+        EntityView.DestroyEntityView(9301);
+        EntityView.DestroyEntityView(9302);
+    }
 }
