@@ -707,8 +707,13 @@ public static class CoreUtility
 
     //---------------------------------------------------------------- Lua
 
-    // Joined to the main client's config pack (mjbLuaClient.CSV) once that file is in the build.
-    public static byte[] ReadCsvTable(string name) { return new byte[0]; }
+    /// <summary>The table "name.csv" of the main client's config pack (mjbLuaClient.CSV); empty when there is none.</summary>
+    public static byte[] ReadCsvTable(string name)
+    {
+        calrivioZipFile csv = mjbLuaClient.CSV;
+        byte[] data = csv == null ? null : csv.Extract(csv.GetEntryByName(name + ".csv"));
+        return data ?? new byte[0];
+    }
 
     public static void SetAssetWalk(int state)
     {

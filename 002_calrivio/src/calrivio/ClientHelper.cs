@@ -6,5 +6,11 @@ namespace calrivio
     public static class ClientHelper
     {
         public static RocketClient Instance { get; set; }
+
+        /// <summary>The installed application's version.</summary>
+        public static string AppVersion()
+        {
+            return UnityEngine.Application.version;
+        }
     }
 }

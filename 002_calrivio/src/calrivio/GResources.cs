@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using UnityEngine;
 
@@ -9,11 +10,38 @@ namespace calrivio
     /// </summary>
     public static class GResources
     {
-        /// <summary>Gives an instantiated object back; with no pool behind it, it is destroyed.</summary>
+        private static IAssetLoader s_Loader;
+
+        /// <summary>Whether a loader is installed (the name is spelled as its callers spell it).</summary>
+        public static bool initalized
+        {
+            get { return s_Loader != null; }
+        }
+
+        /// <summary>Installs the loader that the asset loads go through.</summary>
+        public static void Initalize(IAssetLoader loader)
+        {
+            s_Loader = loader;
+        }
+
+        /// <summary>The asset through the installed loader; null without one or when it is missing.</summary>
+        public static UnityEngine.Object LoadAsset(string assetPath, Type type)
+        {
+            return s_Loader != null ? s_Loader.LoadAsset(assetPath, type) : null;
+        }
+
+        /// <summary>
+        /// Gives an instantiated object back: its recyclable components are told first; with no
+        /// pool behind it, it is then destroyed.
+        /// </summary>
         public static void RecycleGameObject(UnityEngine.GameObject go)
         {
             if (go != null)
+            {
+                foreach (IRecyclableComponent c in go.GetComponentsInChildren<IRecyclableComponent>(true))
+                    c.Recycle();
                 UnityEngine.Object.Destroy(go);
+            }
         }
 
         /// <summary>Ends an object the game instantiated: it is destroyed at the end of the frame.</summary>
