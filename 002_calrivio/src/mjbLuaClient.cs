@@ -155,6 +155,7 @@ public class mjbLuaClient : MonoBehaviour, ILuaClient
 	protected void Init()
     {
         luaState = new LuaState();
+        SceneManager.sceneLoaded += OnSceneLoaded;
         OpenLibs();
         // Drops whatever OpenLibs left on the stack, such as _LOADED from OpenCJson, before
         // binding starts.

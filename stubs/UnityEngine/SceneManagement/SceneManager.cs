@@ -27,11 +27,11 @@ namespace UnityEngine.SceneManagement
         public static Scene GetActiveScene() { return s_Active; }
 
         public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }
-        public static void LoadScene(int sceneBuildIndex) { LoadScene("Scene" + sceneBuildIndex, LoadSceneMode.Single); }
-        public static void LoadScene(string sceneName, LoadSceneMode mode)
+        public static void LoadScene(int sceneBuildIndex) { Load(new Scene { name = "Scene" + sceneBuildIndex, buildIndex = sceneBuildIndex }, LoadSceneMode.Single); }
+        public static void LoadScene(string sceneName, LoadSceneMode mode) { Load(new Scene { name = sceneName, buildIndex = 0 }, mode); }
+        static void Load(Scene scene, LoadSceneMode mode)
         {
             Scene old = s_Active;
-            var scene = new Scene { name = sceneName, buildIndex = 0 };
             if (mode == LoadSceneMode.Single)
             {
                 s_Active = scene;
