@@ -133,7 +133,7 @@ public class MainClientTests
         Assert.NotNull(client.GetLooper());
         Assert.NotNull(client.GetMainState().GetFunction("UpdateBeat.Add", false));
         Assert.NotNull(CsvParser.GetTable("NameStyleConfig"));
-        Assert.DoesNotContain(logs, l => l.Contains("LoadProtocol failed") || l.Contains("LoadConfig falied"));
+        Assert.DoesNotContain(logs, l => l.Contains("LoadProtocol failed") || l.Contains("ProtocolCenter") || l.Contains("LoadConfig falied"));
         Stop(client);
     }
 
