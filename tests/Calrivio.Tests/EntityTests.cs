@@ -205,4 +205,52 @@ public class EntityTests
         EntityView.DestroyEntityView(9301);
         EntityView.DestroyEntityView(9302);
     }
+
+    [Fact]
+    public void SetPropertysTakesATableOrARecordStringAndRejectsBadRecords()
+    {
+        EngineCollection.Fresh();
+        using (LuaState L = NewState())
+        {
+            L.DoString(@"
+                X = calrivio.XEntityView
+                h = X.CreateEntityView(9401, {'7'}, 0, 0, 0, '')
+                X.SetPropertys(h, {[EntityPropertyID.TeamID] = {'i', 3}, [601] = {'b', true}})
+                X.SetPropertys(h, 'l,602,123456789012;s,603,a,b;f,16,2.5')
+                ok1, err1 = pcall(X.SetPropertys, h, 'i,604,5;x,605,1')
+                ok2, err2 = pcall(X.SetPropertys, h, 'i,abc,5')
+                function check()
+                    return X.GetInteger(h, EntityPropertyID.TeamID) == 3 and X.GetBoolean(h, 601)
+                        and X.GetString(h, 603) == 'a,b' and X.GetInteger(h, 604) == 5
+                        and not ok1 and err1:find('Invalid type string') ~= nil
+                        and not ok2 and err2:find('Invalid property id') ~= nil
+                end");
+            Assert.True(L.GetFunction("check").Invoke<bool>());
+            EntityView view = EntityView.GetEntityView(9401);
+            Assert.Equal(123456789012L, view.GetLongInteger(602));
+            Assert.Equal(2.5f, view.Property.MoveSpeed);
+            EntityView.DestroyEntityView(9401);
+        }
+    }
+
+    [Fact]
+    public void CrowdedFlagIsSetAboveFiftyEntitiesAndClearedUnderThirty()
+    {
+        EngineCollection.Fresh();
+        EntityManager.Me.DestroyAllEntity(true);
+        EntityView.CrowdedTogetherFlag = 0;
+        for (long id = 9500; id < 9551; ++id)
+        {
+            EntityManager.Me.AddEntity(new GameObject(), id);
+        }
+        Assert.Equal(1, EntityView.CrowdedTogetherFlag & 1);
+        for (long id = 9500; id < 9521; ++id)
+        {
+            EntityManager.Me.RemoveEntity(id);
+        }
+        Assert.Equal(1, EntityView.CrowdedTogetherFlag & 1);
+        EntityManager.Me.RemoveEntity(9521);
+        Assert.Equal(0, EntityView.CrowdedTogetherFlag & 1);
+        EntityManager.Me.DestroyAllEntity(true);
+    }
 }

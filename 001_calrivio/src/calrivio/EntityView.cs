@@ -414,6 +414,8 @@ namespace calrivio
         internal void ShutDown()
         {
             destroyed = true;
+            m_Path = null;
+            SetMoveState(MoveState.Ground);
             StopExhibit(ctx => true);
             TileManager.Me.removeEntity(EntityId, ref m_TilePos);
             SetLogicEntity(null);
