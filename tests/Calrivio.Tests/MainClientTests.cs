@@ -138,6 +138,25 @@ public class MainClientTests
     }
 
     [Fact]
+    public void ShippedProtocolIsLoadedAndLuaTurnsItsMessagesIntoBytesAndBack()
+    {
+        string data = EngineCollection.Fresh();
+        ScriptPack(data, "function Main() return true end");
+        mjbLuaClient client = StartClient(1);
+        LuaState L = client.GetMainState();
+
+        L.DoString(@"local P = calrivio.ProtocolCenter
+            local bytes = P.MessageToBytes({_name = 'stMsgActionSkillFailed', uidEntity = 7, nSkillID = 3, nReason = 2})
+            local msg = P.BytesToMessage(bytes)
+            result = msg._name .. ' ' .. msg._module .. '/' .. msg._action .. ' ' .. msg.uidEntity .. ' ' .. msg.nSkillID .. ' ' .. msg.nReason
+            unknown = P.MessageToBytes({_name = 'NoSuchMessage'})");
+        L.DoString("function __result() return result end");
+        Assert.Equal("stMsgActionSkillFailed 3/16 7 3 2", L.GetFunction("__result").Invoke<string>());
+        Assert.Equal(0.0, GetNumber(L, "unknown == nil and 0 or 1"));
+        Stop(client);
+    }
+
+    [Fact]
     public void ConfigTableRowIsFoundByIdAndReadThroughItsColumnNames()
     {
         EngineCollection.Fresh();
