@@ -29,6 +29,24 @@ public static class LuaBinder
 		calrivio_EntityVisibilityManagerWrap.Register(L);
 		calrivio_NetMessageProcessorWrap.Register(L);
 		L.EndModule();
+		ColdButtonWrap.Register(L);
+		L.BeginModule("calrivio");
+		calrivio_UGUIEasyTouchTriggerWrap.Register(L);
+		L.BeginModule("UIJoyStick");
+		calrivio_UIJoyStick_JoyStickEventWrap.Register(L);
+		L.EndModule();
+		L.EndModule();
+		L.BeginModule("HedgehogTeam");
+		L.BeginModule("EasyTouch");
+		HedgehogTeam_EasyTouch_ECameraWrap.Register(L);
+		HedgehogTeam_EasyTouch_FingerWrap.Register(L);
+		HedgehogTeam_EasyTouch_GestureWrap.Register(L);
+		HedgehogTeam_EasyTouch_TwoFingerGestureWrap.Register(L);
+		L.EndModule();
+		L.EndModule();
+		L.BeginModule("UiEffect");
+		UiEffect_GradientColorWrap.Register(L);
+		L.EndModule();
 		L.EndModule();
 	}
 }

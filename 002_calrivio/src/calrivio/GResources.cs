@@ -31,6 +31,36 @@ namespace calrivio
         }
 
         /// <summary>
+        /// Loads an asset through the installed loader and hands its handle to callback: at once
+        /// when sync, else on the next frame. Without a loader, or for a missing asset, the handle
+        /// holds nothing.
+        /// </summary>
+        public static void LoadAsync(string assetPath, Type type, AssetLoadedCallback callback, object userData, int priority, bool sync, bool option)
+        {
+            if (sync)
+            {
+                CompleteLoad(assetPath, type, callback, userData);
+                return;
+            }
+            BackgroundWorker.Me.StartCoroutine(LoadNextFrame(assetPath, type, callback, userData));
+        }
+
+        static System.Collections.IEnumerator LoadNextFrame(string assetPath, Type type, AssetLoadedCallback callback, object userData)
+        {
+            yield return null;
+            CompleteLoad(assetPath, type, callback, userData);
+        }
+
+        static void CompleteLoad(string assetPath, Type type, AssetLoadedCallback callback, object userData)
+        {
+            IAssetHandle handle = new AssetHandle(LoadAsset(assetPath, type));
+            if (callback != null)
+            {
+                callback(assetPath, handle, userData);
+            }
+        }
+
+        /// <summary>
         /// Gives an instantiated object back: its recyclable components are told first; with no
         /// pool behind it, it is then destroyed.
         /// </summary>

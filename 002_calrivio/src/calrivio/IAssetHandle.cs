@@ -5,5 +5,6 @@ namespace calrivio
     /// </summary>
     public interface IAssetHandle
     {
+        T GetUnityAsset<T>() where T : UnityEngine.Object;
     }
 }

@@ -216,7 +216,7 @@ namespace calrivio
 						   {
 								UIJoyStick.RsetThumb(JoyStickID);
 								j.Holder.gameObject.SetActive(false);
-								j.onPointUp(JoyStickID);
+								j.onPointUp.Invoke(JoyStickID);
 						   }
 						else //没有监听事件，则简单地回收
 						{

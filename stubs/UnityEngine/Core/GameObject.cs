@@ -72,6 +72,7 @@ namespace UnityEngine
         {
             if (type.IsAssignableFrom(m_Transform?.GetType() ?? typeof(void))) return m_Transform;
             Component c = (Component)Activator.CreateInstance(type, true);
+            if (c is MonoBehaviour) SerializedFields.CreateEvents(c);
             Attach(c);
             if (c is Transform nt)
             {

@@ -1,7 +1,16 @@
-// Stand-in for Unity's UnityEngine.RectOffset (the type a DOTween getter/setter carries).
+// Stand-in for Unity's UnityEngine.RectOffset: four edge offsets (a layout group's padding, the
+// type a DOTween getter/setter carries).
 namespace UnityEngine
 {
     public class RectOffset
     {
+        public RectOffset() { }
+        public RectOffset(int left, int right, int top, int bottom) { this.left = left; this.right = right; this.top = top; this.bottom = bottom; }
+        public int left { get; set; }
+        public int right { get; set; }
+        public int top { get; set; }
+        public int bottom { get; set; }
+        public int horizontal { get { return left + right; } }
+        public int vertical { get { return top + bottom; } }
     }
 }

@@ -1,0 +1,12 @@
+// Stand-in for Unity's UnityEngine.UI.HorizontalOrVerticalLayoutGroup: its settings, held as set.
+namespace UnityEngine.UI
+{
+    public abstract class HorizontalOrVerticalLayoutGroup : LayoutGroup
+    {
+        public float spacing { get; set; }
+        public bool childForceExpandWidth { get; set; } = true;
+        public bool childForceExpandHeight { get; set; } = true;
+        public bool childControlWidth { get; set; } = true;
+        public bool childControlHeight { get; set; } = true;
+    }
+}
