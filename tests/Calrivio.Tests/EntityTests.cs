@@ -12,6 +12,7 @@ public class EntityTests
     static LuaState NewState()
     {
         var L = new LuaState();
+        DelegateFactory.Init();
         XEntityViewWrap.Register(L, XEntityViewPropertyWrap.Register);
         return L;
     }
@@ -252,5 +253,29 @@ public class EntityTests
         EntityManager.Me.RemoveEntity(9521);
         Assert.Equal(0, EntityView.CrowdedTogetherFlag & 1);
         EntityManager.Me.DestroyAllEntity(true);
+    }
+
+    [Fact]
+    public void TriggeredEventReachesTheViewsHandlersAndTheStaticOnes()
+    {
+        EngineCollection.Fresh();
+        using (LuaState L = NewState())
+        {
+            L.DoString(@"
+                X = calrivio.XEntityView
+                h = X.CreateEntityView(9601, {'8'}, 0, 0, 0, '')
+                logic = {name = 'wolf'}
+                X.SetLogicEntity(h, logic)
+                calls = ''
+                local function onHit(args) calls = calls .. 'view;' end
+                X.RegisterEvent(h, 7, onHit)
+                X.RegisterStaticEvent(7, function(entity, args) calls = calls .. entity.name .. ';' end, 'ai')
+                X.TriggerEvent(h, 7, nil)
+                X.UnregisterEvent(h, 7, onHit)
+                X.TriggerEvent(h, 7, nil)
+                function result() return calls end");
+            Assert.Equal("view;wolf;wolf;", L.GetFunction("result").Invoke<string>());
+            EntityView.DestroyEntityView(9601);
+        }
     }
 }
