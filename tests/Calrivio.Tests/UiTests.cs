@@ -265,4 +265,22 @@ public class UiTests
         list.SetCellCount(2, true);
         Assert.False(arrows.m_bottomOrRightSprite.activeSelf);
     }
+
+    [Fact]
+    public void LauncherProgressTweensTheSliderAndLabelOverItsFramesToThePercentGiven()
+    {
+        EngineCollection.Fresh();
+        var window = new GameObject("Launcher").AddComponent<calrivioLauncherWindow>();
+        window.StepDesc = Ui("Step", null, Vector2.zero, Vector2.zero).AddComponent<Text>();
+        window.ProgresDesc = Ui("Desc", null, Vector2.zero, Vector2.zero).AddComponent<Text>();
+        window.ProgresSlider = new GameObject("Slider").AddComponent<Slider>();
+        window.SetStepText("Unpacking", -60f, "");
+
+        EngineLoop.Step(0.1f);
+        float early = window.ProgresSlider.value;
+        Assert.InRange(early, 0.01f, 0.59f);
+        for (int i = 0; i < 8; i++) EngineLoop.Step(0.1f);
+        Assert.Equal(0.6f, window.ProgresSlider.value, 4);
+        Assert.Equal("当前进度：60%", window.ProgresDesc.text);
+    }
 }
