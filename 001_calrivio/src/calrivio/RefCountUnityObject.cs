@@ -189,7 +189,7 @@ namespace calrivio
 
         protected void PrintLoadingCostTimeOutErrorMsg(string msg)
         {
-            Debug.LogError("Load " + msg + " timed out after " + mLoadingCostAccumTime + " s.");
+            calrivioLogUtil.GError("Load {0} timed out after {1} s.", msg, mLoadingCostAccumTime);
         }
     }
 }
