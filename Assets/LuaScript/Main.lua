@@ -44,3 +44,26 @@ for _, name in ipairs({"OnSdkLoginSuccess", "OnSdkLoginFail", "OnSdkLogout", "On
 		"OnSdkPayCancel", "OnSdkPayFail", "OnSdkPayUnknown"}) do
 	SDKMgr[name] = function(json) SDKMgr[name .. "Result"] = json end
 end
+
+-- The entities' messages: each entity's logic is the table handed to XEntityView.SetLogicEntity,
+-- and a message reaches that table's method of the same name when it has one.
+local function ToEntity(name)
+	return function(entity, ...)
+		local method = entity[name]
+		if method then return method(entity, ...) end
+	end
+end
+
+EntityMessageUtil = {}
+for _, name in ipairs({"Entity3DMove_before", "Entity3DMove_after"}) do
+	EntityMessageUtil[name] = ToEntity(name)
+end
+
+EntitySkillSyncUtil = {}
+for _, name in ipairs({"OnServerUseSkill", "OnHandleSkillHitInfo", "OnHandlePrepareDamage", "OnHandleBreakSkill",
+		"OnHandleSkillFailed", "OnHandleSkillForceEnd", "OnHandleUpdateGlobalSkillSaveData", "FeedbackOnDamageEffect",
+		"AddBloodItem", "EVENT_CREATURE_INJURED"}) do
+	EntitySkillSyncUtil[name] = ToEntity(name)
+end
+-- A hit that leaves no HP marks the entity for its death effect.
+function EntitySkillSyncUtil.SetEffectDieFlag(entity) entity.effectDieFlag = true end

@@ -161,21 +161,29 @@ public class EntityTests
         Object.DestroyImmediate(manager.gameObject);
     }
 
-    static byte[] MoveMessage(long uid, params float[] path)
+    static byte[] Message(ushort action, System.Action<BinaryWriter> body)
     {
-        var head = new SGameMsgHead { SrcEndPoint = 1, DestEndPoint = 2, KeyModule = 3, KeyAction = 225 };
+        var head = new SGameMsgHead { SrcEndPoint = 1, DestEndPoint = 2, KeyModule = 3, KeyAction = action };
         var stream = new MemoryStream();
         var writer = new BinaryWriter(stream);
         writer.Write(new byte[SGameMsgHead.SIZE]);
-        writer.Write(uid);
-        writer.Write(path.Length);
-        foreach (float f in path)
-        {
-            writer.Write(f);
-        }
+        body(writer);
         byte[] data = stream.ToArray();
         head.WriteToBytes(data, 0);
         return data;
+    }
+
+    static byte[] MoveMessage(long uid, params float[] path)
+    {
+        return Message(225, w =>
+        {
+            w.Write(uid);
+            w.Write(path.Length);
+            foreach (float f in path)
+            {
+                w.Write(f);
+            }
+        });
     }
 
     static void Receive(byte[] data)
@@ -277,5 +285,39 @@ public class EntityTests
             Assert.Equal("view;wolf;wolf;", L.GetFunction("result").Invoke<string>());
             EntityView.DestroyEntityView(9601);
         }
+    }
+
+    [Fact]
+    public void ServerDamageOnTheHeroReachesItsLuaLogicThroughTheMainClient()
+    {
+        EngineCollection.Fresh();
+        var client = new GameObject("mjbLuaClient").AddComponent<mjbLuaClient>();
+        EngineLoop.Step(0.02f);
+        LuaState L = client.GetMainState();
+        L.DoString(@"
+            local X = calrivio.XEntityView
+            hero = {}
+            function hero:AddBloodItem(item) self.blood = item[2] end
+            function hero:EVENT_CREATURE_INJURED(src) self.attacker = src end
+            h = X.CreateEntityView(9801, {'1'}, 0, 0, 0, '')
+            X.SetLogicEntity(h, hero)
+            X.SetMainPlayer(9801)
+            function result() return hero.blood .. ',' .. hero.attacker .. ',' .. tostring(hero.effectDieFlag) end");
+
+        Receive(Message(259, w =>
+        {
+            w.Write(1);
+            w.Write(9801UL);
+            w.Write(9802UL);
+            w.Write(false);
+            w.Write(1);
+            w.Write(-40);
+            w.Write(0);
+            w.Write(0);
+        }));
+        Assert.Equal("-40,9802,true", L.GetFunction("result").Invoke<string>());
+        EntityManager.Me.DestroyAllEntity(true);
+        Object.Destroy(client.gameObject);
+        EngineLoop.Step(0.02f);
     }
 }
