@@ -283,4 +283,25 @@ public class UiTests
         Assert.Equal(0.6f, window.ProgresSlider.value, 4);
         Assert.Equal("当前进度：60%", window.ProgresDesc.text);
     }
+
+    [Fact]
+    public void FitControlSizeResizesItsTargetWhenItsOwnRectChanges()
+    {
+        EngineCollection.Fresh();
+        var source = Ui("Label", null, Vector2.zero, new Vector2(80, 30));
+        var target = (RectTransform)Ui("Frame", null, Vector2.zero, Vector2.zero).transform;
+        var extra = (RectTransform)Ui("Icon", null, Vector2.zero, new Vector2(20, 0)).transform;
+        var fit = source.AddComponent<UIFitControlSize>();
+        fit.AffectTarget = target;
+        fit.addOtherSourceRects = new[] { extra };
+        fit.Padding = new Vector2(10, 0);
+        fit.m_minWidth = 50;
+        fit.EffectTargetDefaultWidth = 64;
+        fit.m_maxHeight = 25;
+
+        ((RectTransform)source.transform).sizeDelta = new Vector2(81, 30);
+        Assert.Equal(new Vector2(111, 25), target.sizeDelta);
+        ((RectTransform)source.transform).sizeDelta = new Vector2(40, 20);
+        Assert.Equal(new Vector2(64, 20), target.sizeDelta);
+    }
 }

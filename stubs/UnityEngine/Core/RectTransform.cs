@@ -10,9 +10,9 @@ namespace UnityEngine
         public enum Axis { Horizontal = 0, Vertical = 1 }
         public enum Edge { Left = 0, Right = 1, Top = 2, Bottom = 3 }
 
-        public Vector2 anchorMin { get { return m_AnchorMin; } set { m_AnchorMin = value; } }
-        public Vector2 anchorMax { get { return m_AnchorMax; } set { m_AnchorMax = value; } }
-        public Vector2 sizeDelta { get { return m_SizeDelta; } set { m_SizeDelta = value; } }
+        public Vector2 anchorMin { get { return m_AnchorMin; } set { if (m_AnchorMin == value) return; m_AnchorMin = value; DimensionsChanged(); } }
+        public Vector2 anchorMax { get { return m_AnchorMax; } set { if (m_AnchorMax == value) return; m_AnchorMax = value; DimensionsChanged(); } }
+        public Vector2 sizeDelta { get { return m_SizeDelta; } set { if (m_SizeDelta == value) return; m_SizeDelta = value; DimensionsChanged(); } }
         public Vector2 pivot { get { return m_Pivot; } set { m_Pivot = value; } }
         public Vector2 anchoredPosition
         {
@@ -23,6 +23,16 @@ namespace UnityEngine
         {
             get { return new Vector3(m_AnchoredPosition.x, m_AnchoredPosition.y, localPosition.z); }
             set { anchoredPosition = new Vector2(value.x, value.y); Vector3 lp = localPosition; localPosition = new Vector3(lp.x, lp.y, value.z); }
+        }
+
+        // As Unity does: the components of a rect whose size changes are told
+        // (OnRectTransformDimensionsChange), and so are those of the children it stretches.
+        void DimensionsChanged()
+        {
+            if (gameObject == null || !gameObject.activeInHierarchy) return;
+            gameObject.SendMessage("OnRectTransformDimensionsChange", null, SendMessageOptions.DontRequireReceiver);
+            foreach (Transform c in m_Children.ToArray())
+                if (c is RectTransform rt && (rt.m_AnchorMin.x != rt.m_AnchorMax.x || rt.m_AnchorMin.y != rt.m_AnchorMax.y)) rt.DimensionsChanged();
         }
 
         Vector2 ParentSize()
@@ -44,12 +54,12 @@ namespace UnityEngine
         public Vector2 offsetMin
         {
             get { return m_AnchoredPosition - Vector2.Scale(m_SizeDelta, m_Pivot); }
-            set { Vector2 d = value - offsetMin; m_SizeDelta -= d; anchoredPosition = m_AnchoredPosition + Vector2.Scale(d, Vector2.one - m_Pivot); }
+            set { Vector2 d = value - offsetMin; sizeDelta = m_SizeDelta - d; anchoredPosition = m_AnchoredPosition + Vector2.Scale(d, Vector2.one - m_Pivot); }
         }
         public Vector2 offsetMax
         {
             get { return m_AnchoredPosition + Vector2.Scale(m_SizeDelta, Vector2.one - m_Pivot); }
-            set { Vector2 d = value - offsetMax; m_SizeDelta += d; anchoredPosition = m_AnchoredPosition + Vector2.Scale(d, m_Pivot); }
+            set { Vector2 d = value - offsetMax; sizeDelta = m_SizeDelta + d; anchoredPosition = m_AnchoredPosition + Vector2.Scale(d, m_Pivot); }
         }
 
         public void SetSizeWithCurrentAnchors(Axis axis, float size)
@@ -58,7 +68,7 @@ namespace UnityEngine
             int i = (int)axis;
             Vector2 sd = m_SizeDelta;
             sd[i] = size - ps[i] * (m_AnchorMax[i] - m_AnchorMin[i]);
-            m_SizeDelta = sd;
+            sizeDelta = sd;
         }
         public void SetInsetAndSizeFromParentEdge(Edge edge, float inset, float size)
         {
@@ -66,7 +76,7 @@ namespace UnityEngine
             bool end = edge == Edge.Top || edge == Edge.Right;
             float a = end ? 1f : 0f;
             Vector2 min = m_AnchorMin, max = m_AnchorMax; min[axis] = a; max[axis] = a; m_AnchorMin = min; m_AnchorMax = max;
-            Vector2 sd = m_SizeDelta; sd[axis] = size; m_SizeDelta = sd;
+            Vector2 sd = m_SizeDelta; sd[axis] = size; sizeDelta = sd;
             Vector2 ap = m_AnchoredPosition; ap[axis] = end ? -inset - size * (1f - m_Pivot[axis]) : inset + size * m_Pivot[axis];
             anchoredPosition = ap;
         }
