@@ -201,6 +201,7 @@ public class EntityTests
         ProtocolCenter.LoadProtocolFromBytes(System.Text.Encoding.UTF8.GetBytes(
             "SMsgAction3DMoveInfo_SC 3 225 uidEntity:i64 nPathLen:i32 pPath:f32[nPathLen]\n"));
         NetMessageProcessor.Me.Init();
+        SceneGround.Me.Reset(Vector3.zero, 1f, 1f, 100);
         EntityView view = EntityView.CreateEntityView(9301, new[] { "5" }, Vector3.zero, "");
         view.Property.MoveSpeed = 10f;
         EntityView.CreateTinyEntity(9302, Vector3.zero, "6", 0, 0);
@@ -211,6 +212,10 @@ public class EntityTests
         Assert.Equal(new Vector3(0f, 0f, 3f), view.position);
         Assert.Equal("stand", view.GetAnimState(0));
         Assert.Equal(new Vector3(2f, 0f, 0f), EntityManager.Me.GetTinyEntity(9302).CurrentPosition);
+        Assert.Equal(new long[] { 9301 }, TileManager.Me.getTile(0, 1).entities);
+        Assert.Equal(new long[] { 9302 }, TileManager.Me.getTile(1, 0).entities);
+        Assert.Empty(TileManager.Me.getTile(0, 0).entities);
+        SceneGround.Me.Reset(Vector3.zero, 1f, 1f, 0);
         EntityView.DestroyEntityView(9301);
         EntityView.DestroyEntityView(9302);
     }
