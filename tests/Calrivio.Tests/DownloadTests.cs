@@ -23,6 +23,7 @@ public class DownloadTests
     {
         readonly HttpListener m_Listener = new HttpListener();
         public readonly string Url;
+        public readonly Dictionary<string, int> Requests = new Dictionary<string, int>();
 
         public LocalHost(Dictionary<string, byte[]> files)
         {
@@ -39,7 +40,9 @@ public class DownloadTests
                     HttpListenerContext ctx;
                     try { ctx = m_Listener.GetContext(); } catch (Exception) { return; }
                     byte[] body;
-                    if (files.TryGetValue(ctx.Request.Url.AbsolutePath.TrimStart('/'), out body))
+                    string path = ctx.Request.Url.AbsolutePath.TrimStart('/');
+                    lock (Requests) Requests[path] = Requests.TryGetValue(path, out int n) ? n + 1 : 1;
+                    if (files.TryGetValue(path, out body))
                     {
                         ctx.Response.ContentLength64 = body.Length;
                         ctx.Response.OutputStream.Write(body, 0, body.Length);
@@ -90,7 +93,7 @@ public class DownloadTests
     }
 
     [Fact]
-    public void MiniClientDownloadsItsListVerifiesEachFileAndUnzipsTheZippedOne()
+    public void MiniClientDownloadsVerifiesUnzipsAndRetriesItsListedFiles()
     {
         string data = EngineCollection.Fresh();
         byte[] plain = Encoding.UTF8.GetBytes("plain asset\n");
@@ -98,7 +101,8 @@ public class DownloadTests
         byte[] zip = Zip("packed.txt", packed);
         string list = "{\"version\":1,\"files\":[" + ListEntry("res/plain.txt", plain, Md5(plain), null) + ","
             + ListEntry("res/packed.txt", packed, Md5(packed), zip) + ","
-            + ListEntry("res/bad.txt", plain, Md5(packed), null) + "]}";
+            + ListEntry("res/bad.txt", plain, Md5(packed), null) + ","
+            + ListEntry("res/missing.txt", plain, Md5(plain), null) + "]}";
         var files = new Dictionary<string, byte[]>
         {
             { "assets/assets.json", Encoding.UTF8.GetBytes(list) },
@@ -116,15 +120,19 @@ public class DownloadTests
             miniClient.Pause = true;
             foreach (string f in new[] { "res/plain.txt", "res/packed.txt", "res/bad.txt" })
                 Assert.True(miniClient.Download(f, 100, (path, ok) => results[path] = ok));
+            Assert.True(miniClient.Download("res/missing.txt", 300, (path, ok) => results[path] = ok));
             miniClient.Pause = false;
 
-            StepUntil(() => results.Count == 3);
+            StepUntil(() => results.Count == 4);
             miniClient.Stop();
 
-            Assert.Equal(3, results.Count);
+            Assert.Equal(4, results.Count);
             Assert.True(results["res/plain.txt"]);
             Assert.True(results["res/packed.txt"]);
             Assert.False(results["res/bad.txt"]);
+            Assert.False(results["res/missing.txt"]);
+            Assert.Equal(1, host.Requests["assets/res/bad.txt"]);
+            Assert.Equal(2, host.Requests["assets/res/missing.txt"]);
             Assert.Equal(Md5(plain), CoreUtility.FileMD5(Path.Combine(data, "res/plain.txt")));
             Assert.Equal(Md5(packed), CoreUtility.FileMD5(Path.Combine(data, "res/packed.txt")));
             Assert.False(File.Exists(Path.Combine(data, "res/packed.txt.zip")));
