@@ -304,4 +304,29 @@ public class UiTests
         ((RectTransform)source.transform).sizeDelta = new Vector2(40, 20);
         Assert.Equal(new Vector2(64, 20), target.sizeDelta);
     }
+
+    [Fact]
+    public void ColdButtonSetFromLuaRefusesClicksWhileCoolingDown()
+    {
+        EngineCollection.Fresh();
+        var button = Ui("Button", null, Vector2.zero, new Vector2(100, 40)).AddComponent<ColdButton>();
+        int clicks = 0, cold = 0;
+        button.onClick.AddListener(() => clicks++);
+        button.onColdClick.AddListener(() => cold++);
+        using (var L = new LuaState())
+        {
+            LuaBinder.Bind(L);
+            L.DoString("function setup(b) b.clickColdTime = 1.5 end");
+            L.GetFunction("setup").Call(button);
+        }
+        Assert.Equal(1.5f, button.clickColdTime);
+
+        foreach (float dt in new[] { 0.1f, 1f, 1f })
+        {
+            EngineLoop.Step(dt);
+            ExecuteEvents.Execute(button.gameObject, Pointer(Vector2.zero), ExecuteEvents.pointerClickHandler);
+        }
+        Assert.Equal(2, clicks);
+        Assert.Equal(1, cold);
+    }
 }
