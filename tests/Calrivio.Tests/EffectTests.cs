@@ -560,4 +560,29 @@ public class EffectTests
         trigger.SkipCutscene();
         Assert.Same(go, finishedBy);
     }
+
+    [Fact]
+    public void MaskParticleClipsItsParticlesToItsRectAndFollowsItsSize()
+    {
+        EngineCollection.Fresh();
+        var maskGo = new GameObject("mask");
+        var rt = maskGo.AddComponent<RectTransform>();
+        rt.position = new Vector3(10, 20, 0);
+        maskGo.AddComponent<MaskParticle>();
+        var particles = new GameObject("sparks");
+        particles.transform.SetParent(maskGo.transform, false);
+        var psr = particles.AddComponent<ParticleSystemRenderer>();
+        psr.sharedMaterial = new Material(Shader.Find("UI/Particle"));
+        particles.SetActive(false);            // inactive particles are clipped too
+
+        EngineLoop.Step(0.1f);
+        Material m = psr.sharedMaterial;
+        Assert.Equal(-40f, m.GetFloat("_MinX"), 3);
+        Assert.Equal(-30f, m.GetFloat("_MinY"), 3);
+        Assert.Equal(60f, m.GetFloat("_MaxX"), 3);
+        Assert.Equal(70f, m.GetFloat("_MaxY"), 3);
+
+        rt.sizeDelta = new Vector2(200, 100);
+        Assert.Equal(110f, m.GetFloat("_MaxX"), 3);
+    }
 }
