@@ -585,4 +585,26 @@ public class EffectTests
         rt.sizeDelta = new Vector2(200, 100);
         Assert.Equal(110f, m.GetFloat("_MaxX"), 3);
     }
+
+    [Fact]
+    public void MaterialCurveAnimationDrivesAUIGraphicThroughItsMaterialModifier()
+    {
+        EngineCollection.Fresh();
+        var go = new GameObject("icon");
+        var image = go.AddComponent<UnityEngine.UI.Image>();
+        var shared = new Material(Shader.Find("UI/Glow"));
+        image.material = shared;
+        go.AddComponent<NcxUIMaterialModifier>();
+        var ani = MaterialCurve(go, NcxMaterialCurveAnimation.NcxMaterialCurve.APPLY_TYPE.COLOR, "_GlowColor", new Vector4(1, 0, 0, 1));
+        ani.m_fDelayTime = 0.2f;
+
+        EngineLoop.Step(0.1f);
+        Assert.False(image.enabled);            // hidden while the delay runs
+        EngineLoop.Step(0.2f);
+        EngineLoop.Step(0.5f);
+        Assert.True(image.enabled);
+        Assert.NotSame(shared, image.material);
+        Assert.Equal(new Color(0.5f, 0, 0, 0.5f), image.material.GetColor("_GlowColor"));
+        Assert.Equal(Color.clear, shared.GetColor("_GlowColor"));
+    }
 }
