@@ -157,13 +157,19 @@ namespace calrivio
         protected void DownloadAsset(DownloadCallback callback)
         {
             mDownloading = true;
-            AssetDownloadThread.Me.Download(AppReviewCheck.RenameAsset(Url), priority, (string path, bool success) =>
+            bool queued = AssetDownloadThread.Me.Download(AppReviewCheck.RenameAsset(Url), priority, (string path, bool success) =>
             {
                 mDownloading = false;
                 if (callback != null)
                     callback(path, success);
                 AssetWorkerQuene.Me.Enqueue(this);
             }, 2);
+            // A download thread that has ended takes no more files: the load goes on and fails.
+            if (!queued)
+            {
+                mDownloading = false;
+                AssetWorkerQuene.Me.Enqueue(this);
+            }
         }
 
         protected void SelfDequeue()
