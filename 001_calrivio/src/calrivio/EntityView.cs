@@ -514,7 +514,11 @@ namespace calrivio
             {
                 foreach (LuaFunction fn in new List<LuaFunction>(handlers.Values))
                 {
-                    fn.Call(logicEntity, args);
+                    // A handler of a Lua state that has been closed since is passed over.
+                    if (fn.IsAlive)
+                    {
+                        fn.Call(logicEntity, args);
+                    }
                 }
             }
         }
