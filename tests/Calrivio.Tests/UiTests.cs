@@ -329,4 +329,36 @@ public class UiTests
         Assert.Equal(2, clicks);
         Assert.Equal(1, cold);
     }
+
+    class SpriteLoader : IAssetLoader
+    {
+        public Object LoadAsset(string assetPath, System.Type type)
+        {
+            Sprite s = Sprite.Create(new Texture2D(4, 4), new Rect(0, 0, 4, 4), Vector2.zero);
+            s.name = assetPath;
+            return s;
+        }
+    }
+
+    [Fact]
+    public void AnImageShowsTheSpriteOfItsLatestRequestOnly()
+    {
+        EngineCollection.Fresh();
+        var image = Ui("Icon", null, Vector2.zero, new Vector2(32, 32)).AddComponent<Image>();
+        var done = new List<string>();
+        GResources.Initalize(new SpriteLoader());
+        try
+        {
+            image.CalrivioSetSprite("icons/sword", go => done.Add("sword"));
+            image.CalrivioSetSprite("icons/shield", go => done.Add("shield"));
+            Assert.Null(image.sprite);
+            EngineLoop.Step(0.02f);
+        }
+        finally
+        {
+            GResources.Initalize(null);
+        }
+        Assert.Equal("icons/shield", image.sprite.name);
+        Assert.Equal(new[] { "shield" }, done);
+    }
 }
