@@ -6,25 +6,23 @@ using UnityEngine;
 /// </summary>
 public static class SDFXUtil
 {
-	/// <summary>The main player's entity id, set by the game when the player's entity is created (0 = none).</summary>
-	public static long MainPlayerEntityId;
-
-	/// <summary>True when the component sits on the main player's entity or on an effect that entity cast.</summary>
+	/// <summary>True when the component sits on the main player's entity (EntityManager's player) or on an effect that entity cast.</summary>
 	public static bool CheckIsMainPlayerValid(Component c)
 	{
-		if (null == c || MainPlayerEntityId == 0)
+		long mainPlayerId = calrivio.EntityManager.Me.GetPlayerId();
+		if (null == c || mainPlayerId == 0)
 		{
 			return false;
 		}
 		SDEntityTargetEffect_ target = c.GetComponentInParent<SDEntityTargetEffect_>();
 		if (null != target)
 		{
-			return target.EntityId == MainPlayerEntityId;
+			return target.EntityId == mainPlayerId;
 		}
 		SDEntityEffectTracker tracker = c.GetComponentInParent<SDEntityEffectTracker>();
 		if (null != tracker)
 		{
-			return tracker.CasterId == MainPlayerEntityId || tracker.EntityID == MainPlayerEntityId;
+			return tracker.CasterId == mainPlayerId || tracker.EntityID == mainPlayerId;
 		}
 		return false;
 	}

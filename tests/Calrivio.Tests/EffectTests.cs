@@ -607,4 +607,30 @@ public class EffectTests
         Assert.Equal(new Color(0.5f, 0, 0, 0.5f), image.material.GetColor("_GlowColor"));
         Assert.Equal(Color.clear, shared.GetColor("_GlowColor"));
     }
+
+    [Fact]
+    public void MainPlayerOnlyTimeScaleRunsOnlyOnTheMainPlayersEffects()
+    {
+        Fresh();
+        EntityManager.Me.SetMainPlayer(5);
+        var other = new GameObject("other").AddComponent<SDEntityTargetEffect_>();
+        other.EntityId = 6;
+        var fx = new GameObject("slow");
+        fx.transform.SetParent(other.transform, false);
+        var scale = fx.AddComponent<NcxTimeScale>();
+        scale.m_bOnlyMainPlayer = true;
+        scale.m_ValueCurve = AnimationCurve.Constant(0, 1, 0.5f);
+
+        EngineLoop.Step(0.02f);
+        EngineLoop.Step(0.02f);
+        Assert.False(scale.enabled);
+        Assert.Equal(1f, NcxTimeScale.timeScale);
+
+        other.EntityId = 5;
+        scale.ResetAnimation();
+        EngineLoop.Step(0.02f);
+        Assert.Equal(0.5f, NcxTimeScale.timeScale);
+        EntityManager.Me.SetMainPlayer(0);
+        Object.DestroyImmediate(fx);
+    }
 }
