@@ -361,4 +361,36 @@ public class UiTests
         Assert.Equal("icons/shield", image.sprite.name);
         Assert.Equal(new[] { "shield" }, done);
     }
+
+    [Fact]
+    public void WorldMarkerFollowsItsJoyStickTurnedByTheCameraYaw()
+    {
+        EngineCollection.Fresh();
+        var cam = new GameObject("Main Camera") { tag = "MainCamera" };
+        cam.AddComponent<Camera>();
+        cam.transform.rotation = Quaternion.Euler(0, 90, 0);
+        new GameObject("UGuiSystem").AddComponent<Camera>();
+        var root = Ui("UI", null, Vector2.zero, Vector2.zero);
+        var stickGo = Ui("JoyStick", Ui("Panel", root.transform, Vector2.zero, Vector2.zero).transform, Vector2.zero, new Vector2(300, 300));
+        var stick = stickGo.AddComponent<UIJoyStick>();
+        stick.JoyStickID = 73;
+        stick.Holder = Ui("Holder", stickGo.transform, Vector2.zero, Vector2.zero).AddComponent<Image>().rectTransform;
+        stick.Thumb = Ui("Thumb", stick.Holder, Vector2.zero, Vector2.zero).AddComponent<Image>().rectTransform;
+        var marker = new GameObject("Marker");
+        marker.transform.position = new Vector3(5, 0, 5);
+        var thumb = new GameObject("Thumb");
+        thumb.transform.SetParent(new GameObject("ThumbRoot").transform);
+        var world = marker.AddComponent<WorldJoyStickAssociation>();
+        world.JoyStickID = 73;
+        world.Radius = 2;
+        world.ThumbObject = thumb.transform;
+        EngineLoop.Step(0.02f);
+
+        ExecuteEvents.Execute(stickGo, Pointer(new Vector2(0, 60)), ExecuteEvents.pointerDownHandler);
+        EngineLoop.Step(0.02f);
+
+        Assert.True(Vector3.Distance(new Vector3(1, 0, 0), thumb.transform.localPosition) < 1e-4f);
+        Assert.True(Vector3.Distance(new Vector3(6, 0, 5), thumb.transform.position) < 1e-4f);
+        Assert.True(Vector3.Distance(Vector3.right, world.CurrentDirection) < 1e-4f);
+    }
 }
