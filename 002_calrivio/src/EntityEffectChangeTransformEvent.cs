@@ -4,7 +4,7 @@ using UnityEngine;
 /// Event -105 sent to an entity: offset its model by this position, rotation (degrees) and scale;
 /// all zero ends the offset.
 /// </summary>
-public class EntityEffectChangeTransformEvent
+public class EntityEffectChangeTransformEvent : calrivio.IEventArgs
 {
 	public Vector3 PositionOffset;
 	public Vector3 RotationOffset;

@@ -1,11 +1,10 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
 /// The effect target that stands for one entity: effects find it by entity id, test points against
-/// its body (an upright cylinder of Radius and Height) and send it events, which its entity's view
-/// receives through EntityEvent.
+/// its body (an upright cylinder of Radius and Height) and send it events, which go to the entity's
+/// view as view events (EntityView.TriggerEvent).
 /// </summary>
 public class SDEntityTargetEffect_ : SDEffectTarget
 {
@@ -13,9 +12,6 @@ public class SDEntityTargetEffect_ : SDEffectTarget
 
 	public long EntityId;
 	public float Radius = 0.5f;
-
-	/// <summary>Receives (event id, event) for every event an effect sends to this entity.</summary>
-	public event Action<int, object> EntityEvent;
 
 	void OnEnable()
 	{
@@ -58,11 +54,12 @@ public class SDEntityTargetEffect_ : SDEffectTarget
 		return local.sqrMagnitude <= Radius * Radius;
 	}
 
-	public void SendEventToEntity(int evtId, object evt)
+	public void SendEventToEntity(int evtId, calrivio.IEventArgs evt)
 	{
-		if (EntityEvent != null)
+		calrivio.EntityView view = calrivio.EntityView.GetEntityView(EntityId);
+		if (view != null)
 		{
-			EntityEvent(evtId, evt);
+			view.TriggerEvent(evtId, evt);
 		}
 	}
 }

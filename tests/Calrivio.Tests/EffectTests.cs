@@ -47,6 +47,15 @@ public class EffectTests
         Assert.False(spin.enabled);
     }
 
+    /// <summary>An entity's view with its effect target on the view's object.</summary>
+    static SDEntityTargetEffect_ EntityTarget(long entityId, out EntityView view)
+    {
+        view = EntityView.CreateEntityView(entityId, null, Vector3.zero, "");
+        var target = EntityManager.Me.GetEntity(entityId).AddComponent<SDEntityTargetEffect_>();
+        target.EntityId = entityId;
+        return target;
+    }
+
     static NcxMaterialCurveAnimation MaterialCurve(GameObject go, NcxMaterialCurveAnimation.NcxMaterialCurve.APPLY_TYPE type, string property, Vector4 to)
     {
         var ani = go.AddComponent<NcxMaterialCurveAnimation>();
@@ -222,17 +231,16 @@ public class EffectTests
     public void ControlEntityMaterialSendsStartRunningAndEndToItsEntity()
     {
         Fresh();
-        var entity = new GameObject("entity").AddComponent<SDEntityTargetEffect_>();
-        entity.EntityId = 42;
+        EntityView view;
+        var entity = EntityTarget(14042, out view);
         var states = new List<SDEntityMaterialChangeInfo.State>();
         float lastAlpha = -1f;
-        entity.EntityEvent += (id, evt) =>
+        view.RegisterEvent(-103, evt =>
         {
-            Assert.Equal(-103, id);
             var info = ((EntityEffectChangeEntityMaterialEvent)evt).info;
             states.Add(info.state);
             lastAlpha = info.Alpha;
-        };
+        });
         var fx = new GameObject("fx");
         fx.transform.SetParent(entity.transform, false);
         var control = fx.AddComponent<SDControlEntityMaterial>();
@@ -272,13 +280,13 @@ public class EffectTests
     public void ControlEntityTransformSendsCurveOffsetsAndAZeroEndEvent()
     {
         Fresh();
-        var entity = new GameObject("entity").AddComponent<SDEntityTargetEffect_>();
-        entity.EntityId = 7;
+        EntityView view;
+        EntityTarget(14007, out view);
         var events = new List<EntityEffectChangeTransformEvent>();
-        entity.EntityEvent += (id, evt) => { Assert.Equal(-105, id); events.Add((EntityEffectChangeTransformEvent)evt); };
+        view.RegisterEvent(-105, evt => events.Add((EntityEffectChangeTransformEvent)evt));
         var fx = new GameObject("fx");
         var tracker = fx.AddComponent<SDEntityEffectTracker>();
-        tracker.EntityID = 7;
+        tracker.EntityID = 14007;
         var control = fx.AddComponent<SDControlEntityTransform>();
         control.m_fDurationTime = 1f;
         control.RotOffsetY = AnimationCurve.Linear(0, 0, 1, 1);
@@ -298,12 +306,11 @@ public class EffectTests
     public void ArrowTrackerReportsEachEntityItPassesThroughOnce()
     {
         Fresh();
-        var caster = new GameObject("caster").AddComponent<SDEntityTargetEffect_>();
-        caster.EntityId = 1;
+        EntityView casterView, passerView;
+        EntityTarget(14001, out casterView);
         var struck = new List<long>();
-        caster.EntityEvent += (id, evt) => { Assert.Equal(-104, id); struck.Add(((EntityEffectStrikeEntityEvent)evt).StrikeTargetId); };
-        var passer = new GameObject("passer").AddComponent<SDEntityTargetEffect_>();
-        passer.EntityId = 2;
+        casterView.RegisterEvent(-104, evt => struck.Add(((EntityEffectStrikeEntityEvent)evt).StrikeTargetId));
+        var passer = EntityTarget(14002, out passerView);
         passer.transform.position = new Vector3(0, -1, 5);
         var target = new GameObject("target").AddComponent<SDEffectTarget>();
         target.transform.position = new Vector3(0, 0, 10);
@@ -312,12 +319,12 @@ public class EffectTests
         var arrow = new GameObject("arrow").AddComponent<SDEffectArrowTracker>();
         arrow.Target = target;
         arrow.StrikeEntity = true;
-        arrow.CasterId = 1;
+        arrow.CasterId = 14001;
         arrow.TrackID = 99;
         arrow.SpeedCurve = AnimationCurve.Constant(0, 1, 20f);
         for (int i = 0; i < 40 && arrow.GetComponent<NcAutoDestruct>() == null; i++) EngineLoop.Step(0.02f);
 
-        Assert.Equal(new long[] { 2 }, struck.ToArray());
+        Assert.Equal(new long[] { 14002 }, struck.ToArray());
         Assert.True(Vector3.Distance(arrow.transform.position, target.transform.position) < 0.5f);
     }
 
