@@ -261,7 +261,12 @@ namespace UnityEngine
                 {
                     if (f.FieldType.IsValueType) continue;
                     object v = f.GetValue(c);
-                    if (v != null && map.TryGetValue(v, out object nv)) f.SetValue(c, nv);
+                    if (v == null) continue;
+                    if (map.TryGetValue(v, out object nv)) f.SetValue(c, nv);
+                    // Serialized events are copied as Unity's serializer does: listeners added in
+                    // code stay with the original.
+                    else if (v is Events.UnityEventBase) f.SetValue(c, Activator.CreateInstance(v.GetType(), true));
+                    else if (v is Array a && a.GetType().GetElementType().IsValueType) f.SetValue(c, a.Clone());
                 }
         }
     }
