@@ -39,11 +39,15 @@ public class MainClientTests
         Bundle(data, "luascript", new Dictionary<string, byte[]> { { "luascript.bytes", pack } });
     }
 
+    static List<string> s_Logs;
+
+    // The messages logged from now on (one handler for all tests, so none piles up).
     static List<string> Logs()
     {
-        var logs = new List<string>();
-        Application.logMessageReceived += (msg, stack, type) => logs.Add(msg);
-        return logs;
+        if (s_Logs == null)
+            Application.logMessageReceived += (msg, stack, type) => s_Logs.Add(msg);
+        s_Logs = new List<string>();
+        return s_Logs;
     }
 
     static mjbLuaClient StartClient(int frames)
