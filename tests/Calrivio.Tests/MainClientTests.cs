@@ -161,6 +161,47 @@ public class MainClientTests
     }
 
     [Fact]
+    public void WindowHandsItsControlsToLuaAndRecycleOrDestroyReachUIManager()
+    {
+        string data = EngineCollection.Fresh();
+        ScriptPack(data, @"function Main() return true end
+            events = ''
+            UIManager = {}
+            function UIManager.OnWindowRecycle(w) events = events .. 'recycle:' .. w.name .. ';' end
+            function UIManager.OnWindowDestroy(w) events = events .. 'destroy:' .. w.name .. ';' end
+            function NewWindow(name) return {name = name} end
+            function SetControls(t) bag.controls = t end
+            function OkIsButton() return bag.controls.OK ~= nil and bag.controls.Missing == nil end");
+        mjbLuaClient client = StartClient(1);
+        LuaState L = client.GetMainState();
+        L.DoString("bag = NewWindow('bag')");
+
+        var bagGo = new GameObject("bag");
+        UnityEngine.UI.Button ok = bagGo.AddComponent<UnityEngine.UI.Button>();
+        L.DoString("function __bag() return bag end");
+        UIWindowBehaviour bag = UIWindowBehaviour.Get(bagGo, L.GetFunction("__bag").Invoke<LuaTable>());
+        bag.Buttons = new[] { new UIWindowBehaviour.ButtonElement { Name = "OK", Control = ok }, new UIWindowBehaviour.ButtonElement { Name = "Missing" } };
+        bag.FillLuaControlList(L.GetFunction("SetControls"));
+        Assert.True(L.GetFunction("OkIsButton").Invoke<bool>());
+
+        int recycled = 0;
+        bag.onRecycle.AddListener(() => ++recycled);
+        GResources.RecycleGameObject(bagGo);
+        Assert.Equal(1, recycled);
+        Assert.Null(bag.LuaObject);
+
+        var shopGo = new GameObject("shop");
+        L.DoString("shop = NewWindow('shop') function __shop() return shop end");
+        UIWindowBehaviour.Get(shopGo, L.GetFunction("__shop").Invoke<LuaTable>());
+        Object.Destroy(shopGo);
+        EngineLoop.Step(0.02f);
+
+        L.DoString("function __events() return events end");
+        Assert.Equal("recycle:bag;destroy:shop;", L.GetFunction("__events").Invoke<string>());
+        Stop(client);
+    }
+
+    [Fact]
     public void ConfigTableRowIsFoundByIdAndReadThroughItsColumnNames()
     {
         EngineCollection.Fresh();
