@@ -14,14 +14,12 @@ namespace CinemaDirector
 
         public float Duration = 10f;
         public bool IsSkippable = true;
-        public bool IsLooping = false;
 
         public CutsceneState State { get; private set; }
         public float RunningTime { get; private set; }
         public bool IsOptimized { get; private set; }
         public readonly Dictionary<string, long> AgentTargets = new Dictionary<string, long>();
 
-        public event EventHandler CutsceneStarted;
         public event EventHandler CutsceneFinished;
 
         /// <summary>Prepares the cutscene so that playing it later does not stall.</summary>
@@ -30,15 +28,9 @@ namespace CinemaDirector
         public void Play()
         {
             if (State == CutsceneState.Playing) return;
-            if (State == CutsceneState.Inactive)
-            {
-                RunningTime = 0f;
-                CutsceneStarted?.Invoke(this, EventArgs.Empty);
-            }
+            if (State == CutsceneState.Inactive) RunningTime = 0f;
             State = CutsceneState.Playing;
         }
-
-        public void Pause() { if (State == CutsceneState.Playing) State = CutsceneState.Paused; }
 
         /// <summary>Jumps to the end (when skippable) and finishes.</summary>
         public void Skip()
@@ -48,14 +40,11 @@ namespace CinemaDirector
             Finish();
         }
 
-        public void Stop() { State = CutsceneState.Inactive; RunningTime = 0f; }
-
         void Update()
         {
             if (State != CutsceneState.Playing) return;
             RunningTime += Time.deltaTime;
             if (RunningTime < Duration) return;
-            if (IsLooping) { RunningTime -= Duration; return; }
             RunningTime = Duration;
             Finish();
         }

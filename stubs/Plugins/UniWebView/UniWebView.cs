@@ -220,12 +220,6 @@ public class UniWebView : MonoBehaviour
     {
         return Uri.TryCreate(url, UriKind.Absolute, out Uri u) ? u.Host : url ?? "";
     }
-
-    /// <summary>What the device's back button or the toolbar's done button does: closes (destroys) the view unless OnShouldClose says no.</summary>
-    public void Close()
-    {
-        if (OnShouldClose == null || OnShouldClose(this)) Destroy(this);
-    }
 }
 
 public enum UniWebViewTransitionEdge { None = 0, Top = 1, Left = 2, Bottom = 3, Right = 4 }

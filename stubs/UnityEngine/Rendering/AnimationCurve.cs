@@ -35,7 +35,6 @@ namespace UnityEngine
         }
         public int AddKey(float time, float value) { return AddKey(new Keyframe(time, value)); }
         public void RemoveKey(int index) { m_Keys.RemoveAt(index); }
-        public int MoveKey(int index, Keyframe key) { m_Keys.RemoveAt(index); return AddKey(key); }
 
         public float Evaluate(float time)
         {
@@ -69,10 +68,6 @@ namespace UnityEngine
         {
             float tangent = timeEnd == timeStart ? 0f : (valueEnd - valueStart) / (timeEnd - timeStart);
             return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, tangent), new Keyframe(timeEnd, valueEnd, tangent, 0f));
-        }
-        public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd)
-        {
-            return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, 0f), new Keyframe(timeEnd, valueEnd, 0f, 0f));
         }
         public static AnimationCurve Constant(float timeStart, float timeEnd, float value)
         {

@@ -10,7 +10,6 @@ namespace UnityEngine
     {
         public int cullingMask { get; set; } = -1;
         public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
-        public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
         public float depth { get; set; }
         public float fieldOfView { get; set; } = 60f;
         public bool orthographic { get; set; }
@@ -19,8 +18,6 @@ namespace UnityEngine
         public float farClipPlane { get; set; } = 1000f;
         public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
         public RenderTexture targetTexture { get; set; }
-        public bool allowHDR { get; set; }
-        public bool allowMSAA { get; set; }
         public DepthTextureMode depthTextureMode { get; set; }
 
         public int pixelWidth { get { return (int)((targetTexture != null ? targetTexture.width : Screen.width) * rect.width); } }
@@ -46,7 +43,6 @@ namespace UnityEngine
                 return list.ToArray();
             }
         }
-        public static int allCamerasCount { get { return allCameras.Length; } }
 
         /// <summary>
         /// Renders one frame as the host does for each enabled camera: no pixels, but the image

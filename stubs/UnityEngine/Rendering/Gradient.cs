@@ -1,5 +1,5 @@
 // Stand-in for Unity's UnityEngine.Gradient: colour and alpha keys, evaluated by blending between
-// the neighbouring keys (or holding the earlier key in Fixed mode). A new gradient is white, opaque.
+// the neighbouring keys. A new gradient is white, opaque.
 using System;
 
 namespace UnityEngine
@@ -10,7 +10,6 @@ namespace UnityEngine
         GradientColorKey[] m_ColorKeys = { new GradientColorKey(Color.white, 0f), new GradientColorKey(Color.white, 1f) };
         GradientAlphaKey[] m_AlphaKeys = { new GradientAlphaKey(1f, 0f), new GradientAlphaKey(1f, 1f) };
 
-        public GradientMode mode { get; set; }
         public GradientColorKey[] colorKeys { get { return (GradientColorKey[])m_ColorKeys.Clone(); } set { m_ColorKeys = Sorted(value, k => k.time); } }
         public GradientAlphaKey[] alphaKeys { get { return (GradientAlphaKey[])m_AlphaKeys.Clone(); } set { m_AlphaKeys = Sorted(value, k => k.time); } }
 
@@ -35,7 +34,6 @@ namespace UnityEngine
             {
                 float t1 = timeOf(keys[i]);
                 if (time > t1) continue;
-                if (mode == GradientMode.Fixed) return valueOf(keys[i]);
                 float t0 = timeOf(keys[i - 1]);
                 float f = t1 > t0 ? (time - t0) / (t1 - t0) : 1f;
                 return Vector4.Lerp(valueOf(keys[i - 1]), valueOf(keys[i]), f);
@@ -66,6 +64,4 @@ namespace UnityEngine
         public float time;
         public GradientAlphaKey(float alpha, float time) { this.alpha = alpha; this.time = time; }
     }
-
-    public enum GradientMode { Blend = 0, Fixed = 1 }
 }

@@ -4,14 +4,12 @@ namespace UnityEngine
 {
     public static class Graphics
     {
-        public static RenderTexture activeRenderTarget { get { return RenderTexture.active; } }
         /// <summary>The material and pass of the last Blit (null and -1 for a plain copy).</summary>
         public static Material lastBlitMaterial { get; private set; }
         public static int lastBlitPass { get; private set; } = -1;
 
-        /// <summary>Draws a mesh with the current pass at once; the stand-in only counts it.</summary>
-        public static void DrawMeshNow(Mesh mesh, Matrix4x4 matrix) { if (mesh != null) meshesDrawn++; }
-        public static int meshesDrawn { get; private set; }
+        /// <summary>Draws a mesh with the current pass at once; nothing is drawn here.</summary>
+        public static void DrawMeshNow(Mesh mesh, Matrix4x4 matrix) { }
 
         public static void SetRenderTarget(RenderTexture rt) { RenderTexture.active = rt; }
         public static void Blit(Texture source, RenderTexture dest) { Blit(source, dest, null, -1); }

@@ -1,4 +1,4 @@
-// Stand-in for Unity's UnityEngine.Material: holds the shader, render queue, keywords and the
+// Stand-in for Unity's UnityEngine.Material: holds the shader, render queue and the
 // named properties the code sets, and gives them back; nothing is drawn.
 using System.Collections.Generic;
 
@@ -7,7 +7,6 @@ namespace UnityEngine
     public class Material : Object
     {
         internal readonly Dictionary<string, object> m_Props = new Dictionary<string, object>();
-        readonly HashSet<string> m_Keywords = new HashSet<string>();
         int m_RenderQueue = -1;
 
         public Material(Shader shader) { this.shader = shader; name = shader != null ? shader.name : ""; }
@@ -29,17 +28,8 @@ namespace UnityEngine
         public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
         public Vector2 mainTextureScale { get { return GetTextureScale("_MainTex"); } set { SetTextureScale("_MainTex", value); } }
         public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
-        public string[] shaderKeywords
-        {
-            get { return new List<string>(m_Keywords).ToArray(); }
-            set { m_Keywords.Clear(); if (value != null) foreach (string k in value) m_Keywords.Add(k); }
-        }
-
-        public bool HasProperty(string name) { return name != null && (m_Props.ContainsKey(name) || m_Props.ContainsKey(name + "_ST")); }
         public void SetFloat(string name, float value) { m_Props[name] = value; }
         public float GetFloat(string name) { return m_Props.TryGetValue(name, out object v) && v is float f ? f : 0f; }
-        public void SetInt(string name, int value) { SetFloat(name, value); }
-        public int GetInt(string name) { return (int)GetFloat(name); }
         public void SetColor(string name, Color value) { m_Props[name] = value; }
         public Color GetColor(string name)
         {
@@ -61,15 +51,10 @@ namespace UnityEngine
         /// <summary>Activates a pass for immediate drawing; true while the pass exists (the stand-in's materials have one pass per index asked).</summary>
         public bool SetPass(int pass) { return pass >= 0; }
 
-        public void EnableKeyword(string keyword) { m_Keywords.Add(keyword); }
-        public void DisableKeyword(string keyword) { m_Keywords.Remove(keyword); }
-        public bool IsKeywordEnabled(string keyword) { return m_Keywords.Contains(keyword); }
-
         public void CopyPropertiesFromMaterial(Material mat)
         {
             m_Props.Clear();
             foreach (var kv in mat.m_Props) m_Props[kv.Key] = kv.Value;
-            shaderKeywords = mat.shaderKeywords;
             m_RenderQueue = mat.m_RenderQueue;
         }
     }

@@ -15,7 +15,6 @@ namespace UnityEngine
 
         public Mesh() { name = ""; }
 
-        public bool isReadable { get; private set; } = true;
         public Bounds bounds { get; set; }
         public int vertexCount { get { return m_Vertices.Length; } }
         public Vector3[] vertices { get { return (Vector3[])m_Vertices.Clone(); } set { m_Vertices = Copy(value); } }
@@ -25,7 +24,6 @@ namespace UnityEngine
         public Vector2[] uv { get { return GetUV2(0); } set { SetUV(0, value); } }
         public Vector2[] uv2 { get { return GetUV2(1); } set { SetUV(1, value); } }
         public Vector2[] uv3 { get { return GetUV2(2); } set { SetUV(2, value); } }
-        public Vector2[] uv4 { get { return GetUV2(3); } set { SetUV(3, value); } }
 
         /// <summary>Setting the triangles makes the mesh one submesh.</summary>
         public int[] triangles
@@ -51,12 +49,10 @@ namespace UnityEngine
         public void SetTriangles(List<int> triangles, int submesh) { SetTriangles(triangles.ToArray(), submesh); }
         public int[] GetTriangles(int submesh) { return (int[])m_SubMeshes[submesh].Clone(); }
         public void GetTriangles(List<int> triangles, int submesh) { triangles.Clear(); triangles.AddRange(m_SubMeshes[submesh]); }
-        public int[] GetIndices(int submesh) { return GetTriangles(submesh); }
         public uint GetIndexCount(int submesh) { return (uint)m_SubMeshes[submesh].Length; }
 
         public void SetVertices(List<Vector3> inVertices) { m_Vertices = inVertices.ToArray(); }
         public void SetNormals(List<Vector3> inNormals) { m_Normals = inNormals.ToArray(); }
-        public void SetColors(List<Color> inColors) { m_Colors = inColors.ToArray(); }
         public void SetUVs(int channel, List<Vector2> uvs) { SetUV(channel, uvs.ToArray()); }
         public void GetVertices(List<Vector3> vertices) { vertices.Clear(); vertices.AddRange(m_Vertices); }
         public void GetNormals(List<Vector3> normals) { normals.Clear(); normals.AddRange(m_Normals); }
@@ -78,8 +74,8 @@ namespace UnityEngine
             foreach (Vector3 v in m_Vertices) b.Encapsulate(v);
             bounds = b;
         }
-        /// <summary>markNoLongerReadable frees the CPU copy in Unity; here the mesh just stops being readable.</summary>
-        public void UploadMeshData(bool markNoLongerReadable) { if (markNoLongerReadable) isReadable = false; }
+        /// <summary>Sends the mesh to the GPU in Unity; there is none here.</summary>
+        public void UploadMeshData(bool markNoLongerReadable) { }
 
         internal Mesh CloneMesh()
         {

@@ -18,10 +18,6 @@ namespace UnityEngine
         public int depth { get; set; }
         public RenderTextureFormat format { get; set; }
         public bool sRGB { get; private set; }
-        public bool IsCreated() { return m_Created; }
-        public bool Create() { m_Created = true; return true; }
-        public void Release() { m_Created = false; }
-        bool m_Created;
 
         /// <summary>The current render target (null is the screen).</summary>
         public static RenderTexture active { get; set; }
@@ -32,7 +28,6 @@ namespace UnityEngine
             RenderTexture rt = s_Free.Find(t => t.width == width && t.height == height && t.depth == depthBuffer && t.format == format && t.sRGB != linear);
             if (rt != null) s_Free.Remove(rt);
             else rt = new RenderTexture(width, height, depthBuffer, format, readWrite) { name = "TempBuffer" };
-            rt.Create();
             return rt;
         }
         public static void ReleaseTemporary(RenderTexture temp)

@@ -12,7 +12,6 @@ namespace UnityEngine
         readonly MaterialPropertyBlock m_Block = new MaterialPropertyBlock();
 
         public bool enabled { get; set; } = true;
-        public bool isVisible { get { return enabled && gameObject != null && gameObject.activeInHierarchy; } }
         public ShadowCastingMode shadowCastingMode { get; set; } = ShadowCastingMode.On;
         public bool receiveShadows { get; set; } = true;
         public int lightmapIndex { get; set; } = -1;
@@ -76,7 +75,6 @@ namespace UnityEngine
             return m_Materials[i];
         }
 
-        public bool HasPropertyBlock() { return !m_Block.isEmpty; }
         public void GetPropertyBlock(MaterialPropertyBlock properties) { properties.CopyFrom(m_Block); }
         public void SetPropertyBlock(MaterialPropertyBlock properties) { m_Block.CopyFrom(properties); }
     }

@@ -11,6 +11,5 @@ namespace UnityEngine
         public int renderQueue { get; set; } = 2000;
 
         public static Shader Find(string name) { return string.IsNullOrEmpty(name) ? null : new Shader(name); }
-        public static int PropertyToID(string name) { return name == null ? 0 : name.GetHashCode(); }
     }
 }

@@ -3,11 +3,10 @@ namespace UnityEngine
 {
     public sealed class Texture2D : Texture
     {
-        static Texture2D s_White, s_Black;
+        static Texture2D s_White;
 
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
 
         public static Texture2D whiteTexture { get { return s_White ?? (s_White = new Texture2D(4, 4) { name = "UnityWhite" }); } }
-        public static Texture2D blackTexture { get { return s_Black ?? (s_Black = new Texture2D(4, 4) { name = "UnityBlack" }); } }
     }
 }
