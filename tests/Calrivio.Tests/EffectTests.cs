@@ -209,10 +209,10 @@ public class EffectTests
         var worker = BackgroundWorker.Me;
         var a = new GameObject("slow").AddComponent<NcxTimeScale>();
         a.m_ValueCurve = AnimationCurve.Constant(0, 1, 0.5f);
-        a.m_fDurationTime = 0.2f;
+        a.m_fDurationTime = 0.5f;
         var b = new GameObject("slower").AddComponent<NcxTimeScale>();
         b.m_ValueCurve = AnimationCurve.Constant(0, 1, 0.4f);
-        b.m_fDurationTime = 0.2f;
+        b.m_fDurationTime = 0.5f;
 
         EngineLoop.Step(0.02f);        // Start
         EngineLoop.Step(0.02f);        // curves running
@@ -220,7 +220,7 @@ public class EffectTests
         Assert.Equal(0.2f, NcxTimeScale.timeScale, 3);
         Assert.Equal(0.2f, Time.timeScale, 3);
 
-        Thread.Sleep(250);             // the effects run on real time
+        Thread.Sleep(600);             // the effects run on real time
         EngineLoop.Step(0.02f);        // both end and destroy themselves
         EngineLoop.Step(0.02f);
         Assert.True(a == null && b == null);
