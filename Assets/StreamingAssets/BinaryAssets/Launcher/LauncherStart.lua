@@ -1,5 +1,5 @@
 -- The launcher's Lua entry, in its plainest form: LauncherStart.cs runs this file, then calls
--- Awake (first start) or Start (after LauncherStart.Instance:ReAwake()), OnLateUpdate every frame
+-- Awake (first start) or Start (after LauncherStart.Instance.ReAwake()), OnLateUpdate every frame
 -- and OnApplicationDestroy when its Lua state is torn down. The launcher's own update steps are
 -- the game's and are not written here.
 
