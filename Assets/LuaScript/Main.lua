@@ -5,10 +5,15 @@
 
 local started = false
 
--- Start-up: reads the config pack once; done in one call.
+-- The game gateway's address (the game server stand-in's, on this machine). The client's status
+-- monitor pings it for the signal level.
+local Gateway = { host = "127.0.0.1", port = 7001 }
+
+-- Start-up: sets the gateway and reads the config pack once; done in one call.
 function Main()
 	if not started then
 		started = true
+		CoreUtility.SetGatewayAddress(Gateway.host, Gateway.port)
 		local styles = calrivio.CsvParser.GetTable("NameStyleConfig")
 		print("Main.lua: started, NameStyleConfig " .. (styles and "loaded" or "missing"))
 	end

@@ -20,6 +20,7 @@ public class EngineCollection
         StandInSettings.PersistentDataPath = dir;
         // As in a new process: the app is not quitting.
         typeof(CoreUtility).GetField("s_AppQuiting", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
+        typeof(calrivio.StatusMonitor).GetField("sInst", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         return dir;
     }
 }

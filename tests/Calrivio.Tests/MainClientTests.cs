@@ -88,6 +88,22 @@ public class MainClientTests
     }
 
     [Fact]
+    public void StatusMonitorReportsTheClockToLuasApplicationUtilEachSecond()
+    {
+        EngineCollection.Fresh();
+        mjbLuaClient client = StartClient(2);
+        LuaState L = client.GetMainState();
+
+        System.DateTime before = System.DateTime.Now;
+        EngineLoop.Step(1.1f);
+        System.DateTime after = System.DateTime.Now;
+
+        double hour = GetNumber(L, "ApplicationUtil.hour"), minute = GetNumber(L, "ApplicationUtil.minute");
+        Assert.True((hour == before.Hour && minute == before.Minute) || (hour == after.Hour && minute == after.Minute), hour + ":" + minute);
+        Stop(client);
+    }
+
+    [Fact]
     public void InvokeCallsADottedLuaGlobalWithItsArgumentsAndAMissingOneDoesNothing()
     {
         string data = EngineCollection.Fresh();
