@@ -20,6 +20,7 @@ namespace UnityEngine
         static readonly List<KeyValuePair<float, Object>> s_DelayedDestroy = new List<KeyValuePair<float, Object>>();
         static readonly Dictionary<string, MethodInfo> s_Methods = new Dictionary<string, MethodInfo>();
         static readonly List<Func<bool>> s_Pending = new List<Func<bool>>();
+        static int s_Steps;
 
         /// <summary>Set by Application.Quit; the player stops its loop when it is true.</summary>
         public static bool QuitRequested { get; internal set; }
@@ -151,7 +152,7 @@ namespace UnityEngine
         }
         static void Advance(Coroutine co)
         {
-            co.m_Waiting = null; co.m_WakeTime = -1f; co.m_EndOfFrame = false;
+            co.m_Waiting = null; co.m_WakeTime = -1f; co.m_EndOfFrame = false; co.m_Frame = s_Steps;
             bool more;
             try { more = co.m_Routine.MoveNext(); }
             catch (Exception ex) { Debug.LogException(ex, co.m_Owner); more = false; }
@@ -180,7 +181,8 @@ namespace UnityEngine
             {
                 if (co.m_Done || co.m_Stopped || co.m_EndOfFrame != endOfFrame) continue;
                 if (!co.m_Owner || !co.m_Owner.gameObject.activeInHierarchy) { co.m_Stopped = true; continue; }
-                if (Ready(co)) Advance(co);
+                // What a coroutine yields is waited for from the next frame on (endOfFrame: this frame's end).
+                if (Ready(co) && (endOfFrame || co.m_Frame != s_Steps)) Advance(co);
             }
             s_Coroutines.RemoveAll(c => c.m_Done || c.m_Stopped);
         }
@@ -237,6 +239,7 @@ namespace UnityEngine
         public static void Step(float deltaTime)
         {
             InFrame = true;
+            s_Steps++;
             try
             {
                 Time.Advance(deltaTime);

@@ -226,7 +226,12 @@ namespace UnityEngine
                 if (pair.Value is Component c) Remap(c, map);
             if (parent != null) copy.transform.SetParent(parent, false);
             foreach (var pair in map)
-                if (pair.Value is Component c && !(c is Transform)) EngineLoop.ComponentAdded(c);
+                if (pair.Value is Component c && !(c is Transform))
+                {
+                    // A clone is a new component: it gets its own Awake, OnEnable and Start.
+                    if (c is MonoBehaviour mb) mb.m_Awoken = mb.m_Started = mb.m_EnabledSent = false;
+                    EngineLoop.ComponentAdded(c);
+                }
             return copy;
         }
         static GameObject CloneTree(GameObject src, Dictionary<object, object> map)

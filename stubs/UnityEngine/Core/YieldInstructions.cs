@@ -16,6 +16,7 @@ namespace UnityEngine
         internal float m_WakeTime = -1f;
         internal bool m_Realtime;
         internal bool m_EndOfFrame;
+        internal int m_Frame;
         internal Coroutine() { }
     }
 
