@@ -68,6 +68,14 @@ function core.snewindex(t, k, v)
   local ok, err = s(t, v)
   if not ok then error(err, 2) end
 end
+-- tolua's print: the arguments as Lua's print joins them, handed to log (Debugger.Log).
+function core.print(log)
+  return function(...)
+    local t = {}
+    for i = 1, select('#', ...) do t[i] = tostring((select(i, ...))) end
+    log(table.concat(t, '\t'))
+  end
+end
 function core.getpath(name)
   local v = _G
   for part in gmatch(name, '[^%.]+') do
@@ -120,6 +128,10 @@ return core";
             LuaDLL.lua_call(L, 0, 1);
             LuaDLL.lua_getfield(L, -1, "wrap");
             wrapRef = LuaDLL.luaL_ref(L, LuaIndexes.LUA_REGISTRYINDEX);
+            LuaDLL.lua_getfield(L, -1, "print");
+            PushCSFunction(L, Print);
+            LuaDLL.lua_call(L, 1, 1);
+            LuaDLL.lua_setfield(L, LuaIndexes.LUA_GLOBALSINDEX, "print");
             coreRef = LuaDLL.luaL_ref(L, LuaIndexes.LUA_REGISTRYINDEX);
             LuaDLL.lua_newtable(L);
             LuaDLL.lua_newtable(L);
@@ -183,6 +195,14 @@ return core";
             LuaDLL.lua_pushboolean(L, true);
             LuaDLL.lua_insert(L, -n - 1);
             return n + 1;
+        }
+
+        // Lua's print goes to Unity's log, as in tolua.
+        [MonoPInvokeCallback(typeof(LuaCSFunction))]
+        static int Print(IntPtr L)
+        {
+            Debugger.Log(LuaDLL.lua_tostring(L, 1));
+            return 0;
         }
 
         // Pushes f as a Lua function that raises the errors f hands back.
