@@ -201,6 +201,34 @@ public class NetworkTests
     }
 
     [Fact]
+    public void ConnectionClosedByTheServerIsNoLongerConnectedWhenOnCloseComes()
+    {
+        EngineCollection.Fresh();
+        BackgroundWorker worker = BackgroundWorker.Me;
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        Task server = Task.Run(() => listener.AcceptSocket().Close());
+
+        using (var L = new LuaState())
+        {
+            LuaBinder.Bind(L);
+            L.DoString(Handler + " function Handler:OnClose() got.closed = conn.isConnected end assert(conn:Connect('127.0.0.1', " + port + "))");
+            try
+            {
+                Assert.True(StepUntil(L, "closed"));
+                L.DoString("assert(got.closed == false and not conn:TestConnected())");
+            }
+            finally
+            {
+                L.DoString("conn:Dispose()");
+                listener.Stop();
+            }
+        }
+        Assert.True(server.Wait(5000));
+    }
+
+    [Fact]
     public void RefusedConnectionReachesTheHandlersErrorCallback()
     {
         EngineCollection.Fresh();

@@ -86,6 +86,8 @@ namespace calrivio
                 m_NetInfoList.Push(EMNetErrorCode.NetErrorCode_RecvFailed);
             }
 
+            // The stream has ended: the connection no longer reads as connected when OnClose comes.
+            socket.Close();
             if (socket == m_Socket)
                 m_NetInfoList.Push(EMNetInfo_Type.EMNetInfo_Close);
         }
