@@ -10,31 +10,13 @@ public static class LuaBinder
 	public static void Bind(LuaState L)
 	{
 		L.BeginModule(null);
+		ColdButtonWrap.Register(L);
 		CoreUtilityWrap.Register(L);
-		calrivio_NiPlatformSDKWrap.Register(L);
 		MirrorReflectionWrap.Register(L);
 		UniWebViewWrap.Register(L);
+		calrivio_NiPlatformSDKWrap.Register(L);
 		L.BeginModule("CinemaDirector");
 		CinemaDirector_CutsceneTriggerWrap.Register(L);
-		L.EndModule();
-		L.BeginModule("calrivio");
-		calrivio_HttpDownloadThreadWrap.Register(L);
-		calrivio_UIFullScreenWidgetFitterWrap.Register(L);
-		L.EndModule();
-		L.BeginModule("UnityEngine");
-		UnityEngine_RenderTextureReadWriteWrap.Register(L);
-		L.EndModule();
-		L.BeginModule("calrivio");
-		calrivio_CLuaConnectionWrap.Register(L);
-		calrivio_EntityVisibilityManagerWrap.Register(L);
-		calrivio_NetMessageProcessorWrap.Register(L);
-		L.EndModule();
-		ColdButtonWrap.Register(L);
-		L.BeginModule("calrivio");
-		calrivio_UGUIEasyTouchTriggerWrap.Register(L);
-		L.BeginModule("UIJoyStick");
-		calrivio_UIJoyStick_JoyStickEventWrap.Register(L);
-		L.EndModule();
 		L.EndModule();
 		L.BeginModule("HedgehogTeam");
 		L.BeginModule("EasyTouch");
@@ -46,6 +28,20 @@ public static class LuaBinder
 		L.EndModule();
 		L.BeginModule("UiEffect");
 		UiEffect_GradientColorWrap.Register(L);
+		L.EndModule();
+		L.BeginModule("UnityEngine");
+		UnityEngine_RenderTextureReadWriteWrap.Register(L);
+		L.EndModule();
+		L.BeginModule("calrivio");
+		calrivio_CLuaConnectionWrap.Register(L);
+		calrivio_EntityVisibilityManagerWrap.Register(L);
+		calrivio_HttpDownloadThreadWrap.Register(L);
+		calrivio_NetMessageProcessorWrap.Register(L);
+		calrivio_UGUIEasyTouchTriggerWrap.Register(L);
+		calrivio_UIFullScreenWidgetFitterWrap.Register(L);
+		L.BeginModule("UIJoyStick");
+		calrivio_UIJoyStick_JoyStickEventWrap.Register(L);
+		L.EndModule();
 		L.EndModule();
 		L.EndModule();
 	}
