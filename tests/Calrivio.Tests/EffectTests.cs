@@ -207,6 +207,7 @@ public class EffectTests
     {
         EngineCollection.Fresh();
         var worker = BackgroundWorker.Me;
+        CoreUtility.timeScale = 0.5f;  // the game's own scale
         var a = new GameObject("slow").AddComponent<NcxTimeScale>();
         a.m_ValueCurve = AnimationCurve.Constant(0, 1, 0.5f);
         a.m_fDurationTime = 0.5f;
@@ -218,13 +219,13 @@ public class EffectTests
         EngineLoop.Step(0.02f);        // curves running
         EngineLoop.Step(0.02f);        // the worker applies the product
         Assert.Equal(0.2f, NcxTimeScale.timeScale, 3);
-        Assert.Equal(0.2f, Time.timeScale, 3);
+        Assert.Equal(0.1f, Time.timeScale, 3);
 
         Thread.Sleep(600);             // the effects run on real time
         EngineLoop.Step(0.02f);        // both end and destroy themselves
         EngineLoop.Step(0.02f);
         Assert.True(a == null && b == null);
-        Assert.Equal(1f, Time.timeScale);
+        Assert.Equal(0.5f, Time.timeScale);
     }
 
     [Fact]

@@ -24,19 +24,18 @@ namespace calrivio
             }
         }
 
-        // The effects' time scale (NcxTimeScale) last given to the engine; the engine's scale is
-        // only written when the effects' product changes, so a scale set elsewhere stays while no
-        // effect changes it.
-        static float s_EffectTimeScale = 1f;
+        // The engine runs at the game's own time scale times the effects' product (NcxTimeScale):
+        // a scale found other than the one last written was set by the game (CoreUtility.timeScale),
+        // and it comes back when the effects end.
+        float m_GameTimeScale = 1f, m_AppliedTimeScale = 1f;
 
         void Update()
         {
-            float effectTimeScale = NcxTimeScale.timeScale;
-            if (effectTimeScale != s_EffectTimeScale)
+            if (Time.timeScale != m_AppliedTimeScale)
             {
-                s_EffectTimeScale = effectTimeScale;
-                Time.timeScale = effectTimeScale;
+                m_GameTimeScale = Time.timeScale;
             }
+            Time.timeScale = m_AppliedTimeScale = m_GameTimeScale * NcxTimeScale.timeScale;
             AssetDownloadThread.Me.Update();
             HttpDownloadThread.Me.Update();
             AssetWorkerQuene.Me.Update();
