@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using UnityEngine;
 
 namespace calrivio
@@ -89,14 +88,7 @@ namespace calrivio
         /// </summary>
         public static byte[] LoadBinary(string name)
         {
-            string path = Application.persistentDataPath + "/BinaryAssets/" + name;
-            if (!File.Exists(path))
-            {
-                path = Application.streamingAssetsPath + "/BinaryAssets/" + name;
-                if (!File.Exists(path))
-                    return null;
-            }
-            return File.ReadAllBytes(path);
+            return AssetBundleManager.ReadAssets("BinaryAssets/" + name);
         }
     }
 }

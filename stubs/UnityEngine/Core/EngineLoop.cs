@@ -18,7 +18,7 @@ namespace UnityEngine
         static readonly List<InvokeEntry> s_Invokes = new List<InvokeEntry>();
         static readonly List<Object> s_PendingDestroy = new List<Object>();
         static readonly List<KeyValuePair<float, Object>> s_DelayedDestroy = new List<KeyValuePair<float, Object>>();
-        static readonly Dictionary<string, MethodInfo> s_Methods = new Dictionary<string, MethodInfo>();
+        static readonly Dictionary<(Type, string), MethodInfo> s_Methods = new Dictionary<(Type, string), MethodInfo>();
         static readonly List<Func<bool>> s_Pending = new List<Func<bool>>();
         static int s_Steps;
 
@@ -28,7 +28,7 @@ namespace UnityEngine
 
         internal static MethodInfo FindMethod(Type type, string name)
         {
-            string key = type.FullName + ":" + name;
+            var key = (type, name);
             lock (s_Methods)
             {
                 if (s_Methods.TryGetValue(key, out MethodInfo m)) return m;
@@ -294,11 +294,8 @@ namespace UnityEngine
         public static void Reset()
         {
             lock (s_Pending) s_Pending.Clear();
-            // The earlier run's objects are gone: they compare equal to null, so singletons make new ones.
-            foreach (MonoBehaviour mb in s_Behaviours) mb.m_Destroyed = true;
-            foreach (GameObject go in GameObject.AllObjects()) go.m_Destroyed = true;
             s_Behaviours.Clear(); s_Coroutines.Clear(); s_Invokes.Clear(); s_PendingDestroy.Clear(); s_DelayedDestroy.Clear();
-            // Objects of the earlier run are gone: they compare equal to null from now on.
+            // The earlier run's objects are gone: they compare equal to null, so singletons make new ones.
             foreach (GameObject go in GameObject.AllObjects())
             {
                 foreach (Component c in go.m_Components) c.m_Destroyed = true;
