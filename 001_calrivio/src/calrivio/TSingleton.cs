@@ -1,22 +1,14 @@
 namespace calrivio
 {
     /// <summary>
-    /// The one instance of a class that is not a MonoBehaviour, created on first use.
+    /// The one instance of a class that is not a MonoBehaviour, created on first use: the same
+    /// instance that TSingletonX gives, so a class has one whichever name reaches it.
     /// </summary>
     public class TSingleton<T> where T : class, new()
     {
-        private static T s_Me;
-
         public static T Me
         {
-            get
-            {
-                if (s_Me == null)
-                {
-                    s_Me = new T();
-                }
-                return s_Me;
-            }
+            get { return TSingletonX<T>.Me; }
         }
     }
 }
