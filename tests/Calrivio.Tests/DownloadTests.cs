@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.IO.Compression;
 using System.Net;
-using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
@@ -27,10 +25,7 @@ public class DownloadTests
 
         public LocalHost(Dictionary<string, byte[]> files)
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            Url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-            probe.Stop();
+            Url = "http://127.0.0.1:" + EngineCollection.FreePort() + "/";
             m_Listener.Prefixes.Add(Url);
             m_Listener.Start();
             new Thread(() =>
@@ -54,17 +49,6 @@ public class DownloadTests
         }
 
         public void Dispose() { m_Listener.Close(); }
-    }
-
-    static byte[] Zip(string entry, byte[] content)
-    {
-        using (var ms = new MemoryStream())
-        {
-            using (var zip = new ZipArchive(ms, ZipArchiveMode.Create))
-            using (Stream s = zip.CreateEntry(entry).Open())
-                s.Write(content, 0, content.Length);
-            return ms.ToArray();
-        }
     }
 
     static string Md5(byte[] b)
@@ -98,7 +82,7 @@ public class DownloadTests
         string data = EngineCollection.Fresh();
         byte[] plain = Encoding.UTF8.GetBytes("plain asset\n");
         byte[] packed = Encoding.UTF8.GetBytes("zipped asset\n");
-        byte[] zip = Zip("packed.txt", packed);
+        byte[] zip = EngineCollection.Zip(new Dictionary<string, byte[]> { { "packed.txt", packed } });
         string list = "{\"version\":1,\"files\":[" + ListEntry("res/plain.txt", plain, Md5(plain), null) + ","
             + ListEntry("res/packed.txt", packed, Md5(packed), zip) + ","
             + ListEntry("res/bad.txt", plain, Md5(packed), null) + ","
@@ -146,7 +130,7 @@ public class DownloadTests
     {
         string data = EngineCollection.Fresh().Replace('\\', '/');
         byte[] inner = Encoding.UTF8.GetBytes("entry text\n");
-        var files = new Dictionary<string, byte[]> { { "pack.zip", Zip("inner/entry.txt", inner) } };
+        var files = new Dictionary<string, byte[]> { { "pack.zip", EngineCollection.Zip(new Dictionary<string, byte[]> { { "inner/entry.txt", inner } }) } };
         using (var host = new LocalHost(files))
         using (var L = new LuaState())
         {
@@ -195,7 +179,7 @@ public class DownloadTests
     {
         string data = EngineCollection.Fresh();
         Directory.CreateDirectory(Path.Combine(data, "bundles"));
-        File.WriteAllBytes(Path.Combine(data, "bundles/ui.ab"), Zip("ui/title.txt", Encoding.UTF8.GetBytes("Title")));
+        File.WriteAllBytes(Path.Combine(data, "bundles/ui.ab"), EngineCollection.Zip(new Dictionary<string, byte[]> { { "ui/title.txt", Encoding.UTF8.GetBytes("Title") } }));
         var bundle = new AssetBundleObject("bundles/ui.ab", false);
         int called = 0;
 

@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
+using System.Net;
+using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -22,5 +26,28 @@ public class EngineCollection
         typeof(CoreUtility).GetField("s_AppQuiting", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
         typeof(calrivio.StatusMonitor).GetField("sInst", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         return dir;
+    }
+
+    /// <summary>A zip in memory holding the given entries (name → bytes).</summary>
+    public static byte[] Zip(Dictionary<string, byte[]> entries)
+    {
+        var ms = new MemoryStream();
+        using (var zip = new ZipArchive(ms, ZipArchiveMode.Create, true))
+        {
+            foreach (var e in entries)
+                using (Stream s = zip.CreateEntry(e.Key).Open())
+                    s.Write(e.Value, 0, e.Value.Length);
+        }
+        return ms.ToArray();
+    }
+
+    /// <summary>A port of 127.0.0.1 that is free now.</summary>
+    public static int FreePort()
+    {
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        return port;
     }
 }

@@ -1,6 +1,6 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
-using System.IO.Compression;
 using System.Reflection;
 using calrivio;
 using LuaInterface;
@@ -113,13 +113,10 @@ function OnApplicationDestroy() note('OnApplicationDestroy') end");
     [Fact]
     public void ZipFileProcServesScriptsFromAZip()
     {
-        var ms = new MemoryStream();
-        using (var zip = new ZipArchive(ms, ZipArchiveMode.Create, true))
-        using (var w = new StreamWriter(zip.CreateEntry("Greeting.lua").Open()))
-            w.Write("function greet() return 'hello from the zip' end");
+        byte[] zip = EngineCollection.Zip(new Dictionary<string, byte[]> { { "Greeting.lua", System.Text.Encoding.UTF8.GetBytes("function greet() return 'hello from the zip' end") } });
 
         var proc = new calrivioLuaFileProc_Zip();
-        proc.AddCalrivioZipFile(new calrivioZipFile(ms.ToArray()));
+        proc.AddCalrivioZipFile(new calrivioZipFile(zip));
         Assert.Null(proc.ReadFile("Missing"));
 
         LuaFileUtils.Instance.RemoveAllLuaFileProc();

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Compression;
 using System.Text;
 using calrivio;
 using LuaInterface;
@@ -11,18 +10,6 @@ using Xunit;
 [Collection("Engine")]
 public class MainClientTests
 {
-    static byte[] Zip(Dictionary<string, byte[]> entries)
-    {
-        var ms = new MemoryStream();
-        using (var zip = new ZipArchive(ms, ZipArchiveMode.Create, true))
-        {
-            foreach (var e in entries)
-                using (Stream s = zip.CreateEntry(e.Key).Open())
-                    s.Write(e.Value, 0, e.Value.Length);
-        }
-        return ms.ToArray();
-    }
-
     static byte[] Text(string s) { return Encoding.UTF8.GetBytes(s); }
 
     // A downloaded bundle in the persistent data folder, which mjbAssetLoader prefers to the
@@ -30,12 +17,12 @@ public class MainClientTests
     static void Bundle(string data, string name, Dictionary<string, byte[]> entries)
     {
         Directory.CreateDirectory(Path.Combine(data, mjbAssetLoader.BundleFolder));
-        File.WriteAllBytes(Path.Combine(data, mjbAssetLoader.BundleFolder + name), Zip(entries ?? new Dictionary<string, byte[]>()));
+        File.WriteAllBytes(Path.Combine(data, mjbAssetLoader.BundleFolder + name), EngineCollection.Zip(entries ?? new Dictionary<string, byte[]>()));
     }
 
     static void ScriptPack(string data, string mainLua)
     {
-        byte[] pack = Zip(new Dictionary<string, byte[]> { { "Main.lua", Text(mainLua) } });
+        byte[] pack = EngineCollection.Zip(new Dictionary<string, byte[]> { { "Main.lua", Text(mainLua) } });
         Bundle(data, "luascript", new Dictionary<string, byte[]> { { "luascript.bytes", pack } });
     }
 
@@ -224,7 +211,7 @@ public class MainClientTests
         string csv = "ID,NameType,NameFontSize,NameColor,NameEffectWidth,HpImgPath,DefaultRedHp\r\n"
             + "4,2,18,-16776961,1.5,\"ui/hp,red.png\",1\r\n"
             + "9,1,20,0,0,plain,false\r\n";
-        mjbLuaClient.CSV = new calrivioZipFile(Zip(new Dictionary<string, byte[]> { { "NameStyleConfig.csv", Text(csv) } }));
+        mjbLuaClient.CSV = new calrivioZipFile(EngineCollection.Zip(new Dictionary<string, byte[]> { { "NameStyleConfig.csv", Text(csv) } }));
 
         csvNameStyleConfig style = csvNameStyleConfig.Find(4);
         Assert.Equal(2, style.NameType);

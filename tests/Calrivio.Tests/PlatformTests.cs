@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
@@ -42,10 +41,7 @@ public class PlatformTests
 
         public Receiver()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = EngineCollection.FreePort();
             Url = "http://127.0.0.1:" + port + "/notify/";
             m_Http.Prefixes.Add(Url);
             m_Http.Start();
