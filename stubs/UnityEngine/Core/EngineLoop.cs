@@ -295,12 +295,7 @@ namespace UnityEngine
         {
             lock (s_Pending) s_Pending.Clear();
             s_Behaviours.Clear(); s_Coroutines.Clear(); s_Invokes.Clear(); s_PendingDestroy.Clear(); s_DelayedDestroy.Clear();
-            // The earlier run's objects are gone: they compare equal to null, so singletons make new ones.
-            foreach (GameObject go in GameObject.AllObjects())
-            {
-                foreach (Component c in go.m_Components) c.m_Destroyed = true;
-                go.m_Destroyed = true;
-            }
+            // The earlier run's objects are gone (ClearAll marks them destroyed), so singletons make new ones.
             GameObject.ClearAll();
             QuitRequested = false;
             Time.Reset();
