@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using calrivio;
 using LuaInterface;
 using UnityEngine;
@@ -81,16 +80,9 @@ function OnApplicationDestroy() note('OnApplicationDestroy') end");
         string calls;
         StartLauncher(out calls);
         EngineLoop.Step(0.03f);
-        try
-        {
-            EngineLoop.Shutdown();
-            Assert.True(CoreUtility.IsAppQuiting);
-        }
-        finally
-        {
-            // Quitting is for the whole process; the tests after this one run a live app.
-            typeof(CoreUtility).GetField("s_AppQuiting", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-        }
+        // Quitting is for the whole process; EngineCollection.Fresh clears it for the next test.
+        EngineLoop.Shutdown();
+        Assert.True(CoreUtility.IsAppQuiting);
         Assert.Equal(new[] { "Awake", "OnLateUpdate", "OnApplicationDestroy" }, Calls(calls));
     }
 
