@@ -761,9 +761,9 @@ public class XEntityViewWrap
                             break;
                         case "f":
                             Single fvalue;
-                            // Single.TryParse uses the current culture, so the decimal separator
-                            // follows the device locale.
-                            if (false == Single.TryParse(value, out fvalue))
+                            // Single.TryParse uses the invariant culture, so the decimal separator
+                            // is always '.' whatever the device locale.
+                            if (false == Single.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out fvalue))
                             {
                                 return LuaDLL.luaL_throw(L, "expect float value.");
                             }
@@ -4194,12 +4194,14 @@ public class XEntityViewWrap
     }
 
     /// <summary>
-    /// Monster_SetEntityViewData has no try/catch, unlike the other functions. A C# exception here
-    /// is not turned into a Lua error.
+    /// Monster_SetEntityViewData runs inside try/catch, like the other functions. A C# exception
+    /// here is turned into a Lua error.
     /// </summary>
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     static int Monster_SetEntityViewData(IntPtr L)
     {
+        try
+        {
         ToLua.CheckArgsCount(L, 8);
         EntityView view = XEntityView.CheckEntityView(L, 1);
         if (null == view)
@@ -4228,14 +4230,21 @@ public class XEntityViewWrap
 		if (null != handle)
 			view.SubEntityPartAttachedEvent(0, handle);
         return 0;
+        }
+        catch (Exception e)
+        {
+            return LuaDLL.toluaL_exception(L, e);
+        }
     }
 
     /// <summary>
-    /// Person_SetEntityViewData also runs outside try/catch.
+    /// Person_SetEntityViewData also runs inside try/catch.
     /// </summary>
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     static int Person_SetEntityViewData(IntPtr L)
     {
+        try
+        {
         ToLua.CheckArgsCount(L, 7);
         EntityView view = XEntityView.CheckEntityView(L, 1);
         if (null == view)
@@ -4256,6 +4265,11 @@ public class XEntityViewWrap
         view.Property.LogicPet = LuaDLL.tolua_toint64(L, 6);
         view.CloakMode = LuaDLL.luaL_checkboolean(L, 7);
         return 0;
+        }
+        catch (Exception e)
+        {
+            return LuaDLL.toluaL_exception(L, e);
+        }
     }
 
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
@@ -4282,11 +4296,13 @@ public class XEntityViewWrap
     }
 
     /// <summary>
-    /// GetTinyEntityPosition has no try/catch. An unknown id returns (0, 0, 0) rather than nil.
+    /// GetTinyEntityPosition runs inside try/catch. An unknown id returns (0, 0, 0) rather than nil.
     /// </summary>
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     static int GetTinyEntityPosition(IntPtr L)
     {
+        try
+        {
         ToLua.CheckArgsCount(L, 1);
         long instanceID = LuaDLL.tolua_checkint64(L, 1);
         TinyEntityObject tiny = TSingleton<EntityManager>.Me.GetTinyEntity(instanceID);
@@ -4299,11 +4315,18 @@ public class XEntityViewWrap
         LuaDLL.lua_pushnumber(L, v3.y);
         LuaDLL.lua_pushnumber(L, v3.z);
         return 3;
+        }
+        catch (Exception e)
+        {
+            return LuaDLL.toluaL_exception(L, e);
+        }
     }
 
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     static int SetTinyEntityPosition(IntPtr L)
     {
+        try
+        {
         ToLua.CheckArgsCount(L, 4);
         long instanceID = LuaDLL.tolua_checkint64(L, 1);
         // The position is taken from arguments 2 to 4, hence 4 arguments in all. An unknown id is
@@ -4315,10 +4338,17 @@ public class XEntityViewWrap
             tiny.CurrentPosition = position;
         }
         return 0;
+        }
+        catch (Exception e)
+        {
+            return LuaDLL.toluaL_exception(L, e);
+        }
     }
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     static int SetTinyEntitySpeed(IntPtr L)
     {
+        try
+        {
         ToLua.CheckArgsCount(L, 2);
         long instanceID = LuaDLL.tolua_checkint64(L, 1);
         float speed = (float)LuaDLL.luaL_checknumber(L, 2);
@@ -4328,10 +4358,17 @@ public class XEntityViewWrap
             tiny.Speed = speed;
         }
         return 0;
+        }
+        catch (Exception e)
+        {
+            return LuaDLL.toluaL_exception(L, e);
+        }
     }
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     static int TinyEntityMove(IntPtr L)
     {
+        try
+        {
         ToLua.CheckArgsCount(L, 3);
         long instanceID = LuaDLL.tolua_checkint64(L, 1);
         int id = LuaDLL.luaL_checkinteger(L, 2);
@@ -4354,6 +4391,11 @@ public class XEntityViewWrap
             }
         }
         return 0;
+        }
+        catch (Exception e)
+        {
+            return LuaDLL.toluaL_exception(L, e);
+        }
     }
     /// <summary>
     /// This shared path buffer is only safe while these callbacks run one at a time on the Lua
