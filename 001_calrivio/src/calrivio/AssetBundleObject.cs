@@ -234,6 +234,7 @@ namespace calrivio
                         // The unfinished request is parked by path so a later load can pick it up;
                         // the current callers get a null bundle now.
                         m_OuttimeLoading[mUrl] = m_DownloadingBundle;
+                        m_DownloadingBundle = null;
                         m_AssetBundle = null;
                         SetLoaded();
                         InvokeAsyncLoadCallBack();
