@@ -408,6 +408,10 @@ namespace calrivio
                     ctx.status = eDownloadStatus.DS_COMPLETED;
                     return -1;
                 }
+                if (rc <= 0)
+                {
+                    throw new IOException("Connection closed before download completed.");
+                }
                 return rc;
             }
             catch (Exception e)
@@ -600,6 +604,10 @@ namespace calrivio
             catch (Exception e)
             {
                 calrivioLogUtil.GException(e, "OnDownloadCompleted failed");
+                if (ctx.file != null)
+                {
+                    OnFinished(ctx, false);
+                }
             }
             finally
             {
@@ -964,7 +972,10 @@ namespace calrivio
                         return;
                     file = mDownloaded[0];
                     mDownloaded.RemoveAt(0);
-                    mUrlMap.Remove(file.PathName);
+                    lock (mDownloadList)
+                    {
+                        mUrlMap.Remove(file.PathName);
+                    }
                 }
                 catch (Exception e)
                 {
