@@ -81,6 +81,8 @@ namespace calrivio
 				}
 				else
 				{
+					if (response.ContentLength >= 0 && downSize < response.ContentLength)
+						error = "Connection closed before download finished";
 					completed = true;
 				}
 
