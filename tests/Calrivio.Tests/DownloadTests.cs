@@ -146,7 +146,7 @@ public class DownloadTests
                     T.EndUnzipFile(zip)
                     T.DownloadFile(url .. 'missing.zip', zip .. '2', record)
                     T.Start()
-                    T.Finish(true, function() finished = T.IsFinsihed end)
+                    T.Finish(true, function() finished = T.IsFinsihed; record('running', T.IsRunning) end)
                     return #calls
                 end
                 function result() return finished and table.concat(calls, '|') end");
@@ -164,12 +164,13 @@ public class DownloadTests
 
             Assert.NotNull(result);
             string[] calls = result.Split('|');
-            Assert.Equal(4, calls.Length);
+            Assert.Equal(5, calls.Length);
             Assert.Equal(host.Url + "pack.zip:nil", calls[0]);
             Assert.Equal("inner/entry.txt:nil", calls[1]);
             Assert.Equal("inner/none.txt:failed", calls[2]);
             Assert.StartsWith(host.Url + "missing.zip:", calls[3]);
             Assert.NotEqual(host.Url + "missing.zip:nil", calls[3]);
+            Assert.Equal("running:false", calls[4]);
             Assert.Equal(inner, File.ReadAllBytes(data + "/out/entry.txt"));
         }
     }

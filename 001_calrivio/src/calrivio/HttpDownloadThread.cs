@@ -66,7 +66,7 @@ namespace calrivio
 		}
 		public static bool IsRunning
 		{
-			get{return _Instance != null && _Instance.mThreadEnd;}
+			get{return _Instance != null && !_Instance.mThreadEnd;}
 		}
 		public static bool IsStarted
 		{
