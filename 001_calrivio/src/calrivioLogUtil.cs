@@ -791,11 +791,13 @@ public static class calrivioLogUtil
             StackFrame frame = traceMe.GetFrame(i);
             MethodBase method = frame.GetMethod();
             // Only the LuaDLL lua_pcall import is matched, not other methods with that name.
-            var isPCall = method.Name == "lua_pcall" && method.DeclaringType == typeof(LuaDLL) && method.Attributes == MethodAttributes.PrivateScope;
+            var isPCall = method.Name == "lua_pcall" && method.DeclaringType == typeof(LuaDLL) && (method.Attributes & MethodAttributes.Static) != 0;
             if (isPCall)
             {
                 if (ls == null)
                     ls = LuaHelper.GetLuaState();
+                if (ls == null)
+                    continue;
 
                 Lua_Debug ar = new Lua_Debug();
                 IntPtr L = ls.nativePointer;
