@@ -207,6 +207,7 @@ namespace BRIDETOR
             {
                 AddCloneNode(orignalNode);
             }
+            UpdateTimeConsume();
         }
 
         //新增一段线路
@@ -918,6 +919,7 @@ namespace BRIDETOR
                     }
                 }
             }
+            UpdateTimeConsume();
         }
 
         //编辑操作 设置轨迹的起始位置
