@@ -360,6 +360,7 @@ public class LauncherStart : MonoBehaviour
         // state starts with beginFunc "Start".
         LuaFileUtils.Instance.RemoveAllLuaFileProc();
         beginFunc = "Start";
+        Instance = this;
         Init();
     }
 
@@ -402,7 +403,7 @@ public class LauncherStart : MonoBehaviour
 
             tmpLua.Dispose();
 			// Clears Instance together with the state, so it is null from teardown until a later
-			// Awake.
+			// Awake or restart.
 			Instance = null;
 		}
 

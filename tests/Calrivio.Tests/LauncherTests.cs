@@ -72,6 +72,7 @@ function OnApplicationDestroy() note('OnApplicationDestroy') end");
         Assert.True(destroyed > 0 && started > destroyed, string.Join(",", seen));
         Assert.Equal("OnLateUpdate", seen[seen.Length - 1]);
         Assert.Single(Array.FindAll(seen, s => s == "Awake"));
+        Assert.Same(launcher, LauncherStart.Instance);
     }
 
     [Fact]
