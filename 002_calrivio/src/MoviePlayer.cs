@@ -29,9 +29,13 @@ public class MoviePlayer : MonoBehaviour
 
     bool IsMovieExist()
     {
-        // Only the streaming-assets BinaryAssets folder is checked, while Play passes MovieName
-        // unprefixed.
-        string path = Application.streamingAssetsPath + "/BinaryAssets/" + MovieName;
+        // The streaming-assets root is checked, matching the path Play passes; on Android the
+        // streaming assets are packed and cannot be checked with File.Exists.
+        if (Application.platform == RuntimePlatform.Android)
+        {
+            return true;
+        }
+        string path = Application.streamingAssetsPath + "/" + MovieName;
         if (File.Exists(path))
         {
             return true;
