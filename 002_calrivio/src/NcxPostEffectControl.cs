@@ -194,17 +194,22 @@ public class NcxPostEffectControl : NcEffectAniBehaviour
 		else if ( ImageEffectType.ScreenOverlay == m_ImageEffectType )
 		{
 			m_ScreenOverlayComponent	= m_TargetCamera.GetComponent<ScreenOverlay>();
-			// The component is used straight away, so a camera without a ScreenOverlay throws
-			// here, as do the MotionBlur paths below; GrayScale and RadialMotionBlur are
-			// null-checked later in their update methods.
-			m_ScreenOverlayComponent.texture	= m_OverlayTexture;
-			m_ScreenOverlayComponent.blendMode	= m_BlendMode;
+			// The settings are applied only when the camera has a ScreenOverlay, as in the
+			// MotionBlur path below; every type is null-checked later in its update method.
+			if ( null != m_ScreenOverlayComponent )
+			{
+				m_ScreenOverlayComponent.texture	= m_OverlayTexture;
+				m_ScreenOverlayComponent.blendMode	= m_BlendMode;
+			}
 			UpdateCallbackEvtHandler = new UpdateCallBackDelegate( this.UpdateScreenOverlay );
 		}
 		else if ( ImageEffectType.MotionBlur == m_ImageEffectType )
 		{
 			m_MotionBlurComponent = m_TargetCamera.GetComponent<MotionBlur>();
-			m_MotionBlurComponent.extraBlur	= m_bExtraBlur;
+			if ( null != m_MotionBlurComponent )
+			{
+				m_MotionBlurComponent.extraBlur	= m_bExtraBlur;
+			}
 			UpdateCallbackEvtHandler = new UpdateCallBackDelegate( this.UpdateMotionBlur );
 		}
 		else if( ImageEffectType.RadialMotionBlur == m_ImageEffectType )
@@ -413,6 +418,7 @@ public class NcxPostEffectControl : NcEffectAniBehaviour
 		// current type.
 		m_TargetCamera			= null;
 		UpdateCallbackEvtHandler= null;
+		m_fStartTime			= 0;
 		Start();
 	}
 }

@@ -409,6 +409,16 @@ public class EffectTests
         EngineLoop.Step(0.6f);
         Assert.False(gray.enabled);
         Assert.False(control.enabled);
+
+        // Reset with no camera on the effect's layer any more: the effect waits and raises nothing.
+        var errors = new List<string>();
+        Application.LogCallback log = (msg, stack, type) => { if (type == LogType.Exception) errors.Add(msg); };
+        Application.logMessageReceived += log;
+        camGo.GetComponent<Camera>().cullingMask = 0;
+        control.ResetAnimation();
+        EngineLoop.Step(0.1f);
+        Application.logMessageReceived -= log;
+        Assert.Empty(errors);
     }
 
     [Fact]
