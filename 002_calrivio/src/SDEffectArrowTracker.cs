@@ -169,7 +169,7 @@ public class SDEffectArrowTracker : SDEffectGoalOrientTracker
             }
             trackID = Tracker.TrackID;
 		}
-        if(0==trackID)
+        if(0==trackID || null == SDEffectTarget)
         {
             return;
         }
