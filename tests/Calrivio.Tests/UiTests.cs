@@ -306,6 +306,19 @@ public class UiTests
     }
 
     [Fact]
+    public void WordNumControlCountsWideCharactersTwiceAndALimitOfZeroTakesAnyInput()
+    {
+        EngineCollection.Fresh();
+        var field = Ui("Name", null, Vector2.zero, new Vector2(100, 30)).AddComponent<InputField>();
+        field.gameObject.AddComponent<InputFiledWordNumControl>();
+        field.characterLimit = 4;
+        Assert.Equal('中', field.onValidateInput("ab", 2, '中'));
+        Assert.Equal('\0', field.onValidateInput("ab中", 3, 'c'));
+        field.characterLimit = 0;
+        Assert.Equal('c', field.onValidateInput("ab中", 3, 'c'));
+    }
+
+    [Fact]
     public void ColdButtonSetFromLuaRefusesClicksWhileCoolingDown()
     {
         EngineCollection.Fresh();

@@ -32,6 +32,8 @@ namespace calrivio
         /// </summary>
         private char CheckInputWord(String text, int charIndex, char addedChar)
         {
+            if (m_inputFiled.characterLimit <= 0)
+                return addedChar;
             int oldLength = text.Length;
             int count = 0;
             for (int i = 0; i < oldLength; i++)
