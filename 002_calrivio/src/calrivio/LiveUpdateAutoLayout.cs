@@ -5,8 +5,8 @@ namespace calrivio
 {
     /// <summary>
     /// Keeps a layout group current while children come and go. It counts the active RectTransforms
-    /// under LayoutRoot each frame, and when the count changes it turns the group off for one fixed
-    /// step, then back on.
+    /// under LayoutRoot each frame, and when the count changes it turns the group off for one
+    /// frame, then back on.
     /// </summary>
     public class LiveUpdateAutoLayout : MonoBehaviour
     {
@@ -35,7 +35,7 @@ namespace calrivio
 
         System.Collections.IEnumerator RefreshLayout()
         {
-            yield return new WaitForFixedUpdate();
+            yield return null;
             
             // Turning the group back on after the wait makes it lay out the changed children
             // again.
