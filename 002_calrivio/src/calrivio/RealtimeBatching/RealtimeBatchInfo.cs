@@ -544,9 +544,11 @@ namespace calrivio.RealtimeBatching
 			IsBatched = false;
 			TargetBatch = null;
 
-			// Assumes the submesh index equals its list position, which only holds when no earlier
-			// material slot was skipped.
-			ParentGameObject.SubmeshList[SubmeshIndex] = null;
+			// Clears this submesh's own list entry, whose position can differ from the submesh
+			// index when an earlier material slot was skipped.
+			int listIndex = ParentGameObject.SubmeshList.IndexOf(this);
+			if (listIndex >= 0)
+				ParentGameObject.SubmeshList[listIndex] = null;
 			ParentGameObject = null;
 		}
 	}
