@@ -25,6 +25,11 @@ namespace calrivio
         }
         private void OnEnable()
         {
+            if (null == EnhanceScroll)
+            {
+                EnhanceScroll = GetComponent<EnhancedScroller>();
+                m_enhanceListView = GetComponent<EnhancedListView>();
+            }
             if (null == EnhanceScroll) { return; }
             EnhanceScroll.scrollerScrollingChanged += ScrollRectChanged;
             if (null != m_enhanceListView)
@@ -107,14 +112,17 @@ namespace calrivio
                     {
                         return;
                     }
-                    // In Unity, vertical normalized position 0 is the bottom, so near 0 only the
-                    // top or left arrow shows; near 1 only the far arrow.
-                    if (NormalLized < 0.01f)
+                    // In Unity, vertical normalized position 0 is the bottom and horizontal 0 is the
+                    // left, so the horizontal position is mirrored; near 0 only the top or left arrow
+                    // shows; near 1 only the far arrow.
+                    float endPos = EnhanceScroll.scrollDirection == EnhancedScroller.ScrollDirectionEnum.Vertical
+                        ? NormalLized : 1f - NormalLized;
+                    if (endPos < 0.01f)
                     {
                         SetTopOrLeftSpriteActive(true);
                         SetBottomOrRightSpriteActive(false);
                     }
-                    else if (NormalLized > 0.99f)
+                    else if (endPos > 0.99f)
                     {
                         SetTopOrLeftSpriteActive(false);
                         SetBottomOrRightSpriteActive(true);
