@@ -21,6 +21,10 @@ namespace calrivio
         /// 控制激活中的同一层面元素调整正在进行中
         /// </summary>
         protected static bool ActiveElementAdjusting = false;
+        /// <summary>
+        /// Set while some enabled instance has no render depth assigned yet.
+        /// </summary>
+        private static bool DepthPending = false;
 
         protected override void OnEnable()
         {
@@ -36,6 +40,14 @@ namespace calrivio
             ActiveTopElement();
         }
 
+        protected virtual void LateUpdate()
+        {
+            if (DepthPending)
+            {
+                ActiveTopElement();
+            }
+        }
+
         public static void ActiveTopElement()
         {
             // Prevents re-entry while the list is being sorted and culled.
@@ -48,6 +60,17 @@ namespace calrivio
                 return;
             }
             ActiveElementAdjusting = true;
+            DepthPending = ACTIVE_LIST.Exists(cd => cd.depth < 0);
+            if (DepthPending)
+            {
+                // Depths are assigned only after the canvas has been rebuilt; draw all and evaluate again later.
+                foreach (UIClearDepth cd in ACTIVE_LIST)
+                {
+                    cd.canvasRenderer.cull = false;
+                }
+                ActiveElementAdjusting = false;
+                return;
+            }
             ACTIVE_LIST.Sort((UIClearDepth cd0, UIClearDepth cd1) =>
                 {
                     // Sorts in descending order, so index 0 holds the highest depth.
