@@ -455,6 +455,7 @@ namespace calrivio
                 }
                 else
                 { 
+                    Holder.gameObject.SetActive(true);
                     Holder.GetComponent<CanvasRenderer>().SetAlpha(1.0F);
                     Thumb.GetComponent<CanvasRenderer>().SetAlpha(1.0F);
                 }
