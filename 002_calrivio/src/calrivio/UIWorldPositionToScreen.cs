@@ -87,6 +87,7 @@ namespace calrivio {
             if (viewPortPoint.z < 0)
             {
                 transform.localPosition = new Vector3(5000f, 0f, 0f);
+                m_LastScreenPostion = new Vector2Int(int.MinValue, int.MinValue);
                 return;
             }
             // Compares whole pixels, so sub-pixel camera movement does not reposition the element.
