@@ -83,7 +83,7 @@ namespace calrivio
                     }
                     else
                     {
-                        m_Direction = Vector3.Normalize(m_Position - transform.localPosition);
+                        m_Direction = Vector3.Normalize(m_Position);
                     }
                 }
                 ThumbObject.forward = m_Direction;
@@ -316,7 +316,10 @@ namespace calrivio
             pristineIntensity = 0f;
             pristinePosition = Vector3.zero;
             var joyStick = UIJoyStick.GetJoyStick(JoyStickID);
-            joyStick.SetStatus(true);
+            if (null != joyStick)
+            {
+                joyStick.SetStatus(true);
+            }
 
             Instance = null;
         }
