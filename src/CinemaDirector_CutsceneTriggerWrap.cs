@@ -50,54 +50,40 @@ public class CinemaDirector_CutsceneTriggerWrap
 		// The Lua-side name "CutsceneTrigger" is given without its namespace, so scripts see it as
 		// a global class name.
 		L.BeginClass(typeof(CutsceneTrigger), typeof(UnityEngine.MonoBehaviour), "CutsceneTrigger");
-		LuaState skipCutsceneState = L;
-		string skipCutsceneName = "SkipCutscene";
 		if (skipCutsceneFunc == null)
 		{
 			skipCutsceneFunc = new LuaCSFunction(SkipCutscene);
 		}
-		skipCutsceneState.RegFunction(skipCutsceneName, skipCutsceneFunc);
-		LuaState setTargetState = L;
-		string setTargetName = "SetEntityAgentTargetID";
+		L.RegFunction("SkipCutscene", skipCutsceneFunc);
 		if (setEntityAgentTargetIdFunc == null)
 		{
 			setEntityAgentTargetIdFunc = new LuaCSFunction(SetEntityAgentTargetID);
 		}
-		setTargetState.RegFunction(setTargetName, setEntityAgentTargetIdFunc);
-		LuaState isSkippableState = L;
+		L.RegFunction("SetEntityAgentTargetID", setEntityAgentTargetIdFunc);
 		// Registered in lower case to match the C# method name; scripts must call isSkippable, not
 		// IsSkippable.
-		string isSkippableName = "isSkippable";
 		if (isSkippableFunc == null)
 		{
 			isSkippableFunc = new LuaCSFunction(isSkippable);
 		}
-		isSkippableState.RegFunction(isSkippableName, isSkippableFunc);
-		LuaState preloadState = L;
-		string preloadName = "Preload";
+		L.RegFunction("isSkippable", isSkippableFunc);
 		if (preloadFunc == null)
 		{
 			preloadFunc = new LuaCSFunction(Preload);
 		}
-		preloadState.RegFunction(preloadName, preloadFunc);
-		LuaState equalityState = L;
+		L.RegFunction("Preload", preloadFunc);
 		// Lua calls __eq only when both operands are userdata, and the result decides equality
 		// between two wrapped objects.
-		string equalityName = "__eq";
 		if (equalityFunc == null)
 		{
 			equalityFunc = new LuaCSFunction(op_Equality);
 		}
-		equalityState.RegFunction(equalityName, equalityFunc);
-		LuaState toStringState = L;
-		string toStringName = "__tostring";
+		L.RegFunction("__eq", equalityFunc);
 		if (toStringFunc == null)
 		{
 			toStringFunc = new LuaCSFunction(ToLua.op_ToString);
 		}
-		toStringState.RegFunction(toStringName, toStringFunc);
-		LuaState startMethodState = L;
-		string startMethodName = "StartMethod";
+		L.RegFunction("__tostring", toStringFunc);
 		if (getStartMethodFunc == null)
 		{
 			getStartMethodFunc = new LuaCSFunction(get_StartMethod);
@@ -109,9 +95,7 @@ public class CinemaDirector_CutsceneTriggerWrap
 		}
 		// RegVar pairs a getter and a setter under one field name, so Lua reads and assignments to
 		// StartMethod go through get_StartMethod and set_StartMethod.
-		startMethodState.RegVar(startMethodName, startMethodGetter, setStartMethodFunc);
-		LuaState triggerObjectState = L;
-		string triggerObjectName = "TriggerObject";
+		L.RegVar("StartMethod", startMethodGetter, setStartMethodFunc);
 		if (getTriggerObjectFunc == null)
 		{
 			getTriggerObjectFunc = new LuaCSFunction(get_TriggerObject);
@@ -121,9 +105,7 @@ public class CinemaDirector_CutsceneTriggerWrap
 		{
 			setTriggerObjectFunc = new LuaCSFunction(set_TriggerObject);
 		}
-		triggerObjectState.RegVar(triggerObjectName, triggerObjectGetter, setTriggerObjectFunc);
-		LuaState skipButtonState = L;
-		string skipButtonName = "SkipButtonName";
+		L.RegVar("TriggerObject", triggerObjectGetter, setTriggerObjectFunc);
 		if (getSkipButtonNameFunc == null)
 		{
 			getSkipButtonNameFunc = new LuaCSFunction(get_SkipButtonName);
@@ -133,9 +115,7 @@ public class CinemaDirector_CutsceneTriggerWrap
 		{
 			setSkipButtonNameFunc = new LuaCSFunction(set_SkipButtonName);
 		}
-		skipButtonState.RegVar(skipButtonName, skipButtonGetter, setSkipButtonNameFunc);
-		LuaState triggerButtonState = L;
-		string triggerButtonName = "TriggerButtonName";
+		L.RegVar("SkipButtonName", skipButtonGetter, setSkipButtonNameFunc);
 		if (getTriggerButtonNameFunc == null)
 		{
 			getTriggerButtonNameFunc = new LuaCSFunction(get_TriggerButtonName);
@@ -145,9 +125,7 @@ public class CinemaDirector_CutsceneTriggerWrap
 		{
 			setTriggerButtonNameFunc = new LuaCSFunction(set_TriggerButtonName);
 		}
-		triggerButtonState.RegVar(triggerButtonName, triggerButtonGetter, setTriggerButtonNameFunc);
-		LuaState delayState = L;
-		string delayName = "Delay";
+		L.RegVar("TriggerButtonName", triggerButtonGetter, setTriggerButtonNameFunc);
 		if (getDelayFunc == null)
 		{
 			getDelayFunc = new LuaCSFunction(get_Delay);
@@ -157,9 +135,7 @@ public class CinemaDirector_CutsceneTriggerWrap
 		{
 			setDelayFunc = new LuaCSFunction(set_Delay);
 		}
-		delayState.RegVar(delayName, delayGetter, setDelayFunc);
-		LuaState forceStartState = L;
-		string forceStartName = "IsForceStart";
+		L.RegVar("Delay", delayGetter, setDelayFunc);
 		if (getIsForceStartFunc == null)
 		{
 			getIsForceStartFunc = new LuaCSFunction(get_IsForceStart);
@@ -169,9 +145,7 @@ public class CinemaDirector_CutsceneTriggerWrap
 		{
 			setIsForceStartFunc = new LuaCSFunction(set_IsForceStart);
 		}
-		forceStartState.RegVar(forceStartName, forceStartGetter, setIsForceStartFunc);
-		LuaState triggerStoryState = L;
-		string triggerStoryName = "IsTriggerStory";
+		L.RegVar("IsForceStart", forceStartGetter, setIsForceStartFunc);
 		if (getIsTriggerStoryFunc == null)
 		{
 			getIsTriggerStoryFunc = new LuaCSFunction(get_IsTriggerStory);
@@ -181,10 +155,8 @@ public class CinemaDirector_CutsceneTriggerWrap
 		{
 			setIsTriggerStoryFunc = new LuaCSFunction(set_IsTriggerStory);
 		}
-		triggerStoryState.RegVar(triggerStoryName, triggerStoryGetter, setIsTriggerStoryFunc);
-		LuaState finishedState = L;
+		L.RegVar("IsTriggerStory", triggerStoryGetter, setIsTriggerStoryFunc);
 		// The spelling onCutscenFinished matches the C# field and is the key scripts must use.
-		string finishedName = "onCutscenFinished";
 		if (getOnCutscenFinishedFunc == null)
 		{
 			getOnCutscenFinishedFunc = new LuaCSFunction(get_onCutscenFinished);
@@ -194,9 +166,7 @@ public class CinemaDirector_CutsceneTriggerWrap
 		{
 			setOnCutscenFinishedFunc = new LuaCSFunction(set_onCutscenFinished);
 		}
-		finishedState.RegVar(finishedName, finishedGetter, setOnCutscenFinishedFunc);
-		LuaState startState = L;
-		string startName = "onCutsceneStart";
+		L.RegVar("onCutscenFinished", finishedGetter, setOnCutscenFinishedFunc);
 		if (getOnCutsceneStartFunc == null)
 		{
 			getOnCutsceneStartFunc = new LuaCSFunction(get_onCutsceneStart);
@@ -206,7 +176,7 @@ public class CinemaDirector_CutsceneTriggerWrap
 		{
 			setOnCutsceneStartFunc = new LuaCSFunction(set_onCutsceneStart);
 		}
-		startState.RegVar(startName, startGetter, setOnCutsceneStartFunc);
+		L.RegVar("onCutsceneStart", startGetter, setOnCutsceneStartFunc);
 		L.EndClass();
 	}
 

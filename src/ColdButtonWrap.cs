@@ -26,29 +26,21 @@ public class ColdButtonWrap
 	public static void Register(LuaState L)
 	{
 		L.BeginClass(typeof(ColdButton), typeof(UnityEngine.UI.Button), "ColdButton");
-		LuaState pointerClickState = L;
-		string pointerClickName = "OnPointerClick";
 		if (onPointerClickFunc == null)
 		{
 			onPointerClickFunc = new LuaCSFunction(OnPointerClick);
 		}
-		pointerClickState.RegFunction(pointerClickName, onPointerClickFunc);
-		LuaState equalityState = L;
-		string equalityName = "__eq";
+		L.RegFunction("OnPointerClick", onPointerClickFunc);
 		if (equalityFunc == null)
 		{
 			equalityFunc = new LuaCSFunction(op_Equality);
 		}
-		equalityState.RegFunction(equalityName, equalityFunc);
-		LuaState toStringState = L;
-		string toStringName = "__tostring";
+		L.RegFunction("__eq", equalityFunc);
 		if (toStringFunc == null)
 		{
 			toStringFunc = new LuaCSFunction(ToLua.op_ToString);
 		}
-		toStringState.RegFunction(toStringName, toStringFunc);
-		LuaState coldTimeState = L;
-		string coldTimeName = "clickColdTime";
+		L.RegFunction("__tostring", toStringFunc);
 		if (getClickColdTimeFunc == null)
 		{
 			getClickColdTimeFunc = new LuaCSFunction(get_clickColdTime);
@@ -58,9 +50,7 @@ public class ColdButtonWrap
 		{
 			setClickColdTimeFunc = new LuaCSFunction(set_clickColdTime);
 		}
-		coldTimeState.RegVar(coldTimeName, coldTimeGetter, setClickColdTimeFunc);
-		LuaState coldClickState = L;
-		string coldClickName = "onColdClick";
+		L.RegVar("clickColdTime", coldTimeGetter, setClickColdTimeFunc);
 		if (getOnColdClickFunc == null)
 		{
 			getOnColdClickFunc = new LuaCSFunction(get_onColdClick);
@@ -70,7 +60,7 @@ public class ColdButtonWrap
 		{
 			setOnColdClickFunc = new LuaCSFunction(set_onColdClick);
 		}
-		coldClickState.RegVar(coldClickName, coldClickGetter, setOnColdClickFunc);
+		L.RegVar("onColdClick", coldClickGetter, setOnColdClickFunc);
 		L.EndClass();
 	}
 

@@ -19,45 +19,37 @@ public class UnityEngine_RenderTextureReadWriteWrap
 	public static void Register(LuaState L)
 	{
 		L.BeginEnum(typeof(RenderTextureReadWrite), "RenderTextureReadWrite");
-		LuaState l= L;
-		string name="Default";
 		// Delegates are cached in static fields so repeated Register calls reuse one instance, and
 		// native Lua never calls into a delegate that was collected.
-		if((object)defaultGetter == null)
+		if(defaultGetter == null)
 		{
 			defaultGetter = new LuaCSFunction(get_Default);
 		}
 		// A null setter leaves the name read-only in Lua.
-		l.RegVar(name, defaultGetter, null);
-		LuaState l2= L;
-		string name2="Linear";
-		if((object)linearGetter == null)
+		L.RegVar("Default", defaultGetter, null);
+		if(linearGetter == null)
 		{
 			linearGetter = new LuaCSFunction(get_Linear);
 		}
-		l2.RegVar(name2, linearGetter, null);
-		LuaState l3= L;
-		string name3="sRGB";
-		if((object)sRGBGetter == null)
+		L.RegVar("Linear", linearGetter, null);
+		if(sRGBGetter == null)
 		{
 			sRGBGetter = new LuaCSFunction(get_sRGB);
 		}
-		l3.RegVar(name3, sRGBGetter, null);
-		LuaState l4= L;
-		string name4="IntToEnum";
-		if((object)intToEnumFunction == null)
+		L.RegVar("sRGB", sRGBGetter, null);
+		if(intToEnumFunction == null)
 		{
 			intToEnumFunction = new LuaCSFunction(IntToEnum);
 		}
-		l4.RegFunction(name4, intToEnumFunction);
+		L.RegFunction("IntToEnum", intToEnumFunction);
 		L.EndEnum();
-		if ((object)checkTypeFunction == null)
+		if (checkTypeFunction == null)
 		{
 			checkTypeFunction = CheckType;
 		}
 		// Generic marshalling for this enum uses these checker and pusher hooks.
 		TypeTraits<RenderTextureReadWrite>.Check = checkTypeFunction;
-		if ((object)pushFunction == null)
+		if (pushFunction == null)
 		{
 			pushFunction = Push;
 		}

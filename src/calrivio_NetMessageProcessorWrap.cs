@@ -25,52 +25,40 @@ public class calrivio_NetMessageProcessorWrap
 	public static void Register(LuaState L)
 	{
 		L.BeginClass(typeof(calrivio.NetMessageProcessor), typeof(object), "NetMessageProcessor");
-		LuaInterface.LuaState luaState = L;
-		string name = "Subscribe";
 		// The null check lets Register run again, for example for a second LuaState, and still
 		// hand Lua the same delegate instance each time.
 		if (calrivio_NetMessageProcessorWrap.subscribeFunction == null)
 		{
 			calrivio_NetMessageProcessorWrap.subscribeFunction = new LuaInterface.LuaCSFunction(calrivio_NetMessageProcessorWrap.Subscribe);
 		}
-		luaState.RegFunction(name, calrivio_NetMessageProcessorWrap.subscribeFunction);
-		LuaInterface.LuaState luaState2 = L;
-		string name2 = "Unsubscribe";
+		L.RegFunction("Subscribe", calrivio_NetMessageProcessorWrap.subscribeFunction);
 		if (calrivio_NetMessageProcessorWrap.unsubscribeFunction == null)
 		{
 			calrivio_NetMessageProcessorWrap.unsubscribeFunction = new LuaInterface.LuaCSFunction(calrivio_NetMessageProcessorWrap.Unsubscribe);
 		}
-		luaState2.RegFunction(name2, calrivio_NetMessageProcessorWrap.unsubscribeFunction);
-		LuaInterface.LuaState luaState3 = L;
-		string name3 = "Init";
+		L.RegFunction("Unsubscribe", calrivio_NetMessageProcessorWrap.unsubscribeFunction);
 		if (calrivio_NetMessageProcessorWrap.initFunction == null)
 		{
 			calrivio_NetMessageProcessorWrap.initFunction = new LuaInterface.LuaCSFunction(calrivio_NetMessageProcessorWrap.Init);
 		}
-		luaState3.RegFunction(name3, calrivio_NetMessageProcessorWrap.initFunction);
-		LuaInterface.LuaState luaState4 = L;
-		string name4 = "New";
+		L.RegFunction("Init", calrivio_NetMessageProcessorWrap.initFunction);
 		if (calrivio_NetMessageProcessorWrap.createFunction == null)
 		{
 			calrivio_NetMessageProcessorWrap.createFunction = new LuaInterface.LuaCSFunction(calrivio_NetMessageProcessorWrap._Createrkt_NetMessageProcessor);
 		}
-		luaState4.RegFunction(name4, calrivio_NetMessageProcessorWrap.createFunction);
-		LuaInterface.LuaState luaState5 = L;
+		L.RegFunction("New", calrivio_NetMessageProcessorWrap.createFunction);
 		// Gives Lua's tostring() the managed ToString text of the wrapped object.
-		string name5 = "__tostring";
 		if (calrivio_NetMessageProcessorWrap.toStringFunction == null)
 		{
 			calrivio_NetMessageProcessorWrap.toStringFunction = new LuaInterface.LuaCSFunction(LuaInterface.ToLua.op_ToString);
 		}
-		luaState5.RegFunction(name5, calrivio_NetMessageProcessorWrap.toStringFunction);
-		LuaInterface.LuaState luaState6 = L;
-		string name6 = "Me";
+		L.RegFunction("__tostring", calrivio_NetMessageProcessorWrap.toStringFunction);
 		if (calrivio_NetMessageProcessorWrap.getMeFunction == null)
 		{
 			calrivio_NetMessageProcessorWrap.getMeFunction = new LuaInterface.LuaCSFunction(calrivio_NetMessageProcessorWrap.get_Me);
 		}
 		// The setter is null, so "Me" is read-only from Lua. Assigning to it raises a Lua error.
-		luaState6.RegVar(name6, calrivio_NetMessageProcessorWrap.getMeFunction, null);
+		L.RegVar("Me", calrivio_NetMessageProcessorWrap.getMeFunction, null);
 		L.EndClass();
 	}
 

@@ -39,160 +39,116 @@ public class calrivio_NiPlatformSDKWrap
 		// The function names between BeginStaticLibs and EndStaticLibs are the exact names Lua
 		// scripts call, so renaming one here breaks those scripts.
 		L.BeginStaticLibs("NiPlatformSDK");
-		LuaInterface.LuaState luaState = L;
-		string name = "iOS_NiSdk_Pid";
 		if (calrivio_NiPlatformSDKWrap.iosNiSdkPidFunction == null)
 		{
 			calrivio_NiPlatformSDKWrap.iosNiSdkPidFunction = new LuaInterface.LuaCSFunction(calrivio_NiPlatformSDKWrap.iOS_NiSdk_Pid);
 		}
-		luaState.RegFunction(name, calrivio_NiPlatformSDKWrap.iosNiSdkPidFunction);
-		LuaInterface.LuaState luaState2 = L;
-		string name2 = "SdkInit";
+		L.RegFunction("iOS_NiSdk_Pid", calrivio_NiPlatformSDKWrap.iosNiSdkPidFunction);
 		if (calrivio_NiPlatformSDKWrap.sdkInitFunction == null)
 		{
 			calrivio_NiPlatformSDKWrap.sdkInitFunction = new LuaInterface.LuaCSFunction(calrivio_NiPlatformSDKWrap.SdkInit);
 		}
-		luaState2.RegFunction(name2, calrivio_NiPlatformSDKWrap.sdkInitFunction);
-		LuaInterface.LuaState luaState3 = L;
-		string name3 = "SdkLogin";
+		L.RegFunction("SdkInit", calrivio_NiPlatformSDKWrap.sdkInitFunction);
 		if (calrivio_NiPlatformSDKWrap.sdkLoginFunction == null)
 		{
 			calrivio_NiPlatformSDKWrap.sdkLoginFunction = new LuaInterface.LuaCSFunction(calrivio_NiPlatformSDKWrap.SdkLogin);
 		}
-		luaState3.RegFunction(name3, calrivio_NiPlatformSDKWrap.sdkLoginFunction);
-		LuaInterface.LuaState luaState4 = L;
-		string name4 = "SdkLogout";
+		L.RegFunction("SdkLogin", calrivio_NiPlatformSDKWrap.sdkLoginFunction);
 		if (calrivio_NiPlatformSDKWrap.sdkLogoutFunction == null)
 		{
 			calrivio_NiPlatformSDKWrap.sdkLogoutFunction = new LuaInterface.LuaCSFunction(calrivio_NiPlatformSDKWrap.SdkLogout);
 		}
-		luaState4.RegFunction(name4, calrivio_NiPlatformSDKWrap.sdkLogoutFunction);
-		LuaInterface.LuaState luaState5 = L;
-		string name5 = "SdkPPP";
+		L.RegFunction("SdkLogout", calrivio_NiPlatformSDKWrap.sdkLogoutFunction);
 		if (calrivio_NiPlatformSDKWrap.sdkPPPFunction == null)
 		{
 			calrivio_NiPlatformSDKWrap.sdkPPPFunction = new LuaInterface.LuaCSFunction(calrivio_NiPlatformSDKWrap.SdkPPP);
 		}
-		luaState5.RegFunction(name5, calrivio_NiPlatformSDKWrap.sdkPPPFunction);
-		LuaInterface.LuaState luaState6 = L;
-		string name6 = "Sdk_uuid";
+		L.RegFunction("SdkPPP", calrivio_NiPlatformSDKWrap.sdkPPPFunction);
 		if (calrivio_NiPlatformSDKWrap.sdkUuidFunction == null)
 		{
 			calrivio_NiPlatformSDKWrap.sdkUuidFunction = new LuaInterface.LuaCSFunction(calrivio_NiPlatformSDKWrap.Sdk_uuid);
 		}
-		luaState6.RegFunction(name6, calrivio_NiPlatformSDKWrap.sdkUuidFunction);
-		LuaInterface.LuaState luaState7 = L;
-		string name7 = "Sdk_Pid";
+		L.RegFunction("Sdk_uuid", calrivio_NiPlatformSDKWrap.sdkUuidFunction);
 		if (calrivio_NiPlatformSDKWrap.sdkPidFunction == null)
 		{
 			calrivio_NiPlatformSDKWrap.sdkPidFunction = new LuaInterface.LuaCSFunction(calrivio_NiPlatformSDKWrap.Sdk_Pid);
 		}
-		luaState7.RegFunction(name7, calrivio_NiPlatformSDKWrap.sdkPidFunction);
-		LuaInterface.LuaState luaState8 = L;
-		string name8 = "Sdk_RecommendUserId";
+		L.RegFunction("Sdk_Pid", calrivio_NiPlatformSDKWrap.sdkPidFunction);
 		if (calrivio_NiPlatformSDKWrap.sdkRecommendUserIdFunction == null)
 		{
 			calrivio_NiPlatformSDKWrap.sdkRecommendUserIdFunction = new LuaInterface.LuaCSFunction(calrivio_NiPlatformSDKWrap.Sdk_RecommendUserId);
 		}
-		luaState8.RegFunction(name8, calrivio_NiPlatformSDKWrap.sdkRecommendUserIdFunction);
-		LuaInterface.LuaState luaState9 = L;
-		string name9 = "Sdk_Puid";
+		L.RegFunction("Sdk_RecommendUserId", calrivio_NiPlatformSDKWrap.sdkRecommendUserIdFunction);
 		if (calrivio_NiPlatformSDKWrap.sdkPuidFunction == null)
 		{
 			calrivio_NiPlatformSDKWrap.sdkPuidFunction = new LuaInterface.LuaCSFunction(calrivio_NiPlatformSDKWrap.Sdk_Puid);
 		}
-		luaState9.RegFunction(name9, calrivio_NiPlatformSDKWrap.sdkPuidFunction);
-		LuaInterface.LuaState luaState10 = L;
-		string name10 = "Sdk_Radid";
+		L.RegFunction("Sdk_Puid", calrivio_NiPlatformSDKWrap.sdkPuidFunction);
 		if (calrivio_NiPlatformSDKWrap.sdkRadidFunction == null)
 		{
 			calrivio_NiPlatformSDKWrap.sdkRadidFunction = new LuaInterface.LuaCSFunction(calrivio_NiPlatformSDKWrap.Sdk_Radid);
 		}
-		luaState10.RegFunction(name10, calrivio_NiPlatformSDKWrap.sdkRadidFunction);
-		LuaInterface.LuaState luaState11 = L;
-		string name11 = "Sdk_Rsid";
+		L.RegFunction("Sdk_Radid", calrivio_NiPlatformSDKWrap.sdkRadidFunction);
 		if (calrivio_NiPlatformSDKWrap.sdkRsidFunction == null)
 		{
 			calrivio_NiPlatformSDKWrap.sdkRsidFunction = new LuaInterface.LuaCSFunction(calrivio_NiPlatformSDKWrap.Sdk_Rsid);
 		}
-		luaState11.RegFunction(name11, calrivio_NiPlatformSDKWrap.sdkRsidFunction);
-		LuaInterface.LuaState luaState12 = L;
-		string name12 = "SdkSetDebug";
+		L.RegFunction("Sdk_Rsid", calrivio_NiPlatformSDKWrap.sdkRsidFunction);
 		if (calrivio_NiPlatformSDKWrap.sdkSetDebugFunction == null)
 		{
 			calrivio_NiPlatformSDKWrap.sdkSetDebugFunction = new LuaInterface.LuaCSFunction(calrivio_NiPlatformSDKWrap.SdkSetDebug);
 		}
-		luaState12.RegFunction(name12, calrivio_NiPlatformSDKWrap.sdkSetDebugFunction);
-		LuaInterface.LuaState luaState13 = L;
-		string name13 = "SdkIsDebug";
+		L.RegFunction("SdkSetDebug", calrivio_NiPlatformSDKWrap.sdkSetDebugFunction);
 		if (calrivio_NiPlatformSDKWrap.sdkIsDebugFunction == null)
 		{
 			calrivio_NiPlatformSDKWrap.sdkIsDebugFunction = new LuaInterface.LuaCSFunction(calrivio_NiPlatformSDKWrap.SdkIsDebug);
 		}
-		luaState13.RegFunction(name13, calrivio_NiPlatformSDKWrap.sdkIsDebugFunction);
-		LuaInterface.LuaState luaState14 = L;
-		string name14 = "SdkSetExtraData";
+		L.RegFunction("SdkIsDebug", calrivio_NiPlatformSDKWrap.sdkIsDebugFunction);
 		if (calrivio_NiPlatformSDKWrap.sdkSetExtraDataFunction == null)
 		{
 			calrivio_NiPlatformSDKWrap.sdkSetExtraDataFunction = new LuaInterface.LuaCSFunction(calrivio_NiPlatformSDKWrap.SdkSetExtraData);
 		}
-		luaState14.RegFunction(name14, calrivio_NiPlatformSDKWrap.sdkSetExtraDataFunction);
-		LuaInterface.LuaState luaState15 = L;
-		string name15 = "SdkStartEventReport";
+		L.RegFunction("SdkSetExtraData", calrivio_NiPlatformSDKWrap.sdkSetExtraDataFunction);
 		if (calrivio_NiPlatformSDKWrap.sdkStartEventReportFunction == null)
 		{
 			calrivio_NiPlatformSDKWrap.sdkStartEventReportFunction = new LuaInterface.LuaCSFunction(calrivio_NiPlatformSDKWrap.SdkStartEventReport);
 		}
-		luaState15.RegFunction(name15, calrivio_NiPlatformSDKWrap.sdkStartEventReportFunction);
-		LuaInterface.LuaState luaState16 = L;
-		string name16 = "SdkUserEventReport";
+		L.RegFunction("SdkStartEventReport", calrivio_NiPlatformSDKWrap.sdkStartEventReportFunction);
 		if (calrivio_NiPlatformSDKWrap.sdkUserEventReportFunction == null)
 		{
 			calrivio_NiPlatformSDKWrap.sdkUserEventReportFunction = new LuaInterface.LuaCSFunction(calrivio_NiPlatformSDKWrap.SdkUserEventReport);
 		}
-		luaState16.RegFunction(name16, calrivio_NiPlatformSDKWrap.sdkUserEventReportFunction);
-		LuaInterface.LuaState luaState17 = L;
-		string name17 = "SdkRoleCreateInfo";
+		L.RegFunction("SdkUserEventReport", calrivio_NiPlatformSDKWrap.sdkUserEventReportFunction);
 		if (calrivio_NiPlatformSDKWrap.sdkRoleCreateInfoFunction == null)
 		{
 			calrivio_NiPlatformSDKWrap.sdkRoleCreateInfoFunction = new LuaInterface.LuaCSFunction(calrivio_NiPlatformSDKWrap.SdkRoleCreateInfo);
 		}
-		luaState17.RegFunction(name17, calrivio_NiPlatformSDKWrap.sdkRoleCreateInfoFunction);
-		LuaInterface.LuaState luaState18 = L;
-		string name18 = "SdkRoleLoginInfo";
+		L.RegFunction("SdkRoleCreateInfo", calrivio_NiPlatformSDKWrap.sdkRoleCreateInfoFunction);
 		if (calrivio_NiPlatformSDKWrap.sdkRoleLoginInfoFunction == null)
 		{
 			calrivio_NiPlatformSDKWrap.sdkRoleLoginInfoFunction = new LuaInterface.LuaCSFunction(calrivio_NiPlatformSDKWrap.SdkRoleLoginInfo);
 		}
-		luaState18.RegFunction(name18, calrivio_NiPlatformSDKWrap.sdkRoleLoginInfoFunction);
-		LuaInterface.LuaState luaState19 = L;
-		string name19 = "SdkRoleLevelUp";
+		L.RegFunction("SdkRoleLoginInfo", calrivio_NiPlatformSDKWrap.sdkRoleLoginInfoFunction);
 		if (calrivio_NiPlatformSDKWrap.sdkRoleLevelUpFunction == null)
 		{
 			calrivio_NiPlatformSDKWrap.sdkRoleLevelUpFunction = new LuaInterface.LuaCSFunction(calrivio_NiPlatformSDKWrap.SdkRoleLevelUp);
 		}
-		luaState19.RegFunction(name19, calrivio_NiPlatformSDKWrap.sdkRoleLevelUpFunction);
-		LuaInterface.LuaState luaState20 = L;
-		string name20 = "Sdk_isEmulator";
+		L.RegFunction("SdkRoleLevelUp", calrivio_NiPlatformSDKWrap.sdkRoleLevelUpFunction);
 		if (calrivio_NiPlatformSDKWrap.sdkIsEmulatorFunction == null)
 		{
 			calrivio_NiPlatformSDKWrap.sdkIsEmulatorFunction = new LuaInterface.LuaCSFunction(calrivio_NiPlatformSDKWrap.Sdk_isEmulator);
 		}
-		luaState20.RegFunction(name20, calrivio_NiPlatformSDKWrap.sdkIsEmulatorFunction);
-		LuaInterface.LuaState luaState21 = L;
-		string name21 = "Sdk_openUrl";
+		L.RegFunction("Sdk_isEmulator", calrivio_NiPlatformSDKWrap.sdkIsEmulatorFunction);
 		if (calrivio_NiPlatformSDKWrap.sdkOpenUrlFunction == null)
 		{
 			calrivio_NiPlatformSDKWrap.sdkOpenUrlFunction = new LuaInterface.LuaCSFunction(calrivio_NiPlatformSDKWrap.Sdk_openUrl);
 		}
-		luaState21.RegFunction(name21, calrivio_NiPlatformSDKWrap.sdkOpenUrlFunction);
-		LuaInterface.LuaState luaState22 = L;
-		string name22 = "Sdk_IdAuthValue";
+		L.RegFunction("Sdk_openUrl", calrivio_NiPlatformSDKWrap.sdkOpenUrlFunction);
 		if (calrivio_NiPlatformSDKWrap.sdkIdAuthValueFunction == null)
 		{
 			calrivio_NiPlatformSDKWrap.sdkIdAuthValueFunction = new LuaInterface.LuaCSFunction(calrivio_NiPlatformSDKWrap.Sdk_IdAuthValue);
 		}
-		luaState22.RegFunction(name22, calrivio_NiPlatformSDKWrap.sdkIdAuthValueFunction);
+		L.RegFunction("Sdk_IdAuthValue", calrivio_NiPlatformSDKWrap.sdkIdAuthValueFunction);
 		L.EndStaticLibs();
 	}
 
