@@ -1013,8 +1013,8 @@ public class XEntityViewWrap
         try
         {
             // Accepts 7 or 8 arguments. The eighth, the update flag, defaults to false.
-            int typeCount = LuaDLL.lua_gettop(L);
-            if (7 > typeCount || 8 < typeCount)
+            int count = LuaDLL.lua_gettop(L);
+            if (7 > count || 8 < count)
             {
                 return LuaDLL.luaL_throw(L, "invalid arguments count(XEntityView.SetCollider)");
             }
@@ -1034,7 +1034,7 @@ public class XEntityViewWrap
             bool update = false;
             // The optional flag is read only when it is present, because luaL_checkboolean would
             // reject a missing argument.
-            if (7 < typeCount)
+            if (7 < count)
                 update = LuaDLL.luaL_checkboolean(L, 8);
             entityView.SetCollider(center, size, update);
             return 0;
@@ -1188,9 +1188,9 @@ public class XEntityViewWrap
     {
         try
         {
-            int typecount = LuaDLL.lua_gettop(L);
+            int count = LuaDLL.lua_gettop(L);
             // Accepts 2 or 3 arguments. The third, the includeMount flag, defaults to false.
-            if (2 > typecount || 3 < typecount)
+            if (2 > count || 3 < count)
             {
                 return LuaDLL.luaL_throw(L, "invalid arguments count(XEntityView.SetVisiable)");
             }
@@ -1201,7 +1201,7 @@ public class XEntityViewWrap
             }
             bool visiable = LuaDLL.luaL_checkboolean(L, 2);
             bool includeMount = false;
-            if (3 == typecount)
+            if (3 == count)
                 includeMount = LuaDLL.luaL_checkboolean(L, 3);
             entityView.SetVisiable(visiable, includeMount);
             return 0;
@@ -1605,9 +1605,9 @@ public class XEntityViewWrap
     {
         try
         {
-            int typecount = LuaDLL.lua_gettop(L);
+            int count = LuaDLL.lua_gettop(L);
             // Accepts 4 or 5 arguments. mask defaults to 0 when omitted.
-            if (4 > typecount || 5 < typecount)
+            if (4 > count || 5 < count)
             {
                 return LuaDLL.luaL_throw(L, "Invalid argument count(XEntityView.Play).");
             }
@@ -1622,7 +1622,7 @@ public class XEntityViewWrap
             string animName = ToLua.CheckString(L, 3);
             float crossFilTime = (float)LuaDLL.luaL_checknumber(L, 4);
             int mask = 0;
-            if (5 == typecount)
+            if (5 == count)
                 mask = LuaDLL.luaL_checkinteger(L, 5);
             entityView.Play(bodyPart, animName, crossFilTime, mask);
             return 0;
@@ -1643,9 +1643,9 @@ public class XEntityViewWrap
     {
         try
         {
-            int typecount = LuaDLL.lua_gettop(L);
+            int count = LuaDLL.lua_gettop(L);
             // Accepts 5 or 6 arguments. The count error reuses the message text of Play.
-            if (5 > typecount || 6 < typecount)
+            if (5 > count || 6 < count)
             {
                 return LuaDLL.luaL_throw(L, "Invalid argument count(XEntityView.Play).");
             }
@@ -1659,7 +1659,7 @@ public class XEntityViewWrap
             float crossFilTime = (float)LuaDLL.luaL_checknumber(L, 4);
             float normalizedTime = (float)LuaDLL.luaL_checknumber(L, 5);
             int mask = 0;
-            if (6 == typecount)
+            if (6 == count)
                 mask = LuaDLL.luaL_checkinteger(L, 6);
             entityView.CrossFade(bodyPart, animName, crossFilTime, normalizedTime, mask);
             return 0;
@@ -1805,13 +1805,13 @@ public class XEntityViewWrap
         {
             // The argument count picks the overload. With 2 arguments, the type of argument 2
             // decides whether it stops by resource path or by predicate.
-            int typecount = LuaDLL.lua_gettop(L);
+            int count = LuaDLL.lua_gettop(L);
             EntityView entityView = XEntityView.CheckEntityView(L, 1);
             if (null == entityView)
             {
                 return LuaDLL.luaL_throw(L, "Invalid EntityView Handle(XEntityView.StopExhibit)");
             }
-            if (2 == typecount)
+            if (2 == count)
             {
                 // The string check comes first, so a string argument is never treated as a
                 // function.
@@ -1830,7 +1830,7 @@ public class XEntityViewWrap
                         entityView.StopExhibit(funchandle);
                 }
             }
-            else if (3 == typecount)
+            else if (3 == count)
             {
                 int bodyPart = LuaDLL.luaL_checkinteger(L, 2);
                 string resPath = ToLua.CheckString(L, 3);
@@ -1918,19 +1918,19 @@ public class XEntityViewWrap
         {
             // Takes either 2 arguments (an event object) or 4 arguments (body part, sound path, op
             // type). Any other count does nothing and raises no error.
-            int typecount = LuaDLL.lua_gettop(L);
+            int count = LuaDLL.lua_gettop(L);
             EntityView entityView = XEntityView.CheckEntityView(L, 1);
             if (null == entityView)
             {
                 return LuaDLL.luaL_throw(L, "Invalid EntityView Handle(XEntityView.RemoveDynamicFrame)");
             }
-            if (2 == typecount)
+            if (2 == count)
             {
                 AnimationEventStruct frameEvent = ToLua.CheckObject<AnimationEventStruct>(L, 2);
                 if (null != frameEvent)
                     entityView.RemoveDynamicFrame(frameEvent);
             }
-            else if (4 == typecount)
+            else if (4 == count)
             {
                 int bodyPart = LuaDLL.luaL_checkinteger(L, 2);
                 string soundpath = ToLua.CheckString(L, 3);
@@ -2077,10 +2077,10 @@ public class XEntityViewWrap
     {
         try
         {
-            int typecount = LuaDLL.lua_gettop(L);
+            int count = LuaDLL.lua_gettop(L);
             // Accepts 4 to 8 arguments. The velocity x, y, z are required. curveId, maxDodgeTime,
             // moveAccelSpeed and maxMoveSpeed are optional in that order and default to 0.
-            if (4 > typecount || 8 < typecount)
+            if (4 > count || 8 < count)
             {
                 return LuaDLL.luaL_throw(L, "Invalid argument count(XEntityView.dodgeBegin).");
             }
@@ -2100,22 +2100,22 @@ public class XEntityViewWrap
 
             // Each optional value is read only when enough arguments were passed, so a caller
             // cannot skip an earlier one to set a later one.
-            if (typecount > 4)
+            if (count > 4)
             {
                 curveId = LuaDLL.luaL_checkinteger(L, 5);
             }
 
-            if (typecount > 5)
+            if (count > 5)
             {
                 maxDodgeTime = (float)LuaDLL.luaL_checknumber(L, 6);
             }
 
-            if (typecount > 6)
+            if (count > 6)
             {
                 moveAccelSpeed = (float)LuaDLL.luaL_checknumber(L, 7);
             }
 
-            if (typecount > 7)
+            if (count > 7)
             {
                 maxMoveSpeed = (float)LuaDLL.luaL_checknumber(L, 8);
             }
@@ -2542,16 +2542,16 @@ public class XEntityViewWrap
     {
         try
         {
-            int typecount = LuaDLL.lua_gettop(L);
+            int count = LuaDLL.lua_gettop(L);
             // Needs at least 2 arguments. The optional third is a string index that defaults to
             // "".
-            if (2 > typecount)
+            if (2 > count)
             {
                 return LuaDLL.luaL_throw(L, "XEntityView.RegisterStaticEvent Argument count error. (count < 2)");
             }
             int eventKey = LuaDLL.luaL_checkinteger(L, 1);
             LuaFunction eventHandler = ToLua.CheckLuaFunction(L, 2);
-            if (typecount < 3)
+            if (count < 3)
                 EntityView.RegisterStaticEvent(eventKey, eventHandler, "");
             else
             {
@@ -2595,8 +2595,8 @@ public class XEntityViewWrap
         {
             // Takes 3 to 6 arguments: x, y, z, then optional startHeightOffset (4), maxHeightRaise
             // (10) and layerMask (the current EntityView.GroundCheckMask).
-            int typeCount = LuaDLL.lua_gettop(L);
-            if (3 > typeCount || 6 < typeCount)
+            int count = LuaDLL.lua_gettop(L);
+            if (3 > count || 6 < count)
             {
                 return LuaDLL.luaL_throw(L, "XEntityView.SamplePosition Argument count error.");
             }
@@ -2610,11 +2610,11 @@ public class XEntityViewWrap
             // The default mask is read at call time, so a change to GroundCheckMask from Lua
             // affects later calls.
             int layerMask = EntityView.GroundCheckMask;
-            if (3 < typeCount)
+            if (3 < count)
                 startHeightOffset = (float)LuaDLL.luaL_checknumber(L, 4);
-            if (4 < typeCount)
+            if (4 < count)
                 maxHeightRaise = (float)LuaDLL.luaL_checknumber(L, 5);
-            if (5 < typeCount)
+            if (5 < count)
                 layerMask = LuaDLL.luaL_checkinteger(L, 6);
 
             float raycastHeight = EntityView.SamplePosition(x, y, z, startHeightOffset, maxHeightRaise, layerMask);
@@ -3058,7 +3058,7 @@ public class XEntityViewWrap
     {
         try
         {
-            int typecount = LuaDLL.lua_gettop(L);
+            int count = LuaDLL.lua_gettop(L);
             EntityView view = XEntityView.CheckEntityView(L, 1);
             if (null == view)
             {
@@ -3066,12 +3066,12 @@ public class XEntityViewWrap
             }
 
             // One argument reads the flag and two arguments write it. Any other count is an error.
-            if (1 == typecount)
+            if (1 == count)
             {
                 LuaDLL.lua_pushboolean(L, view.LiteMode);
                 return 1;
             }
-            if (2 == typecount)
+            if (2 == count)
             {
                 view.LiteMode = LuaDLL.luaL_checkboolean(L, 2);
                 return 0;
@@ -3094,19 +3094,19 @@ public class XEntityViewWrap
     {
         try
         {
-            int typecount = LuaDLL.lua_gettop(L);
+            int count = LuaDLL.lua_gettop(L);
             EntityView view = XEntityView.CheckEntityView(L, 1);
             if (null == view)
             {
                 return LuaDLL.luaL_throw(L, "Invalid EntityView Handle(XEntityView.CloakMode)");
             }
 
-            if (1 == typecount)
+            if (1 == count)
             {
                 LuaDLL.lua_pushboolean(L, view.CloakMode);
                 return 1;
             }
-            if (2 == typecount)
+            if (2 == count)
             {
                 view.CloakMode = LuaDLL.luaL_checkboolean(L, 2);
                 return 0;
@@ -3154,7 +3154,7 @@ public class XEntityViewWrap
     {
         try
         {
-            int typecount = LuaDLL.lua_gettop(L);
+            int count = LuaDLL.lua_gettop(L);
             EntityView view = XEntityView.CheckEntityView(L, 1);
             if (null == view)
             {
@@ -3163,7 +3163,7 @@ public class XEntityViewWrap
 
             // One argument returns x, y, z as three values. Four arguments set the position from
             // arguments 2 to 4. Any other count is an error.
-            if (1 == typecount)
+            if (1 == count)
             {
                 Vector3 v3 = view.position;
                 LuaDLL.lua_pushnumber(L, v3.x);
@@ -3171,7 +3171,7 @@ public class XEntityViewWrap
                 LuaDLL.lua_pushnumber(L, v3.z);
                 return 3;
             }
-            if (4 == typecount)
+            if (4 == count)
             {
                 view.position = calrivio.XVector3.CheckVector3(L, 2);
                 return 0;
@@ -3194,14 +3194,14 @@ public class XEntityViewWrap
     {
         try
         {
-            int typecount = LuaDLL.lua_gettop(L);
+            int count = LuaDLL.lua_gettop(L);
             EntityView view = XEntityView.CheckEntityView(L, 1);
             if (null == view)
             {
                 return LuaDLL.luaL_throw(L, "Invalid EntityView Handle(XEntityView.forward)");
             }
 
-            if (1 == typecount)
+            if (1 == count)
             {
                 Vector3 v3 = view.forward;
                 LuaDLL.lua_pushnumber(L, v3.x);
@@ -3209,7 +3209,7 @@ public class XEntityViewWrap
                 LuaDLL.lua_pushnumber(L, v3.z);
                 return 3;
             }
-            if (4 == typecount)
+            if (4 == count)
             {
                 view.forward = calrivio.XVector3.CheckVector3(L, 2);
                 return 0;
@@ -4082,8 +4082,8 @@ public class XEntityViewWrap
     {
         try
         {
-            int typeCount = LuaDLL.lua_gettop(L);
-            if (2 == typeCount)
+            int count = LuaDLL.lua_gettop(L);
+            if (2 == count)
             {
                 int I1 = LuaDLL.luaL_checkinteger(L, 1);
                 int I2 = LuaDLL.luaL_checkinteger(L, 2);
@@ -4093,7 +4093,7 @@ public class XEntityViewWrap
                 long I64 = ((long)I2 << 32) + I1;
                 ToLua.Push(L, I64);
             }
-            else if (1 == typeCount)
+            else if (1 == count)
             {
                 // With one argument, the value must be a decimal string such as
                 // "9007199254740993", because a Lua number would already have lost precision.
@@ -4125,8 +4125,8 @@ public class XEntityViewWrap
     {
         try
         {
-            int typeCount = LuaDLL.lua_gettop(L);
-            if (2 == typeCount)
+            int count = LuaDLL.lua_gettop(L);
+            if (2 == count)
             {
                 // The halves are read as doubles and cast to uint. Example: (1, 2) gives 2*2^32 +
                 // 1 = 8589934593.
@@ -4135,7 +4135,7 @@ public class XEntityViewWrap
                 ulong I64 = ((ulong)I2 << 32) + I1;
                 ToLua.Push(L, I64);
             }
-            else if (1 == typeCount)
+            else if (1 == count)
             {
                 string strI64 = ToLua.CheckString(L, 1);
                 ulong I64;

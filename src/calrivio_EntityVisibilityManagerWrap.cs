@@ -57,14 +57,14 @@ public class calrivio_EntityVisibilityManagerWrap
 			calrivio.EntityVisibilityManager entityVisibilityManager = (calrivio.EntityVisibilityManager)ToLua.CheckObject<calrivio.EntityVisibilityManager>(L, 1);
 			// Argument 2 is read as a full 64-bit integer and not as a Lua number (a double), so
 			// large values keep all their digits.
-			long num = LuaDLL.tolua_checkint64(L, 2);
+			long entityId = LuaDLL.tolua_checkint64(L, 2);
 			// ToVector3 does no type check of its own, unlike the check* calls around it.
 			UnityEngine.Vector3 newCreatePos = ToLua.ToVector3(L, 3);
 			// The cast to int drops the fraction, so a script value of 3.9 arrives as 3 and -3.9
 			// as -3.
-			int num2 = (int)LuaDLL.luaL_checknumber(L, 4);
-			int num3 = (int)LuaDLL.luaL_checknumber(L, 5);
-			bool b = entityVisibilityManager.InitEntityCreateVisiable(num, newCreatePos, num2, num3);
+			int entityType = (int)LuaDLL.luaL_checknumber(L, 4);
+			int entitySubType = (int)LuaDLL.luaL_checknumber(L, 5);
+			bool b = entityVisibilityManager.InitEntityCreateVisiable(entityId, newCreatePos, entityType, entitySubType);
 			LuaDLL.lua_pushboolean(L, b);
 			result = 1;
 		}

@@ -44,7 +44,7 @@ public class calrivio_NetMessageProcessorWrap
 		L.RegFunction("Init", calrivio_NetMessageProcessorWrap.initFunction);
 		if (calrivio_NetMessageProcessorWrap.createFunction == null)
 		{
-			calrivio_NetMessageProcessorWrap.createFunction = new LuaInterface.LuaCSFunction(calrivio_NetMessageProcessorWrap._Createrkt_NetMessageProcessor);
+			calrivio_NetMessageProcessorWrap.createFunction = new LuaInterface.LuaCSFunction(calrivio_NetMessageProcessorWrap._Createcalrivio_NetMessageProcessor);
 		}
 		L.RegFunction("New", calrivio_NetMessageProcessorWrap.createFunction);
 		// Gives Lua's tostring() the managed ToString text of the wrapped object.
@@ -67,7 +67,7 @@ public class calrivio_NetMessageProcessorWrap
 	/// builds need. Every callback here needs it.
 	/// </summary>
 	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
-	private static int _Createrkt_NetMessageProcessor(IntPtr L)
+	private static int _Createcalrivio_NetMessageProcessor(IntPtr L)
 	{
 		int result;
 		try

@@ -40,7 +40,7 @@ namespace calrivio
 		public static string MSG_PAY = "MSG_PAY";
 		
 		public static bool ENABLE_DEBUG = false;
-		private static SanXiangSDK_Component m_comt = null;
+		private static SanXiangSDK_Component m_component = null;
 		private static string openUID;
 		public static List<Action<string,string>> m_callbacks = new List<Action<string,string>>();
 		

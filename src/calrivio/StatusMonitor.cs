@@ -181,12 +181,12 @@ namespace calrivio
                 var elapsedCnt = 0;
 			    // The timeout is counted in 0.1 s steps. With m_timeout 2 the limit is 20, and
 			    // because the test is '>', the timeout fires on the 22nd wait, about 2.2 s.
-			    var timeoutCng = m_timeout * 10;
+			    var timeoutCnt = m_timeout * 10;
                 while(!ping.isDone  && !bTimeout)
                 {
                     yield return new WaitForSeconds(0.1f);
 
-                    if(elapsedCnt > timeoutCng)
+                    if(elapsedCnt > timeoutCnt)
                     {
                         elapsedCnt = 0;
                         OnPingFinished(ping.time);

@@ -28,25 +28,25 @@ namespace calrivio
 
             // 需要加入其他额外的条件框的尺寸
             otherVecs = Vector2.zero;
-            RectTransform ot = null;
+            RectTransform otherRect = null;
             if (null!=addOtherSourceRects && addOtherSourceRects.Length>0)
             {
                 for (int i=0;i<addOtherSourceRects.Length;i++)
                 {
-                    ot = addOtherSourceRects[i];
+                    otherRect = addOtherSourceRects[i];
                     // Every entry must be non-null. sizeDelta is the real size only when anchors
                     // do not stretch.
-                    otherVecs += ot.sizeDelta;
+                    otherVecs += otherRect.sizeDelta;
                 }
             }
 
             float sourceWidth = rt.sizeDelta.x;
             float sourceHeight=rt.sizeDelta.y;
-            Vector2 afv =  rt.sizeDelta + Padding + otherVecs;
+            Vector2 fittedSize =  rt.sizeDelta + Padding + otherVecs;
             // A source size at or below the minimum uses the default instead. With min 50: a width
             // of 40 gives the default, while 80 + padding 10 + extras 20 gives 110.
-            float targetWidth = sourceWidth> m_minWidth ? afv.x : EffectTargetDefaultWidth;
-            float targetHeight= sourceHeight>m_minHeight ? afv.y : EffectTargetDefaultHeight;
+            float targetWidth = sourceWidth> m_minWidth ? fittedSize.x : EffectTargetDefaultWidth;
+            float targetHeight= sourceHeight>m_minHeight ? fittedSize.y : EffectTargetDefaultHeight;
             // -1 means no cap. The result is never raised to the minimum.
             if (m_maxWidth != -1 && targetWidth > m_maxWidth) targetWidth = m_maxWidth;
             if (m_maxHeight != -1 && targetHeight > m_maxHeight) targetHeight = m_maxHeight;

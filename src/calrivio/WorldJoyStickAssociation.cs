@@ -253,14 +253,14 @@ namespace calrivio
             }
 
             Vector2 dir = UIJoyStick.GetDirection(JoyStickID);
-            float int1 = UIJoyStick.GetIntensity(JoyStickID);
-            float int2 = UIJoyStick.GetFreeIntensity(JoyStickID);
+            float intensity = UIJoyStick.GetIntensity(JoyStickID);
+            float freeIntensity = UIJoyStick.GetFreeIntensity(JoyStickID);
 
             if (JoyStickID != 3 && JoyStickID != 6)
             {
                 // Auto-lock is dropped once the free intensity is no larger than how far the stick
                 // intensity has moved from the value captured when the target was set.
-                if (int2 <= Mathf.Abs(int1 - pristineIntensity))
+                if (freeIntensity <= Mathf.Abs(intensity - pristineIntensity))
                 {
                     IsLockingToTarget = false;
                 }
@@ -277,12 +277,12 @@ namespace calrivio
                 // gives 0.5.
                 float progress = Mathf.Clamp((dlt.magnitude / unionJoyStick.MaxRadius), 0f, 1f);
 
-                if (int2 < progress)
+                if (freeIntensity < progress)
                 {
                     IsLockingToTarget = false;
                 }
             }
-            DoUpdateThumb(dir, int1, yaw);
+            DoUpdateThumb(dir, intensity, yaw);
 
             DoCheckPoint(joyStick);
         }
