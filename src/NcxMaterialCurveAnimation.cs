@@ -153,7 +153,7 @@ public class NcxMaterialCurveAnimation : NcEffectAniBehaviour
 			// would miss.
 			for ( int i=0; i<20; ++i )
 			{
-				float	f				= m_AniCurve.Evaluate( (float)i/(float)20 );
+				float	f				= m_AniCurve.Evaluate( (float)i/20 );
 				vDrawRect.yMin			= Mathf.Min( vDrawRect.yMin, f );
 				vDrawRect.yMax			= Mathf.Max( vDrawRect.yMax, f );
 			}

@@ -12,7 +12,7 @@ namespace calrivio
 {
     public class AssetDownloadThread
     {
-        public const int DOWNLOAD_COMPLETED = (int)-1;
+        public const int DOWNLOAD_COMPLETED = -1;
 
         private static AssetDownloadThread _Instance;
         public AssetDownloadThread() { }
@@ -287,7 +287,7 @@ namespace calrivio
             int rc = DownloadRun(ctx);
 
             // Completed
-            if (rc == -1)
+            if (rc == DOWNLOAD_COMPLETED)
             {
                 if ( ctx.status == eDownloadStatus.DS_ERROR
                     && ctx.file != null
@@ -352,7 +352,7 @@ namespace calrivio
                 {
                     ctx.status = eDownloadStatus.DS_ERROR;
                     DownloadEnd(ctx, new Exception("Download failed."), false, ctx);
-                    return -1;
+                    return DOWNLOAD_COMPLETED;
                 }
             }
             // Confirm Error
@@ -379,7 +379,7 @@ namespace calrivio
                 {
                     mErrorStatus = eNotifyStatus.NS_EXIT;
                     mErrorResult = eNotifyResult.NR_NONE;
-                    return -1;
+                    return DOWNLOAD_COMPLETED;
                 }
             }
             // Check context Status
@@ -387,7 +387,7 @@ namespace calrivio
             {
                 ctx.status = eDownloadStatus.DS_ERROR;
                 DownloadEnd(ctx, new Exception("Download failed."), false, ctx);
-                return -1;
+                return DOWNLOAD_COMPLETED;
             }
 
             // Read Data
@@ -406,7 +406,7 @@ namespace calrivio
                 {
                     DownloadEnd(ctx, null, false, ctx);
                     ctx.status = eDownloadStatus.DS_COMPLETED;
-                    return -1;
+                    return DOWNLOAD_COMPLETED;
                 }
                 if (rc <= 0)
                 {
@@ -419,7 +419,7 @@ namespace calrivio
                 ctx.status = eDownloadStatus.DS_ERROR;
                 DownloadEnd(ctx, e, false, ctx);
             }
-            return -1;
+            return DOWNLOAD_COMPLETED;
         }
 
         private void DownloadEnd(DownloadContext ctx, Exception ex, bool cancelled, object usedata)
