@@ -377,8 +377,6 @@ public class mjbLuaClient : MonoBehaviour, ILuaClient
 
     public calrivioLuaInvoker INVOKE(string global_method)
     {
-        calrivioLuaInvoker invoker = null;
-        invoker = new calrivioLuaInvoker(GetGlobalMethod(global_method), global_method);
-        return invoker;
+        return new calrivioLuaInvoker(GetGlobalMethod(global_method), global_method);
     }
 }
