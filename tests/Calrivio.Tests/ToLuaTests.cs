@@ -3,7 +3,7 @@ using LuaInterface;
 using UnityEngine;
 using Xunit;
 
-// The first commit's wraps registered on tolua's runtime and used from Lua chunks.
+// The project's wraps registered on tolua's runtime and used from Lua chunks.
 [Collection("Engine")]
 public class ToLuaTests
 {

@@ -1,5 +1,5 @@
 // Stand-in for Unity's UnityEngine.LayerMask: a bit mask of layers, converted to and from int.
-// Layer names come from the Unity project's settings, which the first commit does not hold: the
+// Layer names come from the Unity project's settings, which the project does not hold: the
 // built-in layers keep Unity's numbers and any other name gets the next free user layer (8..31)
 // the first time it is asked for.
 namespace UnityEngine
