@@ -447,8 +447,8 @@ public class CoreUtilityWrap
 		{
 			// lua_gettop is the number of arguments the script passed, since handlers start with
 			// only their own arguments on the stack.
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 2)
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 2)
 			{
 				UnityEngine.Transform arg0 = (UnityEngine.Transform)ToLua.CheckObject<UnityEngine.Transform>(L, 1);
 				UnityEngine.Transform arg = (UnityEngine.Transform)ToLua.CheckObject<UnityEngine.Transform>(L, 2);
@@ -457,7 +457,7 @@ public class CoreUtilityWrap
             }
             else
             {
-				if (num != 5)
+				if (count != 5)
 				{
 					// luaL_throw raises the Lua error; the assignment only keeps the compiler's
 					// definite-assignment rule satisfied.
@@ -610,8 +610,8 @@ public class CoreUtilityWrap
 		int result;
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 1)
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 1)
 			{
 				UnityEngine.GameObject arg0 = (UnityEngine.GameObject)ToLua.CheckObject(L, 1, typeof(UnityEngine.GameObject));
 				CoreUtility.DestroyChildren(arg0, false);
@@ -619,7 +619,7 @@ public class CoreUtilityWrap
             }
             else
             {
-				if (num != 2)
+				if (count != 2)
 				{
 					result = LuaDLL.luaL_throw(L, "invalid arguments to method: CoreUtility.DestroyChildren");
 				}
@@ -647,8 +647,8 @@ public class CoreUtilityWrap
 		int result;
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 1)
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 1)
 			{
 				UnityEngine.GameObject arg0 = (UnityEngine.GameObject)ToLua.CheckObject(L, 1, typeof(UnityEngine.GameObject));
 				CoreUtility.RecycleChildren(arg0, false);
@@ -656,7 +656,7 @@ public class CoreUtilityWrap
             }
             else
             {
-				if (num != 2)
+				if (count != 2)
 				{
 					result = LuaDLL.luaL_throw(L, "invalid arguments to method: CoreUtility.RecycleChildren");
 				}
@@ -1166,15 +1166,15 @@ public class CoreUtilityWrap
 		int result;
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 0)
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 0)
 			{
 				CoreUtility.PPLog_End(-1);
 				result = 0;
 			}
 			else
 			{
-				if (num != 1)
+				if (count != 1)
 				{
 					result = LuaDLL.luaL_throw(L, "invalid arguments to method: CoreUtility.PPLog_End");
 				}
@@ -1609,8 +1609,8 @@ public class CoreUtilityWrap
         int result;
         try
         {
-            int num = LuaDLL.lua_gettop(L);
-            if (num == 1)
+            int count = LuaDLL.lua_gettop(L);
+            if (count == 1)
             {
                 string arg0 = ToLua.CheckString(L, 1);
                 string s = CoreUtility.LoadTextResource(arg0, "utf-8");
@@ -1619,7 +1619,7 @@ public class CoreUtilityWrap
             }
             else
             {
-                if (num != 2)
+                if (count != 2)
                 {
                     result = LuaDLL.luaL_throw(L, "invalid arguments to method: CoreUtility.LoadTextResource");
                 }

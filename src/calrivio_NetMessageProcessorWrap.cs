@@ -72,8 +72,8 @@ public class calrivio_NetMessageProcessorWrap
 		int result;
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 0)
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 0)
 			{
 				calrivio.NetMessageProcessor o = new calrivio.NetMessageProcessor();
 				ToLua.PushObject(L, o);
