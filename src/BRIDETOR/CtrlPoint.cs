@@ -19,12 +19,12 @@ namespace BRIDETOR
         //外部构造调用0
         public CtrlPoint(Vector3 pt, CurveNode _fatherNode)
         {
-            Pos = pt;
             fatherNode = _fatherNode;
             if (_fatherNode != null)
             {
                 fatherTrack = fatherNode == null ? null : fatherNode.fatherTrack;
             }
+            Pos = pt;
         }
 
         //内部使用 鼠标点的控制点
