@@ -174,11 +174,11 @@ public static class calrivioReportDataHelper
 				{
 					com_q1_sdk_ReportDataHelper = null;
 				}
+			}
 					
-				if (null == com_q1_sdk_ReportDataHelper && !string.IsNullOrEmpty(oldSensorsUrl))
-				{
-					com_q1_sdk_ReportDataHelper = new AndroidJavaClass("com.q1.sdk.SensorsDataHelper");
-				}
+			if (null == com_q1_sdk_ReportDataHelper && !string.IsNullOrEmpty(oldSensorsUrl))
+			{
+				com_q1_sdk_ReportDataHelper = new AndroidJavaClass("com.q1.sdk.SensorsDataHelper");
 			}
 		}
 		catch (System.Exception)
