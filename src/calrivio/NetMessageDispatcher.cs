@@ -62,7 +62,7 @@ namespace calrivio{
 
         /// <summary>
         /// A handler registered for the exact endpoints and one registered for 0,0 both run. When
-        /// the head's endpoints are both 0, the same list runs twice.
+        /// the head's endpoints are both 0, that list runs once.
         /// </summary>
         public void OnRecv(SGameMsgHead head, byte[] buffer, int offset)
         {
@@ -72,7 +72,7 @@ namespace calrivio{
                 Call(callList, head, buffer, offset);
             }
 
-            if (mRecvCalls.TryGetValue(GetKey(0, 0, head.KeyModule, head.KeyAction), out callList))
+            if ((head.SrcEndPoint != 0 || head.DestEndPoint != 0) && mRecvCalls.TryGetValue(GetKey(0, 0, head.KeyModule, head.KeyAction), out callList))
             {
                 Call(callList, head, buffer, offset);
             }

@@ -35,13 +35,13 @@ public class NetworkTests
         NetMessageDispatcher.Me.Register(1, 2, 40, 302, other);
         try
         {
-            foreach (byte[] data in new[] { Message(1, 2, 40, 301, 7), Message(3, 2, 40, 301, 8) })
+            foreach (byte[] data in new[] { Message(1, 2, 40, 301, 7), Message(3, 2, 40, 301, 8), Message(0, 0, 40, 301, 9) })
             {
                 var head = new SGameMsgHead();
                 head.ReadFromBytes(data, 0);
                 NetMessageDispatcher.Me.OnRecv(head, data, SGameMsgHead.SIZE);
             }
-            Assert.Equal(new[] { "exact 7", "any 1", "any 3" }, got);
+            Assert.Equal(new[] { "exact 7", "any 1", "any 3", "any 0" }, got);
         }
         finally
         {
