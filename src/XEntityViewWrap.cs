@@ -4087,10 +4087,9 @@ public class XEntityViewWrap
             {
                 int I1 = LuaDLL.luaL_checkinteger(L, 1);
                 int I2 = LuaDLL.luaL_checkinteger(L, 2);
-                // Joins two 32-bit halves: low is argument 1 and high is argument 2. I1 is signed
-                // and added, so a negative low half borrows from the high half. Example: (-1, 1)
-                // gives 2^32 - 1, not 2^33 - 1.
-                long I64 = ((long)I2 << 32) + I1;
+                // Joins two 32-bit halves: low is argument 1 and high is argument 2. The low half
+                // is taken as unsigned. Example: (-1, 1) gives 2^33 - 1.
+                long I64 = ((long)I2 << 32) + (uint)I1;
                 ToLua.Push(L, I64);
             }
             else if (1 == count)

@@ -238,6 +238,7 @@ public class EntityTests
                         and X.GetString(h, 603) == 'a,b' and X.GetInteger(h, 604) == 5
                         and not ok1 and err1:find('Invalid type string') ~= nil
                         and not ok2 and err2:find('Invalid property id') ~= nil
+                        and X.ToInt64(3000000000, 1) == 7294967296
                 end");
             Assert.True(L.GetFunction("check").Invoke<bool>());
             EntityView view = EntityView.GetEntityView(9401);
